@@ -15,10 +15,6 @@ namespace Satellite_Radio
 	public class SiriusXM : IMediaPlayer
 	{
 		
-		public delegate void DelegateFnNoParams();	
-		public delegate void DelegateFnString(SimplSharpString text);		
-		public delegate void DelegateFnInt(int val);
-		public delegate void DelegateFn2Strings(SimplSharpString val1, SimplSharpString val2);
         
         public StringCollection StatusMsgButton;
 
@@ -537,7 +533,7 @@ namespace Satellite_Radio
             {
                 if((a[i] != "") && (a[i] != null))
                 {
-                    this.StatusMsgButton[i] = a[i];
+                    this.StatusMsgButton[j] = a[i];
                     j++;
                 }
             }

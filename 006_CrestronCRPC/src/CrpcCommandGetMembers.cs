@@ -34,7 +34,7 @@ namespace Crestron.CRPC
             // A missing or non-string "object" parameter is reported as INVALID_PARAMS rather than
             // failing later on a null name lookup.
             if (!CrpcUtility.GetStringParameter(_jsonMethod.parameters, "object", out _objectName))
-                throw new CrpcJsonException(JSONRPC.INVALID_PARAMS, "The object parameter is required for Crpc.GetMembers");
+                throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, "The object parameter is required for Crpc.GetMembers");
         }
 
         public JSONRPCResponse Execute()

@@ -57,9 +57,10 @@ namespace Crestron.CRPC
 			{
 				if (pInfo.CanWrite)
 				{
-					// The JSON value is passed uncast, so a type mismatch such as long to int
-					// throws ArgumentException, which is not caught here.
-					pInfo.SetValue(_targetObject.Instance, _propertyValue, null);
+					// The JSON value is cast to the property's type by the casters that method
+					// parameters use; types Json.NET already produces pass through uncast.
+					IParameterCaster caster = ParameterCastCollection.ParameterCasterFactory(pInfo.PropertyType, Method, _propertyName, 0);
+					pInfo.SetValue(_targetObject.Instance, caster == null ? _propertyValue : caster.PerformCast(_propertyValue), null);
 
 					return new JSONRPCResponse(null, null, _jsonMethod.id);
 				}

@@ -22,5 +22,10 @@ namespace Crestron.CRPC
 			exceptionmsg = msg;
 			data = dat;
 		}
+
+		public CrpcJsonException(int err, string msg)
+			: this(err, msg, null)
+		{
+		}
 	}
 }

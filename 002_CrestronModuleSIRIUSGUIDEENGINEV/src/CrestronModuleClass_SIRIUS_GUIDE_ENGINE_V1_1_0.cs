@@ -879,13 +879,13 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                     }
                 
                 __context__.SourceCodeLine = 568;
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (STATUS & 8) == 0 ))  ) ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( (STATUS & 11) == 0 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 570;
                     ADDCHANNELTOLIST (  __context__ , (ushort)( NUMBER ), ref USERLIST , ref USERLISTTOTALCHANNELS ) ; 
                     __context__.SourceCodeLine = 571;
-                    // When the channel was just delisted, MAINCATEGORY is now 0, so this adds the
-                    // channel to map row 0.
+                    // Only a channel still listed (bits 1, 2 and 8 clear) returns to the user list
+                    // and its category row, as in UPDATECHANNELLIST.
                     UPDATECATEGORYMAP (  __context__ , (ushort)( NUMBER ), (ushort)( CHANNELS[ NUMBER ] . MAINCATEGORY ), (ushort)( 1 )) ; 
                     } 
                 

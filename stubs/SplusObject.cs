@@ -194,8 +194,8 @@ namespace Crestron.Logos.SplusObjects
 
         internal void StartFunctionMain()
         {
-            RunHandler(() => FunctionMain(null));
             _initComplete.Set();
+            RunHandler(() => FunctionMain(null));
         }
 
         // ------------------------------------------------------------------ handler hooks
@@ -235,9 +235,7 @@ namespace Crestron.Logos.SplusObjects
 
         protected void WaitForInitializationComplete()
         {
-            EnterDelay();
             _initComplete.WaitOne();
-            LeaveDelay();
         }
 
         private void WriteLog(string text)

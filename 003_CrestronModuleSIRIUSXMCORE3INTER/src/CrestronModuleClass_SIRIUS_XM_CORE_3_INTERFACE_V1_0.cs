@@ -974,7 +974,7 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                                         // trailing CR.
                                         tempstatus = (ushort) ( Functions.Atoi( Functions.Mid( TEMP , (Z + 1) , (Functions.Length( TEMP ) - (Z + 1))) ) ) ; 
                                         __context__.SourceCodeLine = 680;
-                                        SCROLLLISTCHANNELSTATUS [ AA] = (ushort) ( tempstatus ) ; 
+                                        SCROLLLISTSTATUS [ AA] = (ushort) ( tempstatus ) ; 
                                         __context__.SourceCodeLine = 681;
                                         // User-channel and category-channel lists (24 and 25)
                                         // share one rule. Any of the bits in mask 11 blanks the

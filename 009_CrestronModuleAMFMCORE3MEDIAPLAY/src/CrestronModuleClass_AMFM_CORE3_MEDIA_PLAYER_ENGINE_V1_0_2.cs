@@ -438,12 +438,12 @@ namespace CrestronModule_AMFM_CORE3_MEDIA_PLAYER_ENGINE_V1_0_2
 				
 				__context__.SourceCodeLine = 229;
 				int __FN_FORSTART_VAL__1 = (int) START;
-				int __FN_FOREND_VAL__1 = (int)COUNT; 
+				int __FN_FOREND_VAL__1 = (int)(START + COUNT - 1); 
 				int __FN_FORSTEP_VAL__1 = (int)1; 
 				for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (int)__FN_FORSTEP_VAL__1) 
 					{ 
 					__context__.SourceCodeLine = 230;
-					LIST . SetData (  (int) ( (I - 1) ) , BAND_PRESETS[ I ].ToString() ) ; 
+					LIST . SetData (  (int) ( (I - START) ) , BAND_PRESETS[ I ].ToString() ) ; 
 					__context__.SourceCodeLine = 229;
 					} 
 				

@@ -23,14 +23,14 @@ internal static class Program
 
     private static int Main(string[] args)
     {
-        Type[] picked = args.Length == 1
+        Type[] picked = args.Length >= 1
             ? Modules.Where(t => t.Name.IndexOf(args[0], StringComparison.OrdinalIgnoreCase) >= 0).ToArray()
             : new Type[0];
-        if (picked.Length != 1)
+        if (picked.Length != 1 || args.Skip(1).Any(a => a.IndexOf('=') < 1))
         {
-            Console.Error.WriteLine(args.Length == 1
+            Console.Error.WriteLine(args.Length >= 1 && picked.Length != 1
                 ? string.Format("'{0}' matches {1} modules; give a part of one module's name:", args[0], picked.Length == 0 ? "no" : "several")
-                : "usage: example <module> < input.txt, where <module> is a part of one module's name:");
+                : "usage: example <module> [NAME=value ...] < input.txt, where <module> is a part of one module's name:");
             foreach (Type t in Modules)
                 Console.Error.WriteLine("  " + t.Name);
             return 2;
@@ -39,6 +39,18 @@ internal static class Program
         var host = new ModuleHost(picked[0]);
         host.Output += (name, value) => { lock (Sync) Console.WriteLine("{0} = {1}", name, Escape(value)); };
         host.Log += text => { lock (Sync) Console.Write(text.Replace("\r\n", "\n")); };
+        // NAME=value arguments are inputs that already hold their value when start-up runs.
+        foreach (string arg in args.Skip(1))
+        {
+            try
+            {
+                host.Set(arg.Substring(0, arg.IndexOf('=')), Unescape(arg.Substring(arg.IndexOf('=') + 1)));
+            }
+            catch (ArgumentException e)
+            {
+                Console.WriteLine("argument {0}: {1}", arg, e.Message);
+            }
+        }
         if (!host.Start())
             Console.Error.WriteLine("start-up did not finish");
 

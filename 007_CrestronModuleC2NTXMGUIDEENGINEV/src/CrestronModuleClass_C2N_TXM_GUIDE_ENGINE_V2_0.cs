@@ -762,8 +762,6 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                 { 
                 __context__.SourceCodeLine = 545;
                 CHANNELS [ NUMBER ] . NUMBER = (ushort) ( 0 ) ; 
-                __context__.SourceCodeLine = 546;
-                CHANNELS [ NUMBER ] . MAINCATEGORY = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 547;
                 CHANNELS [ NUMBER ] . TITLE__DOLLAR__  .UpdateValue ( ""  ) ; 
                 __context__.SourceCodeLine = 548;
@@ -775,9 +773,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                 __context__.SourceCodeLine = 550;
                 REMOVECHANNELFROMLIST (  __context__ , (ushort)( NUMBER ), ref USERLIST , ref USERLISTTOTALCHANNELS  ) ; 
                 __context__.SourceCodeLine = 551;
-                // Removal uses the category passed in, not the one previously stored. If the
-                // category changed, the old map entry is left untouched.
-                UPDATECATEGORYMAP (  __context__ , (ushort)( NUMBER ), (ushort)( MAINCATEGORY ), (ushort)( 0 )) ; 
+                // Removal uses the category the channel was filed under, read before it is
+                // zeroed below, as UPDATECHANNELSTATUS does.
+                UPDATECATEGORYMAP (  __context__ , (ushort)( NUMBER ), (ushort)( CHANNELS[ NUMBER ].MAINCATEGORY ), (ushort)( 0 )) ; 
+                __context__.SourceCodeLine = 546;
+                CHANNELS [ NUMBER ] . MAINCATEGORY = (ushort) ( 0 ) ; 
                 } 
             
             

@@ -1932,8 +1932,6 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                 { 
                 __context__.SourceCodeLine = 1348;
                 CHANNELS [ NUMBER] . NUMBER = (ushort) ( 0 ) ; 
-                __context__.SourceCodeLine = 1349;
-                CHANNELS [ NUMBER] . MAINCATEGORY = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 1350;
                 CHANNELS [ NUMBER] . TITLE__DOLLAR__  .UpdateValue ( ""  ) ; 
                 __context__.SourceCodeLine = 1351;
@@ -1945,7 +1943,9 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                 __context__.SourceCodeLine = 1354;
                 REMOVECHANNELFROMLIST (  __context__ , (ushort)( NUMBER ), USERLIST, ref USERLISTTOTALCHANNELS ) ; 
                 __context__.SourceCodeLine = 1355;
-                UPDATECATEGORYMAP (  __context__ , (ushort)( NUMBER ), (ushort)( MAINCATEGORY ), (ushort)( 0 )) ; 
+                UPDATECATEGORYMAP (  __context__ , (ushort)( NUMBER ), (ushort)( CHANNELS[ NUMBER ].MAINCATEGORY ), (ushort)( 0 )) ; 
+                __context__.SourceCodeLine = 1349;
+                CHANNELS [ NUMBER] . MAINCATEGORY = (ushort) ( 0 ) ; 
                 } 
             
             

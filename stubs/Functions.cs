@@ -45,8 +45,6 @@ namespace Crestron.Logos.SplusObjects
     public static class Functions
     {
         public static bool TestForTrue(int value) { return value != 0; }
-        public static bool TestForTrue(uint value) { return value != 0; }
-        public static bool TestForTrue(long value) { return value != 0; }
         public static bool TestForTrue(bool value) { return value; }
 
         public static int BoolToInt(bool value) { return value ? 1 : 0; }

@@ -7,12 +7,6 @@ namespace Crestron.Logos.SplusObjects
 {
     public class SignalEventArgs : EventArgs
     {
-        public object Signal { get; private set; }
-
-        public SignalEventArgs(object signal)
-        {
-            Signal = signal;
-        }
     }
 
     public class InputChangeHandlerWrapper
@@ -51,17 +45,14 @@ namespace Crestron.Logos.SplusObjects
     }
 
     /// <summary>
-    /// Base of every signal: its join number and module.
+    /// Base of every signal: it belongs to one module.
     /// </summary>
     public abstract class Signal
     {
         protected readonly SplusObject Owner;
 
-        public uint Join { get; private set; }
-
         protected Signal(uint join, SplusObject owner)
         {
-            Join = join;
             Owner = owner;
         }
 
@@ -75,7 +66,7 @@ namespace Crestron.Logos.SplusObjects
                 handlers.AddRange(list.Snapshot());
             if (handlers.Count == 0)
                 return;
-            var args = new SignalEventArgs(this);
+            var args = new SignalEventArgs();
             Owner.RunHandler(() =>
             {
                 foreach (InputChangeHandlerWrapper handler in handlers)
@@ -114,7 +105,6 @@ namespace Crestron.Logos.SplusObjects
         public AnalogInput(uint join, uint baseJoin, SplusObject owner) : base(join, owner) { }
 
         public ushort UshortValue { get; private set; }
-        public ushort Value { get { return UshortValue; } }
         public int IntValue { get { return UshortValue; } }
 
         internal void Set(ushort value)
@@ -249,7 +239,6 @@ namespace Crestron.Logos.SplusObjects
 
         public override string ToString() { return _value; }
 
-        public static implicit operator string(StringOutput output) { return output._value; }
     }
 
     /// <summary>

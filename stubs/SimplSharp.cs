@@ -73,9 +73,9 @@ namespace Crestron.SimplSharp
 
     public static class ErrorLog
     {
-        public static void Error(string message, params object[] args)
+        public static void Error(string message)
         {
-            Console.Error.WriteLine("ERROR: " + (args.Length > 0 ? string.Format(message, args) : message));
+            Console.Error.WriteLine("ERROR: " + message);
         }
     }
 

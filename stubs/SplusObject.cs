@@ -44,13 +44,11 @@ namespace Crestron.Logos.SplusObjects
         /// <summary>Text from Print as given; user errors and caught exceptions as lines.</summary>
         internal Action<string> Log;
 
-        public string InstanceName { get; private set; }
-        public string ReferenceID { get; private set; }
+        private readonly string _instanceName;
 
         protected SplusObject(string InstanceName, string ReferenceID, CrestronStringEncoding nEncodingType)
         {
-            this.InstanceName = InstanceName;
-            this.ReferenceID = ReferenceID;
+            _instanceName = InstanceName;
         }
 
         public virtual void LogosSplusInitialize()
@@ -90,6 +88,7 @@ namespace Crestron.Logos.SplusObjects
 
         private void RunCounted(Action work)
         {
+            SplusObject previous = _current;
             _current = this;
             try
             {
@@ -101,6 +100,7 @@ namespace Crestron.Logos.SplusObjects
             }
             finally
             {
+                _current = previous;
                 Change(ref _running, -1);
             }
         }
@@ -222,7 +222,7 @@ namespace Crestron.Logos.SplusObjects
 
         protected void ObjectCatchHandler(Exception ex)
         {
-            WriteLog(string.Format("Exception in {0}: {1}\n", InstanceName, ex));
+            WriteLog(string.Format("Exception in {0}: {1}\n", _instanceName, ex));
         }
 
         protected void ObjectFinallyHandler()

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class AmFmListProcessorTestsTests
+    public class AmFmListProcessorTests
     {
         private const string Req = "SCROLLINFOREQUEST$";
 

@@ -9,7 +9,7 @@ namespace Tests
 {
     // 003 + 004: the test plays the panel (CRPC on FROM/TO_MEDIA_PLAYER) and the guide engine
     // (GUIDEINFO$ in, SCROLLINFOREQUEST$ out). Object names are learnt from Crpc.GetObjects.
-    public class SiriusXmInterfaceTestsTests
+    public class SiriusXmInterfaceTests
     {
         private const string Channels = "5|24|0|1|10|Rock|Ch Ten|Art|Song|Comp\r5|24|4|2|20|Talk|Locked|||\r5|24|0|3|30|Pop|Thirty|A3|S3|\r5|50\r";
         private Harness h;

@@ -7,7 +7,7 @@ using V3 = CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0.CrestronModuleClass_C2N_TXM_
 namespace Tests
 {
     /// <summary>The XM guide engines 007 (v2.0) and 008 (v3.0), driven as the host does.</summary>
-    public class XmGuideEngineTestsTests
+    public class XmGuideEngineTests
     {
         public static TheoryData<Type> Both = new TheoryData<Type> { typeof(V2), typeof(V3) };
 

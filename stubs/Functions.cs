@@ -102,16 +102,6 @@ namespace Crestron.Logos.SplusObjects
             return buffer.Remove(delimiter);
         }
 
-        public static string Remove(string delimiter, CrestronString buffer)
-        {
-            string value = buffer;
-            int at = value.IndexOf(delimiter, StringComparison.Ordinal);
-            if (at < 0)
-                return "";
-            buffer.UpdateValue(value.Substring(at + delimiter.Length));
-            return value.Substring(0, at + delimiter.Length);
-        }
-
         /// <summary>Sets the output to 1, and back to 0 after ticks.</summary>
         public static void Pulse(int ticks, DigitalOutput output)
         {

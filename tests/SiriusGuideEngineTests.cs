@@ -142,6 +142,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ShowInputsPrintCategoriesChannelsAndACategoryRow()
+        {
+            var h = Start();
+            h.Set("SHOWCATLIST", "1", "SHOWCHANNELLIST", "1", "SHOWCATEGORYCHANNELS", "10", "SHOWCATEGORYCHANNELS", "60");
+            Assert.StartsWith("Category List Total = 2\r\nNumber = 1, Name = Pop\r\nNumber = 10, Name = Rock\r\n"
+                + "Channel List Total = 3\r\nNumber = 020, Status = 000, Category = 1, Name = Hits 1\r\n"
+                + "Number = 026, Status = 000, Category = 10, Name = Classic Rock\r\n"
+                + "Number = 027, Status = 008, Category = 10, Name = Deep Cuts\r\n"
+                + "Category 10 Total = 1\r\nNumber = 26, Name = Classic Rock\r\nException in ", h.Printed);
+            Assert.Equal(new[] { "1|31|2" }, Ask(h, "1|31|||"));
+        }
+
+        [Fact]
         public void RequestsWaitForPowerAndAreServedInOrder()
         {
             var h = Start();

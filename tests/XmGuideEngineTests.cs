@@ -56,6 +56,19 @@ namespace Tests
         }
 
         [Theory, MemberData(nameof(Both))]
+        public void ShowInputsPrintCategoriesChannelsAndACategoryRow(Type t)
+        {
+            var h = Guide(t);
+            h.Set("SHOWCATLIST", "1", "SHOWCATEGORYCHANNELS", "3", "SHOWCATEGORYCHANNELS", "40", "SHOWCHANNELLIST", "1");
+            Assert.StartsWith("Category List Total = 3\r\nNumber = 1, Name = Pop\r\nNumber = 2, Name = Country\r\n"
+                + "Number = 3, Name = Classic Rock\r\nCategory 3 Total = 2\r\nNumber = 26, Name = Classic Vinyl\r\n"
+                + "Number = 28, Name = Deep Cuts\r\nException in ", h.Printed);
+            Assert.Contains("Channel List Total = 5\r\nNumber = 000, Status = 000, Category = 0, Name = RADIO ID:ABCD1234\r\n"
+                + "Number = 020, Status = 000, Category = 1, Name = Hits One\r\n", h.Printed);
+            Assert.Equal(new[] { "7|31|3" }, Ask(h, "7|31|0|0|0"));
+        }
+
+        [Theory, MemberData(nameof(Both))]
         public void NowPlayingAndStatusAreBroadcast(Type t)
         {
             var h = Guide(t);

@@ -1960,6 +1960,8 @@ private object GUIDEINFO__DOLLAR___OnChange_2 ( Object __EventInfo__ )
 
 private object SHOWCATLIST_OnPush_3 ( Object __EventInfo__ )
 {
+    ushort I = 0;
+    
     Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
     try
     {
@@ -1967,6 +1969,17 @@ private object SHOWCATLIST_OnPush_3 ( Object __EventInfo__ )
         
         
         __context__.SourceCodeLine = 1039;
+        Print( "Category List Total = {0:d}\r\n" , (short)TOTALCATEGORIESSTORED) ; 
+        __context__.SourceCodeLine = 1040;
+        ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
+        ushort __FN_FOREND_VAL__1 = (ushort)( TOTALCATEGORIESSTORED ); 
+        int __FN_FORSTEP_VAL__1 = (int)( 1 ); 
+        for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
+            { 
+            __context__.SourceCodeLine = 1042;
+            Print( "Number = {0:d}, Name = {1}\r\n" , (short)CATEGORIES[ I ] . CATNUMBER, CATEGORIES [ I ] . CATNAME__DOLLAR__ ) ; 
+            __context__.SourceCodeLine = 1040;
+            } 
         
         
     }
@@ -1985,6 +1998,8 @@ private object SHOWCATLIST_OnPush_3 ( Object __EventInfo__ )
 
 private object SHOWCHANNELLIST_OnPush_4 ( Object __EventInfo__ )
 {
+    ushort I = 0;
+    
     Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
     try
     {
@@ -1992,6 +2007,17 @@ private object SHOWCHANNELLIST_OnPush_4 ( Object __EventInfo__ )
         
         
         __context__.SourceCodeLine = 1052;
+        Print( "Channel List Total = {0:d}\r\n" , (short)FULLLISTTOTALCHANNELS) ; 
+        __context__.SourceCodeLine = 1053;
+        ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
+        ushort __FN_FOREND_VAL__1 = (ushort)( FULLLISTTOTALCHANNELS ); 
+        int __FN_FORSTEP_VAL__1 = (int)( 1 ); 
+        for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
+            { 
+            __context__.SourceCodeLine = 1055;
+            Print( "Number = {0:d3}, Status = {1:d3}, Category = {2:d}, Name = {3}\r\n" , (short)FULLLIST[ I ] , (short)CHANNELS[ FULLLIST[ I ] ] . STATUS, (short)CHANNELS[ FULLLIST[ I ] ] . MAINCATEGORY, CHANNELS [ FULLLIST[ I ] ] . TITLE__DOLLAR__ ) ; 
+            __context__.SourceCodeLine = 1053;
+            } 
         
         
     }
@@ -2010,6 +2036,8 @@ private object SHOWCHANNELLIST_OnPush_4 ( Object __EventInfo__ )
 
 private object SHOWCATEGORYCHANNELS_OnChange_5 ( Object __EventInfo__ )
 {
+    ushort I = 0;
+    
     Crestron.Logos.SplusObjects.SignalEventArgs __SignalEventArg__ = (Crestron.Logos.SplusObjects.SignalEventArgs)__EventInfo__;
     try
     {
@@ -2017,6 +2045,17 @@ private object SHOWCATEGORYCHANNELS_OnChange_5 ( Object __EventInfo__ )
         
         
         __context__.SourceCodeLine = 1065;
+        Print( "Category {0:d} Total = {1:d}\r\n" , (short)SHOWCATEGORYCHANNELS  .UshortValue, (short)CATEGORYMAP.TOTAL[ SHOWCATEGORYCHANNELS  .UshortValue ]) ; 
+        __context__.SourceCodeLine = 1066;
+        ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
+        ushort __FN_FOREND_VAL__1 = (ushort)( CATEGORYMAP.TOTAL[ SHOWCATEGORYCHANNELS  .UshortValue ] ); 
+        int __FN_FORSTEP_VAL__1 = (int)( 1 ); 
+        for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
+            { 
+            __context__.SourceCodeLine = 1068;
+            Print( "Number = {0:d}, Name = {1}\r\n" , (short)CATEGORYMAP.MAP[ SHOWCATEGORYCHANNELS  .UshortValue, I ] , CHANNELS [ CATEGORYMAP.MAP[ SHOWCATEGORYCHANNELS  .UshortValue, I ] ] . TITLE__DOLLAR__ ) ; 
+            __context__.SourceCodeLine = 1066;
+            } 
         
         
     }

@@ -2167,11 +2167,23 @@ object GUIDEINFO__DOLLAR___OnChange_4 ( Object __EventInfo__ )
 object SHOWCATLIST_OnPush_5 ( Object __EventInfo__ )
 
     { 
+    ushort I = 0;
     SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 1159;
+        Print( "Category List Total = {0:d}\r\n" , (short)TOTALCATEGORIESSTORED) ; 
+        __context__.SourceCodeLine = 1160;
+        ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
+        ushort __FN_FOREND_VAL__1 = (ushort)( TOTALCATEGORIESSTORED ); 
+        int __FN_FORSTEP_VAL__1 = (int)( 1 ); 
+        for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
+            { 
+            __context__.SourceCodeLine = 1162;
+            Print( "Number = {0:d}, Name = {1}\r\n" , (short)CATEGORIES[ I ] . CATNUMBER, CATEGORIES [ I ] . CATNAME__DOLLAR__ ) ; 
+            __context__.SourceCodeLine = 1160;
+            } 
         
         
     }
@@ -2184,11 +2196,23 @@ object SHOWCATLIST_OnPush_5 ( Object __EventInfo__ )
 object SHOWCHANNELLIST_OnPush_6 ( Object __EventInfo__ )
 
     { 
+    ushort I = 0;
     SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 1172;
+        Print( "Channel List Total = {0:d}\r\n" , (short)FULLLISTTOTALCHANNELS) ; 
+        __context__.SourceCodeLine = 1173;
+        ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
+        ushort __FN_FOREND_VAL__1 = (ushort)( FULLLISTTOTALCHANNELS ); 
+        int __FN_FORSTEP_VAL__1 = (int)( 1 ); 
+        for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
+            { 
+            __context__.SourceCodeLine = 1175;
+            Print( "Number = {0:d3}, Status = {1:d3}, Category = {2:d}, Name = {3}\r\n" , (short)FULLLIST[ I ] , (short)CHANNELS[ FULLLIST[ I ] ] . STATUS, (short)CHANNELS[ FULLLIST[ I ] ] . MAINCATEGORY, CHANNELS [ FULLLIST[ I ] ] . TITLE__DOLLAR__ ) ; 
+            __context__.SourceCodeLine = 1173;
+            } 
         
         
     }
@@ -2201,11 +2225,23 @@ object SHOWCHANNELLIST_OnPush_6 ( Object __EventInfo__ )
 object SHOWCATEGORYCHANNELS_OnChange_7 ( Object __EventInfo__ )
 
     { 
+    ushort I = 0;
     SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 1186;
+        Print( "Category {0:d} Total = {1:d}\r\n" , (short)SHOWCATEGORYCHANNELS  .UshortValue, (short)CATEGORYMAP.TOTAL[ SHOWCATEGORYCHANNELS  .UshortValue ]) ; 
+        __context__.SourceCodeLine = 1187;
+        ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
+        ushort __FN_FOREND_VAL__1 = (ushort)( CATEGORYMAP.TOTAL[ SHOWCATEGORYCHANNELS  .UshortValue ] ); 
+        int __FN_FORSTEP_VAL__1 = (int)( 1 ); 
+        for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
+            { 
+            __context__.SourceCodeLine = 1189;
+            Print( "Number = {0:d}, Name = {1}\r\n" , (short)CATEGORYMAP.MAP[ SHOWCATEGORYCHANNELS  .UshortValue, I ] , CHANNELS [ CATEGORYMAP.MAP[ SHOWCATEGORYCHANNELS  .UshortValue, I ] ] . TITLE__DOLLAR__ ) ; 
+            __context__.SourceCodeLine = 1187;
+            } 
         
         
     }

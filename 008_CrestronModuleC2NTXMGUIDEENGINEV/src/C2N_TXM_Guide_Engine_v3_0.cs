@@ -3150,11 +3150,23 @@ object GUIDEINFO__DOLLAR___OnChange_4 ( Object __EventInfo__ )
 
 object SHOWCATLIST_OnPush_5 ( Object __EventInfo__ )
     {
+    ushort I = 0;
     SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 1966;
+        Print( "Category List Total = {0:d}\r\n" , (short)TOTALCATEGORIESSTORED) ; 
+        __context__.SourceCodeLine = 1967;
+        ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
+        ushort __FN_FOREND_VAL__1 = (ushort)( TOTALCATEGORIESSTORED ); 
+        int __FN_FORSTEP_VAL__1 = (int)( 1 ); 
+        for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
+            { 
+            __context__.SourceCodeLine = 1969;
+            Print( "Number = {0:d}, Name = {1}\r\n" , (short)CATEGORIES[ I ] . CATNUMBER, CATEGORIES [ I ] . CATNAME__DOLLAR__ ) ; 
+            __context__.SourceCodeLine = 1967;
+            } 
         
         
     }
@@ -3166,11 +3178,23 @@ object SHOWCATLIST_OnPush_5 ( Object __EventInfo__ )
 
 object SHOWCHANNELLIST_OnPush_6 ( Object __EventInfo__ )
     {
+    ushort I = 0;
     SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 1979;
+        Print( "Channel List Total = {0:d}\r\n" , (short)FULLLISTTOTALCHANNELS) ; 
+        __context__.SourceCodeLine = 1980;
+        ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
+        ushort __FN_FOREND_VAL__1 = (ushort)( FULLLISTTOTALCHANNELS ); 
+        int __FN_FORSTEP_VAL__1 = (int)( 1 ); 
+        for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
+            { 
+            __context__.SourceCodeLine = 1982;
+            Print( "Number = {0:d3}, Status = {1:d3}, Category = {2:d}, Name = {3}\r\n" , (short)FULLLIST[ I ] , (short)CHANNELS[ FULLLIST[ I ] ] . STATUS, (short)CHANNELS[ FULLLIST[ I ] ] . MAINCATEGORY, CHANNELS [ FULLLIST[ I ] ] . TITLE__DOLLAR__ ) ; 
+            __context__.SourceCodeLine = 1980;
+            } 
         
         
     }
@@ -3182,11 +3206,23 @@ object SHOWCHANNELLIST_OnPush_6 ( Object __EventInfo__ )
 
 object SHOWCATEGORYCHANNELS_OnChange_7 ( Object __EventInfo__ )
     {
+    ushort I = 0;
     SignalEventArgs __SignalEventArg__ = (SignalEventArgs)__EventInfo__;
     try
     {
         SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
         __context__.SourceCodeLine = 1993;
+        Print( "Category {0:d} Total = {1:d}\r\n" , (short)SHOWCATEGORYCHANNELS  .UshortValue, (short)CATEGORYMAP.TOTAL[ SHOWCATEGORYCHANNELS  .UshortValue ]) ; 
+        __context__.SourceCodeLine = 1994;
+        ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
+        ushort __FN_FOREND_VAL__1 = (ushort)( CATEGORYMAP.TOTAL[ SHOWCATEGORYCHANNELS  .UshortValue ] ); 
+        int __FN_FORSTEP_VAL__1 = (int)( 1 ); 
+        for ( I  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (I  >= __FN_FORSTART_VAL__1) && (I  <= __FN_FOREND_VAL__1) ) : ( (I  <= __FN_FORSTART_VAL__1) && (I  >= __FN_FOREND_VAL__1) ) ; I  += (ushort)__FN_FORSTEP_VAL__1) 
+            { 
+            __context__.SourceCodeLine = 1996;
+            Print( "Number = {0:d}, Name = {1}\r\n" , (short)CATEGORYMAP.MAP[ SHOWCATEGORYCHANNELS  .UshortValue, I ] , CHANNELS [ CATEGORYMAP.MAP[ SHOWCATEGORYCHANNELS  .UshortValue, I ] ] . TITLE__DOLLAR__ ) ; 
+            __context__.SourceCodeLine = 1994;
+            } 
         
         
     }

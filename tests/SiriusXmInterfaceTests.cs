@@ -184,13 +184,31 @@ namespace Tests
             Start();
             DirectTune("12");
             Assert.Equal(new[] { "5|36|12||\r" }, Requests());
-            DirectTune("300");
-            Assert.Empty(Requests());
+            foreach (string ch in new[] { "300", "ab", "" })
+            {
+                DirectTune(ch);
+                Assert.True((bool)Panel.Reply(Joins(), id)["result"]);
+                Assert.Empty(Requests());
+            }
             DirectTune("20");
             Guide("5|36|0\r");
             Assert.Equal("Enter PIN.", (string)Msg()["text"]);
+            Answer(1, "abc");
+            Assert.Equal("PIN is incorrect.  Please try again.", (string)Msg()["text"]);
             Answer(1, "1234");
             Assert.Equal(new[] { "5|41|20||\r" }, Requests());
+        }
+
+        [Fact]
+        public void CountAbove255DrawsTheListAndLaterGuideRecordsStillApply()
+        {
+            Start();
+            Select(3);
+            Guide("5|34|300|1\r");
+            Guide(Channels);
+            Assert.False((bool)Event(M, "BusyChanged")["on"]);
+            Guide("0|1|10|NewArt|NewSong|NewComp|0\r");
+            Assert.Equal("10. Ch Ten/NewArt - NewSong;20. Locked/", Rows(1, 2));
         }
 
         [Fact]

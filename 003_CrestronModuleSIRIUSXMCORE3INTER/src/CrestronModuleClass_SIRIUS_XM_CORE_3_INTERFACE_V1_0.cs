@@ -117,7 +117,8 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
             
             
             __context__.SourceCodeLine = 147;
-            W = (ushort) ( Functions.LowWord( (uint)( MYSIRIUSMENU .ItemCnt ) ) ) ; 
+            // At most 255 rows, as the one-based arrays hold slots 1 to 255.
+            W = (ushort) ( Math.Min( Functions.LowWord( (uint)( MYSIRIUSMENU .ItemCnt ) ) , SCROLLLISTCHANNELNAME__DOLLAR__.Length - 1 ) ) ; 
             __context__.SourceCodeLine = 148;
             V = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 150;
@@ -765,15 +766,39 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (SCROLLMODE == 23))  ) ) 
                             { 
                             __context__.SourceCodeLine = 578;
-                            // The all-channels list tunes with no lock check.
+                            // The all-channels list asks for the PIN on a locked channel, as the
+                            // other lists do.
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue(  ( Functions.BoolToInt (SCROLLLISTINDEX[ L] >= 0))  ) && Functions.TestForTrue ( ( Functions.BoolToInt(SCROLLLISTINDEX[ L] <= 255)) )  ))  ) ) 
                                 { 
-                                __context__.SourceCodeLine = 580;
-                                MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\x0D" , MODULEID .UshortValue , (short)(41) , (short)(SCROLLLISTINDEX[ L ]) ) ; 
-                                __context__.SourceCodeLine = 581;
-                                CHANNELSELECTED = (ushort) ( 1 ) ; 
-                                __context__.SourceCodeLine = 582;
-                                CHANNELSELECTED = (ushort) ( 0 ) ; 
+                                __context__.SourceCodeLine = 579;
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ((SCROLLLISTSTATUS[ L ] & 4) == 0))  ) ) 
+                                    { 
+                                    __context__.SourceCodeLine = 580;
+                                    MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\x0D" , MODULEID .UshortValue , (short)(41) , (short)(SCROLLLISTINDEX[ L ]) ) ; 
+                                    __context__.SourceCodeLine = 581;
+                                    CHANNELSELECTED = (ushort) ( 1 ) ; 
+                                    __context__.SourceCodeLine = 582;
+                                    CHANNELSELECTED = (ushort) ( 0 ) ; 
+                                    } 
+                                
+                                else 
+                                    { 
+                                    __context__.SourceCodeLine = 583;
+                                    SHOWPIN = (ushort) ( 1 ) ; 
+                                    __context__.SourceCodeLine = 583;
+                                    SHOWPIN = (ushort) ( 0 ) ; 
+                                    __context__.SourceCodeLine = 583;
+                                    WAITINGFORPIN = (ushort) ( L ) ; 
+                                    __context__.SourceCodeLine = 583;
+                                    MYSIRIUS.PinEntryPending = 1; 
+                                    __context__.SourceCodeLine = 583;
+                                    MYSIRIUS . AssignStatusMsgButtons ( "Enter" , "Cancel" , "" , "" , "" ) ; 
+                                    __context__.SourceCodeLine = 583;
+                                    MYSIRIUS . TriggerStatusMsgEvent ( "Enter PIN." , 60 , "numeric" , 1 ) ; 
+                                    __context__.SourceCodeLine = 583;
+                                    PAGEREQUESTINGPIN = (ushort) ( 1 ) ; 
+                                    } 
+                                
                                 } 
                             
                             } 
@@ -1477,14 +1502,14 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                         }
                     
                     __context__.SourceCodeLine = 935;
-                    // Reached only when the loop ends without throwing.
+                    // The catch below also clears it when a record throws.
                     SEMAPHORE = (ushort) ( 0 ) ; 
                     } 
                 
                 
                 
             }
-            catch(Exception e) { ObjectCatchHandler(e); }
+            catch(Exception e) { SEMAPHORE = (ushort) ( 0 ) ; ObjectCatchHandler(e); }
             finally { ObjectFinallyHandler(__eInfo__); }
             return this;
             

@@ -40,7 +40,7 @@ namespace Satellite_Radio
 
         public string SiriusXMMenuName = String.Empty;
 
-        private readonly XLockObject _sync = new XLockObject();
+        private static readonly XLockObject _sync = new XLockObject();
 
         public SiriusXM()
         {
@@ -273,13 +273,14 @@ namespace Satellite_Radio
                 if (id == 1)
                 {
                     // Empty input and input longer than five characters are both sent as PIN 0
-                    // rather than being parsed. The five-character limit keeps the value within
-                    // Int32 range before conversion.
+                    // rather than being parsed, and so is input that is not a number. The
+                    // five-character limit keeps the value within Int32 range before conversion.
                     if (userInput.Length == 0 || userInput.Length > 5)
                         CheckPinSplus(0);
                     else
                     {
-                        pin = Convert.ToInt32(userInput);
+                        if (!Int32.TryParse(userInput, out pin))
+                            pin = 0;
 
                         // A PIN must fit in 16 bits. For example, "65535" is passed on, while
                         // "70000" is sent as 0.
@@ -305,12 +306,11 @@ namespace Satellite_Radio
 			int temp;
 
 			// The same limits as PIN entry apply: up to five characters and a value no higher than
-			// 65535. Requests outside these limits are dropped, but true is still returned. The
-			// original frequency string is forwarded, not the parsed number, so "00101" reaches
-			// the control logic with its leading zeros.
-			if(frequency.Length <= 5)
+			// 65535. Requests outside these limits, or that are not a number, are dropped, but true
+			// is still returned. The original frequency string is forwarded, not the parsed number,
+			// so "00101" reaches the control logic with its leading zeros.
+			if(frequency.Length <= 5 && Int32.TryParse(frequency, out temp))
 			{
-				temp = Convert.ToInt32(frequency);
 				if(temp <= 65535)
 					DirectTuneSplus((SimplSharpString)band, (SimplSharpString)frequency);
 			}

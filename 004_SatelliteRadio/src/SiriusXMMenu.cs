@@ -317,7 +317,7 @@ namespace Satellite_Radio
 
         #endregion
 
-        private readonly XLockObject _sync = new XLockObject();
+        private static readonly XLockObject _sync = new XLockObject();
     }
 
     public class MenuList

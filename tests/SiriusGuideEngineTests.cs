@@ -198,6 +198,18 @@ namespace Tests
         }
 
         [Fact]
+        public void ChannelFramesRefileDelistAndOutOfRangeCategories()
+        {
+            var h = Start();
+            Frame(h, F('1', "1A", "0", "", "00", "0", "1")); // delisted without its category
+            Frame(h, F('1', "14", "0", "Hits 1", "0A", "0", "0")); // re-filed from Pop to Rock
+            Assert.Equal(new[] { "1|35|0|Pop" }, Ask(h, "1|35|1||"));
+            Assert.Equal(new[] { "2|35|1|Rock" }, Ask(h, "2|35|10||"));
+            Frame(h, F('1', "1C", "0", "Far Out", "40", "0", "8") + F('1', "1D", "0", "After", "01", "0", "0"));
+            Assert.Equal(new[] { "3|35|1|Pop" }, Ask(h, "3|35|1||"));
+        }
+
+        [Fact]
         public void FramesAreParsedOnlyWhenWholeAndInRange()
         {
             var h = Start();

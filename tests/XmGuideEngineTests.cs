@@ -183,6 +183,17 @@ namespace Tests
         }
 
         [Theory, MemberData(nameof(Both))]
+        public void RefiledBlankedAndOutOfRangeChannelsKeepCategoryRowsRight(Type t)
+        {
+            var h = Guide(t);
+            h.Set("GUIDEINFO$", Ch("14", "3", "Hits One", "3", "0"), "GUIDEINFO$", R("01", "1A", "", "", "", "", "", "", "0", "0"));
+            Assert.Equal(new[] { "7|35|0|Pop" }, Ask(h, "7|35|1|0|0"));
+            Assert.Equal(new[] { "7|35|2|Classic Rock" }, Ask(h, "7|35|3|0|0"));
+            h.Set("GUIDEINFO$", Ch("1D", "7", "Far Out", "40", "0") + Ch("1E", "8", "After", "1", "0"));
+            Assert.Equal(new[] { "7|35|1|Pop" }, Ask(h, "7|35|1|0|0"));
+        }
+
+        [Theory, MemberData(nameof(Both))]
         public void FramingAndReadinessGateRecordsAndRequests(Type t)
         {
             var h = new Harness(t);

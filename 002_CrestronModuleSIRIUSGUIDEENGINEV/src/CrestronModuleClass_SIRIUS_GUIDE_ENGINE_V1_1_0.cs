@@ -455,8 +455,8 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                 __context__.SourceCodeLine = 359;
                 INDEXVAL = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 360;
-                // Adds are accepted for categories 0..50. Removes below require a category above
-                // 0, so entries added to row 0 are never removed here.
+                // Adds are accepted for categories 0..50. Removes below require a category of
+                // 1..50, so entries added to row 0 are never removed here.
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( ( Functions.BoolToInt( OPERATION == 1 ))  ) && Functions.TestForTrue ( ( Functions.BoolToInt( CATEGORYNUMBER < 51 ))  )))  ) ) 
                     { 
                     __context__.SourceCodeLine = 362;
@@ -541,7 +541,7 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                 else 
                     { 
                     __context__.SourceCodeLine = 405;
-                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( ( Functions.BoolToInt( OPERATION == 0 ))  ) && Functions.TestForTrue ( ( Functions.BoolToInt( CATEGORYNUMBER > 0 ))  )))  ) ) 
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( ( Functions.BoolToInt( OPERATION == 0 ))  ) && Functions.TestForTrue ( ( Functions.BoolToInt( CATEGORYNUMBER > 0 ))  ) && Functions.TestForTrue ( ( Functions.BoolToInt( CATEGORYNUMBER < 51 ))  )))  ) ) 
                         { 
                         __context__.SourceCodeLine = 407;
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( CATEGORYMAP.TOTAL[ CATEGORYNUMBER] > 0 ))  ) ) 
@@ -780,6 +780,8 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                     // within 0..233.
                     CHANNELS [ NUMBER] . NUMBER = (ushort) ( NUMBER ) ; 
                     __context__.SourceCodeLine = 519;
+                    UPDATECATEGORYMAP (  __context__ , (ushort)( NUMBER ), (ushort)( CHANNELS[ NUMBER ] . MAINCATEGORY ), (ushort)( 0 )) ; 
+                    __context__.SourceCodeLine = 519;
                     CHANNELS [ NUMBER] . MAINCATEGORY = (ushort) ( MAINCATEGORY ) ; 
                     __context__.SourceCodeLine = 520;
                     CHANNELS [ NUMBER] . TITLE__DOLLAR__  .UpdateValue ( TITLE__DOLLAR__  ) ; 
@@ -810,8 +812,6 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                     { 
                     __context__.SourceCodeLine = 536;
                     CHANNELS [ NUMBER] . NUMBER = (ushort) ( 0 ) ; 
-                    __context__.SourceCodeLine = 537;
-                    CHANNELS [ NUMBER] . MAINCATEGORY = (ushort) ( 0 ) ; 
                     __context__.SourceCodeLine = 538;
                     CHANNELS [ NUMBER] . TITLE__DOLLAR__  .UpdateValue ( ""  ) ; 
                     __context__.SourceCodeLine = 539;
@@ -821,9 +821,11 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                     __context__.SourceCodeLine = 541;
                     REMOVECHANNELFROMLIST (  __context__ , (ushort)( NUMBER ), ref USERLIST , ref USERLISTTOTALCHANNELS ) ; 
                     __context__.SourceCodeLine = 542;
-                    // Removal uses the category from this frame, not the stored one. The map entry
-                    // is dropped only if both agree.
-                    UPDATECATEGORYMAP (  __context__ , (ushort)( NUMBER ), (ushort)( MAINCATEGORY ), (ushort)( 0 )) ; 
+                    // Removal uses the category the channel was filed under, read before it is
+                    // zeroed below, as UPDATECHANNELSTATUS does.
+                    UPDATECATEGORYMAP (  __context__ , (ushort)( NUMBER ), (ushort)( CHANNELS[ NUMBER ] . MAINCATEGORY ), (ushort)( 0 )) ; 
+                    __context__.SourceCodeLine = 537;
+                    CHANNELS [ NUMBER] . MAINCATEGORY = (ushort) ( 0 ) ; 
                     }
                 
                 

@@ -378,7 +378,8 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
             
         /// <summary>
         /// OPERATION 1 adds CHANNELNUMBER to the sorted list for CATEGORYNUMBER, and 0 removes it.
-        /// Category 0 is ignored in both cases, which lets callers pass an unset category safely.
+        /// Categories outside 1..31, the rows of CATEGORYMAP, are ignored in both cases, which lets
+        /// callers pass an unset category safely.
         /// </summary>
         private void UPDATECATEGORYMAP (  SplusExecutionContext __context__, ushort CHANNELNUMBER , ushort CATEGORYNUMBER , ushort OPERATION ) 
             { 
@@ -390,7 +391,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
             __context__.SourceCodeLine = 369;
             ILOC = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 370;
-            if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (OPERATION == 1) ) && Functions.TestForTrue ( Functions.BoolToInt (CATEGORYNUMBER > 0) ) ) ) ) 
+            if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (OPERATION == 1) ) && Functions.TestForTrue ( Functions.BoolToInt (CATEGORYNUMBER > 0) ) && Functions.TestForTrue ( Functions.BoolToInt (CATEGORYNUMBER <= 31) ) ) ) ) 
                 { 
                 __context__.SourceCodeLine = 372;
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (CATEGORYMAP.TOTAL[ CATEGORYNUMBER ] == 0))  ) ) 
@@ -483,7 +484,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
             else 
                 {
                 __context__.SourceCodeLine = 414;
-                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (OPERATION == 0) ) && Functions.TestForTrue ( Functions.BoolToInt (CATEGORYNUMBER > 0) ) ) ) ) 
+                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (OPERATION == 0) ) && Functions.TestForTrue ( Functions.BoolToInt (CATEGORYNUMBER > 0) ) && Functions.TestForTrue ( Functions.BoolToInt (CATEGORYNUMBER <= 31) ) ) ) ) 
                     { 
                     __context__.SourceCodeLine = 416;
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt (CATEGORYMAP.TOTAL[ CATEGORYNUMBER ] > 0))  ) ) 
@@ -731,6 +732,8 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                 { 
                 __context__.SourceCodeLine = 527;
                 CHANNELS [ NUMBER ] . NUMBER = (ushort) ( NUMBER ) ; 
+                __context__.SourceCodeLine = 528;
+                UPDATECATEGORYMAP (  __context__ , (ushort)( NUMBER ), (ushort)( CHANNELS[ NUMBER ].MAINCATEGORY ), (ushort)( 0 )) ; 
                 __context__.SourceCodeLine = 528;
                 CHANNELS [ NUMBER ] . MAINCATEGORY = (ushort) ( MAINCATEGORY ) ; 
                 __context__.SourceCodeLine = 529;

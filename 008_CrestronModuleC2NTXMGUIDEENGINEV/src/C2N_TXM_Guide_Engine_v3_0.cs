@@ -1567,7 +1567,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             __context__.SourceCodeLine = 1171;
             INDICIE = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 1172;
-            if ( Functions.TestForTrue  ( (Functions.BoolToInt ( (Functions.TestForTrue  ( (Functions.BoolToInt ( OPERATION == 1 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYNUMBER > 0 ))  ))  ))  ) ) 
+            if ( Functions.TestForTrue  ( (Functions.BoolToInt ( (Functions.TestForTrue  ( (Functions.BoolToInt ( OPERATION == 1 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYNUMBER > 0 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYNUMBER <= 31 ))  ))  ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 1174;
                 if ( Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYMAP.TOTAL[ CATEGORYNUMBER ] == 0 ))  ) ) 
@@ -1661,7 +1661,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             else 
                 { 
                 __context__.SourceCodeLine = 1216;
-                if ( Functions.TestForTrue  ( (Functions.BoolToInt ( (Functions.TestForTrue  ( (Functions.BoolToInt ( OPERATION == 0 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYNUMBER > 0 ))  ))  ))  ) ) 
+                if ( Functions.TestForTrue  ( (Functions.BoolToInt ( (Functions.TestForTrue  ( (Functions.BoolToInt ( OPERATION == 0 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYNUMBER > 0 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYNUMBER <= 31 ))  ))  ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1218;
                     if ( Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYMAP.TOTAL[ CATEGORYNUMBER ] > 0 ))  ) ) 
@@ -1899,6 +1899,8 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                 { 
                 __context__.SourceCodeLine = 1329;
                 CHANNELS [ NUMBER] . NUMBER = (ushort) ( NUMBER ) ; 
+                __context__.SourceCodeLine = 1330;
+                UPDATECATEGORYMAP (  __context__ , (ushort)( NUMBER ), (ushort)( CHANNELS[ NUMBER ].MAINCATEGORY ), (ushort)( 0 )) ; 
                 __context__.SourceCodeLine = 1330;
                 CHANNELS [ NUMBER] . MAINCATEGORY = (ushort) ( MAINCATEGORY ) ; 
                 __context__.SourceCodeLine = 1331;

@@ -53,6 +53,17 @@ namespace Tests
         }
 
         [Fact]
+        public void LineNumbersOutsideTheTwentySlotsAreDroppedAndLaterLinesStillLoad()
+        {
+            var h = Loaded("AMACTIVE", "");
+            h.Set("GUIDEINFO$", "5|11|21|1010|0|W|0|\r5|11|00|1020|0|X|0|\r5|11|01|1030|0|Y|0|\r");
+            h.Set("GUIDEINFO$", "5|11|02|1040|0|Z|0|\r");
+            Assert.Equal("1030", h.Last("SCROLLLISTCHANNELNUMBER$[1]"));
+            Assert.Equal("1040", h.Last("SCROLLLISTCHANNELNUMBER$[2]"));
+            Assert.DoesNotContain("Exception", h.Printed);
+        }
+
+        [Fact]
         public void TouchedLineTunesAndPulsesChannelSelected()
         {
             var h = Loaded("AMACTIVE", "5|11|01|1010|0|WINS|0|\r");

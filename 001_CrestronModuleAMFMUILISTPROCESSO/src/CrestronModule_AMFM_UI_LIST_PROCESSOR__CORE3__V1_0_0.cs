@@ -395,6 +395,12 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
         // "|7|" both give line 7. It selects which of the 20 panel slots is written.
         X = (ushort) ( Functions.Atoi( Functions.Mid( TEMP__DOLLAR__ , MARKER2 + 1 , 2 ) ) ) ; 
         __context__.SourceCodeLine = 138;
+        // A line number outside 1 to 20 has no panel slot, so the reply is dropped.
+        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( Functions.BoolToInt (X < 1)) ) || Functions.TestForTrue  ( ( Functions.BoolToInt (X > 20)) )) ))  ) 
+            {
+            return ; 
+            }
+        
         // The value between the third and fourth "|" becomes the stored channel value for this
         // line. Selections and presets read it back later.
         INDEX [ X] = (ushort) ( Functions.Atoi( Functions.Mid( TEMP__DOLLAR__ , MARKER3 + 1 , (MARKER4 - MARKER3) - 1 ) ) ) ; 
@@ -663,7 +669,7 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
             
             
         }
-        catch(Exception __e__) { ObjectCatchHandler(__e__); }
+        catch(Exception __e__) { SEMAPHORE = (ushort) ( 0 ) ; ObjectCatchHandler(__e__); }
         finally { ObjectFinallyHandler(__args__); }
         return this;
     }

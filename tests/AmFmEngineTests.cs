@@ -195,5 +195,24 @@ namespace Tests
             Assert.Equal(" ", (string)ev["StreamState"]);
             Assert.Equal("AM", (string)ev["ProviderName"]);
         }
+
+        [Fact]
+        public void AChangeWhileTheStateEventFiresIsReportedInTheNextOne()
+        {
+            bool armed = true;
+            Action<string, string> late = (name, value) =>
+            {
+                if (!armed || name != "TO_CLIENT" || !value.Contains("StateChanged")) return;
+                armed = false;
+                m.H.Host.Set("PROGRAM_SERVICE", "LATE");
+                Thread.Sleep(200);
+            };
+            m.H.Host.Output += late;
+            m.H.Set("RADIO_TEXT", "Early");
+            m.H.Host.Output -= late;
+            var ev = m.Events(m.T, "StateChanged");
+            Assert.Equal(2, ev.Count);
+            Assert.Equal("LATE", (string)ev[1]["TextLines"][1]);
+        }
     }
 }

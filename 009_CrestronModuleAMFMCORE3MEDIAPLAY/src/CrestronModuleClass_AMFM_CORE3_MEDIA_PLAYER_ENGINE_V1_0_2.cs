@@ -1046,11 +1046,11 @@ namespace CrestronModule_AMFM_CORE3_MEDIA_PLAYER_ENGINE_V1_0_2
 				
 			
 				__context__.SourceCodeLine = 453;
-				TRANSPORT . TriggerStateChangedEvent ( ) ; 
-				__context__.SourceCodeLine = 454;
-				// The flag clears only after the event fires. A change that arrives during the
-				// callback restarts the still-named wait instead of creating a second one.
+				// The flag clears before the event fires, so a change that arrives while it fires
+				// starts a new wait.
 				G_TRANSPORTSTATECHANGE = (ushort) ( 0 ) ; 
+				__context__.SourceCodeLine = 454;
+				TRANSPORT . TriggerStateChangedEvent ( ) ; 
 				
 			
 			}

@@ -18,7 +18,7 @@ namespace AMFM_Tuner
         /// Shared by every instance; only read and incremented under _sync in the constructor.
         /// </summary>
         private static int _nameGenerator = 0;                  // We "automatically" generate a name when objects are created
-        private readonly XLockObject _sync = new XLockObject(); // A lockobject to protect parallel access to variables
+        private static readonly XLockObject _sync = new XLockObject(); // A lockobject to protect parallel access to variables
 
         /// <summary>
         /// This is the name that is returned as a class.member according to CRPC specifications
@@ -607,17 +607,15 @@ namespace AMFM_Tuner
                     try
                     {
                         StateChanged(this, e);
+                        // The dictionary is emptied only once StateChanged has gone out. With no
+                        // subscriber, or when a handler throws, the values set so far stay queued
+                        // and go out with the next trigger.
+                        myDictionary.Clear();
                     }
                     catch (Exception)
                     {
-
+                        ErrorLog.Error("Failed AMFM List State Change Event");
                     }
-
-                    // The dictionary is emptied only when StateChanged has subscribers. With none,
-                    // the values set so far stay queued and go out with the next trigger that has
-                    // a listener. It is also emptied when a handler throws, so those values are
-                    // not resent.
-                    myDictionary.Clear();
                 }
            
         }

@@ -14,7 +14,7 @@ namespace AMFM_Tuner
         /// Guards the shared static counter so two transports built at once never get the same
         /// name.
         /// </summary>
-        private readonly XLockObject _sync = new XLockObject();
+        private static readonly XLockObject _sync = new XLockObject();
         private static int _nameGenerator;
 
         public readonly string Name;
@@ -626,7 +626,8 @@ namespace AMFM_Tuner
         public event CrpcEventHandler<MediaPlayerStateChangedEventArgs> StateChanged;
 
         /// <summary>
-        /// Sends every property changed since the last call, then empties the set. With no
+        /// Sends every property changed since the last call, and starts a new set before sending,
+        /// so a change made while the event goes out waits for the next call. With no
         /// subscriber nothing is sent or cleared, so changes keep piling up until someone
         /// subscribes.
         /// </summary>
@@ -635,6 +636,8 @@ namespace AMFM_Tuner
             if (StateChanged != null)
             {
                 var evArgs = new MediaPlayerStateChangedEventArgs(myDictionary);
+                // A handler that throws is logged; the changes it was given are not resent.
+                myDictionary = new Dictionary<string, object>();
 
                 try
                 {
@@ -644,9 +647,6 @@ namespace AMFM_Tuner
                 {
                     ErrorLog.Error("Failed AMFM Transport State Change Event");
                 }
-            // Clearing also runs after a handler throws, so those changes are logged and not
-            // resent.
-            myDictionary.Clear();
             }
         }
 

@@ -215,5 +215,55 @@ namespace Tests
             }
             listener.Stop();
         }
+
+        [Fact]
+        public void ErrorRepliesCarryNoExceptionText()
+        {
+            var failed = _f.Call(T + ".Play")["error"];
+            var mismatched = _f.Call(T + ".StatusMsgResponse", "{\"state\":2,\"userInput\":5,\"id\":1}")["error"];
+            Assert.Equal(-32603, (int)failed["code"]);
+            Assert.Equal(-32602, (int)mismatched["code"]);
+            Assert.All(new[] { failed, mismatched }, error => Assert.DoesNotContain(" at ", error.ToString()));
+        }
+
+        [Fact]
+        public void PostProcessingSurvivesARequestOnAnotherThread()
+        {
+            int ran = 0;
+            CrpcService.AddPostProcessing(new Action(() => ran++));
+            var other = new System.Threading.Thread(() => _f.Call("Crpc.GetObjects"));
+            other.Start();
+            other.Join();
+            _f.Call("Crpc.GetObjects");
+            Assert.Equal(1, ran);
+        }
+
+        [Fact]
+        public void TwoEventsOfOneArgsTypeKeepTheirOwnHandles()
+        {
+            var two = new TwoBusyEvents();
+            CrpcService.Instance.RegisterObject("TwoBusyEvents-00", two);
+            _f.Call("TwoBusyEvents-00.RegisterEvent", "{\"ev\":\"Opening\",\"handle\":\"o\"}");
+            _f.Call("TwoBusyEvents-00.RegisterEvent", "{\"ev\":\"Closing\",\"handle\":\"c\"}");
+            _f.AmFm();
+            two.Raise(true);
+            two.Raise(false);
+            var sent = Panel.Messages(_f.AmFmSent.ToList()).Select(m => (string)m["params"]["ev"] + "/" + (string)m["params"]["handle"]);
+            Assert.Equal(new[] { "Opening/o", "Closing/c" }, sent);
+        }
+
+        [CrpcObject("3F6A2C1E-8B4D-4E7A-9C5F-2D1B0A9E8C7D", Version = "1.0")]
+        public class TwoBusyEvents
+        {
+            [CrpcMember]
+            public event CrpcEventHandler<MenuBusyEventArgs> Opening;
+            [CrpcMember]
+            public event CrpcEventHandler<MenuBusyEventArgs> Closing;
+
+            public void Raise(bool opening)
+            {
+                (opening ? Opening : Closing)?.Invoke(this, new MenuBusyEventArgs(opening, 0));
+            }
+        }
     }
 }

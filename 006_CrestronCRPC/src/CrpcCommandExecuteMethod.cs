@@ -81,19 +81,19 @@ namespace Crestron.CRPC
 			}
 			catch (ArgumentException e)
 			{
-				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, e.ToString(), null);
+				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, e.Message, null);
 			}
 			catch (MissingMethodException e)
 			{
-				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, e.ToString(), null);
+				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, e.Message, null);
 			}
 			catch (AmbiguousMatchException e)
 			{
-				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, e.ToString(), null);
+				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, e.Message, null);
 			}
 			catch (InvalidOperationException e)
 			{
-				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, e.ToString(), null);
+				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, e.Message, null);
 			}
 
 			result = new JSONRPCResponse(methodreturnvalue, null, _jsonMethod.id);

@@ -249,13 +249,12 @@ namespace Crestron.CRPC
 
         public void RegisterChildObject<T>(string name, string parentName, T instance) where T : class
         {
-            // The child is registered and announced before the parent is looked up. If the parent
-            // is missing, the exception is thrown but the child stays registered.
-            RegisterObject(name, instance);
-
+            // The parent is looked up first, so a missing parent throws before the child is
+            // registered or announced.
             ICrpcObject parent = GetProxy(parentName);
             if (parent != null)
             {
+                RegisterObject(name, instance);
                 parent.AddChild(name);
             }
             else

@@ -21,8 +21,8 @@ namespace Crestron.CRPC
         private readonly XLockObject _registeredEventsSync = new XLockObject();
 
         /// <summary>
-        /// One entry per transport and object name for a given args type. Registering again only
-        /// updates the handle.
+        /// One entry per transport, object name and event for a given args type. Registering again
+        /// only updates the handle.
         /// </summary>
         public void RegisterEvent(IClientTransportLayer transport, string eventName, string handle, EventInfo ei, ICrpcObject crpcObj, Type paramType)
         {
@@ -42,10 +42,7 @@ namespace Crestron.CRPC
                     bool addNew = true;
                     foreach (CrpcEventInfo info in infoList)
                     {
-                        // Matching ignores eventName, so a second event with the same args type on
-                        // the same object from the same client replaces the first subscription's
-                        // handle.
-                        if (info.TransportLayer == cei.TransportLayer && info.Object.Name == cei.Object.Name)
+                        if (info.TransportLayer == cei.TransportLayer && info.Object.Name == cei.Object.Name && info.EventName == cei.EventName)
                         {
                             info.Handle = handle;
                             addNew = false;
@@ -70,7 +67,7 @@ namespace Crestron.CRPC
             
 
             // The handler is attached outside the registry lock. AddEventHandlerToObject still
-            // guards against attaching twice per instance and args type.
+            // guards against attaching twice per instance and event.
             if(registerEvent) {
                 Delegate newHandler = GetEventHandler(ei, paramType);
                 AddEventHandlerToObject(ei, crpcObj, paramType, newHandler);
@@ -139,10 +136,19 @@ namespace Crestron.CRPC
         }
 
         /// <summary>
-        /// Invoked through the delegate built in GetEventHandler. The lookup uses the runtime args
-        /// type, so a derived args type only matches subscriptions stored under that exact type.
+        /// Sends the sender's subscriptions of every event with this args type.
         /// </summary>
         public void RaiseEvent<T>(object sender, T e) where T : CrpcEventArgs
+        {
+            RaiseEvent(sender, e, null);
+        }
+
+        /// <summary>
+        /// Invoked through the EventRelay built in GetEventHandler, which names the event raised; a
+        /// null event matches them all. The lookup uses the runtime args type, so a derived args
+        /// type only matches subscriptions stored under that exact type.
+        /// </summary>
+        private void RaiseEvent<T>(object sender, T e, EventInfo raised) where T : CrpcEventArgs
         {
             Type type = e.GetType();
 
@@ -152,9 +158,9 @@ namespace Crestron.CRPC
                 List<CrpcEventInfo> infoList;
                 if (_registeredEvents.TryGetValue(type, out infoList))
                 {
-                    // Only subscriptions for the object that raised the event are sent, even when
-                    // several instances share an args type.
-                    foreach (CrpcEventInfo info in infoList.Where(x => x.Object.Instance == sender))
+                    // Only subscriptions for the object and event raised are sent, even when
+                    // several instances or events share an args type.
+                    foreach (CrpcEventInfo info in infoList.Where(x => x.Object.Instance == sender && (raised == null || x.EventInfo == raised)))
                     {
                         // Sending happens while the registry lock is held, so a slow transport
                         // delays registration and unregistration.
@@ -194,10 +200,24 @@ namespace Crestron.CRPC
 
         /// <summary>
         /// Manages a collection of DELEGATES to be used as the EVENT HANDLER for a particular
-        /// event type
+        /// event
         /// </summary>
-        private readonly Dictionary<Type, Delegate> _eventDelegateMap = new Dictionary<Type, Delegate>();
+        private readonly Dictionary<EventInfo, Delegate> _eventDelegateMap = new Dictionary<EventInfo, Delegate>();
         private readonly XLockObject _eventDelegateSync = new XLockObject();
+
+        /// <summary>
+        /// The target of one event's handler, so a raise knows which event it came from.
+        /// </summary>
+        private class EventRelay
+        {
+            public CrpcEvents Events;
+            public EventInfo Event;
+
+            public void Raise<T>(object sender, T e) where T : CrpcEventArgs
+            {
+                Events.RaiseEvent(sender, e, Event);
+            }
+        }
 
         /// <summary>
         /// Retrieves the delegate that CRPC uses as its event handler.  If an existing event handler 
@@ -208,29 +228,33 @@ namespace Crestron.CRPC
             using (new XLock(_eventDelegateSync))
             {
                 Delegate del;
-                if (!_eventDelegateMap.TryGetValue(paramType, out del))
+                if (!_eventDelegateMap.TryGetValue(ei, out del))
                 {
                     Type evArgsType = CrpcUtility.GetEventArgsType(ei);
 
-                    MethodInfo mergedMethod = typeof(CrpcEvents).GetMethod("RaiseEvent");
+                    MethodInfo mergedMethod = typeof(EventRelay).GetMethod("Raise");
                     MethodInfo generic = mergedMethod.MakeGenericMethod(evArgsType);
                     // This throws if the event's delegate signature cannot bind to
-                    // RaiseEvent<T>(object, T).
-                    del = Delegate.CreateDelegate(ei.EventHandlerType, this, generic);
+                    // Raise<T>(object, T).
+                    del = Delegate.CreateDelegate(ei.EventHandlerType, new EventRelay { Events = this, Event = ei }, generic);
 
-                    _eventDelegateMap[paramType] = del;
+                    _eventDelegateMap[ei] = del;
                 }
                 return del;
             }
         }
 
-        private readonly Dictionary<object, List<Type>> _eventInstanceMap = new Dictionary<object, List<Type>>();
+        /// <summary>
+        /// Weakly keyed, so an instance is released once nothing else holds it; its handlers stay
+        /// attached, so a re-registered instance is never given a second one.
+        /// </summary>
+        private readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, List<EventInfo>> _eventInstanceMap = new System.Runtime.CompilerServices.ConditionalWeakTable<object, List<EventInfo>>();
         private readonly XLockObject _eventInstanceSync = new XLockObject();
         private void AddEventHandlerToObject(EventInfo ei, ICrpcObject target, Type paramType, Delegate handler)
         {
             using (new XLock(_eventInstanceSync))
             {
-                if (!IsEventDelegateAdded(target.Instance, paramType))
+                if (!IsEventDelegateAdded(target.Instance, ei))
                 {
                     ei.AddEventHandler(target.Instance, handler);
                 }
@@ -239,25 +263,23 @@ namespace Crestron.CRPC
 
         /// <summary>
         /// This check also records the pair when it is absent, so a second call for the same
-        /// instance and type returns true.
+        /// instance and event returns true.
         /// </summary>
-        private bool IsEventDelegateAdded(Object obj, Type paramType)
+        private bool IsEventDelegateAdded(Object obj, EventInfo ei)
         {
-            List<Type> paramTypeList;
-            if (_eventInstanceMap.TryGetValue(obj, out paramTypeList))
+            List<EventInfo> eventList;
+            if (_eventInstanceMap.TryGetValue(obj, out eventList))
             {
-                bool contained = paramTypeList.Contains(paramType);
+                bool contained = eventList.Contains(ei);
                 if (!contained)
-                    paramTypeList.Add(paramType);
+                    eventList.Add(ei);
                 return contained;
             }
             else
             {
-                List<Type> newTypeList = new List<Type>();
-                newTypeList.Add(paramType);
-                // The instance is the key, so registered objects stay referenced here after they
-                // are unregistered.
-                _eventInstanceMap.Add(obj, newTypeList);
+                List<EventInfo> newEventList = new List<EventInfo>();
+                newEventList.Add(ei);
+                _eventInstanceMap.Add(obj, newEventList);
                 return false;
             }
         }

@@ -252,15 +252,17 @@ namespace Crestron.CRPC
             public object[] Parameters;
         }
 
+        private static readonly LocalDataStoreSlot _postProcessingSlot = Thread.AllocateDataSlot();
+
 
         /// <summary>
-        /// Actions are queued per thread in a named data slot, so only work added on the thread
+        /// Actions are queued per thread in a private data slot, so only work added on the thread
         /// that handles a request runs after that request's response. Calling this with no request
         /// in flight leaves the list in the slot until the next response on that thread.
         /// </summary>
         public static void AddPostProcessing(Delegate action, params object[] parameters)
         {
-            LocalDataStoreSlot storeSlot = Thread.GetNamedDataSlot("post-processing");
+            LocalDataStoreSlot storeSlot = _postProcessingSlot;
             var list = (List<PostProcessing>)Thread.GetData(storeSlot) ?? new List<PostProcessing>();
             list.Add(new PostProcessing { Action = action, Parameters = parameters });
 
@@ -270,12 +272,12 @@ namespace Crestron.CRPC
 
         /// <summary>
         /// Runs the queued actions in insertion order once the response has been sent. A failing
-        /// action is swallowed so the rest still run. The slot is always freed, even when the list
+        /// action is swallowed so the rest still run. The slot is always emptied, even when the list
         /// is empty or missing, so actions never leak into a later request.
         /// </summary>
         private static void PerformPostProcessing()
         {
-            LocalDataStoreSlot storeSlot = Thread.GetNamedDataSlot("post-processing");
+            LocalDataStoreSlot storeSlot = _postProcessingSlot;
             try
             {
                 var list = (List<PostProcessing>)Thread.GetData(storeSlot);
@@ -301,7 +303,7 @@ namespace Crestron.CRPC
             }
             finally
             {
-                Thread.FreeNamedDataSlot("post-processing");
+                Thread.SetData(storeSlot, null);
             }
         }
 
@@ -418,11 +420,9 @@ namespace Crestron.CRPC
             }
             catch (Exception e)
             {
-                // The full exception text, including the stack, goes back to the client in the
-                // error data under the generic -32603 code.
-                string errorStr = e.ToString();
-
-                var err = new JSONRPCError(-32603, "An unexpected error has occurred", errorStr);
+                // Only the generic -32603 code and message go back to the client; the exception
+                // itself is logged.
+                var err = new JSONRPCError(-32603, "An unexpected error has occurred", null);
                 resp = new JSONRPCResponse(null, err, id);
 
                 WriteToLogConditional(LogLevel.Critical, "Caught exception returned to client: {0}", e);

@@ -265,5 +265,53 @@ namespace Tests
                 (opening ? Opening : Closing)?.Invoke(this, new MenuBusyEventArgs(opening, 0));
             }
         }
+
+        public class TwoPartArgs : CrpcEventArgs
+        {
+            public int Count { get; set; }
+        }
+
+        [CrpcObject("5E0C4A2B-7D1F-4C39-9A6E-2B8F1D3C4E5A")]
+        public class Probe
+        {
+            [CrpcMember("Shown")]
+            public int Hidden { get; set; }
+            [CrpcMember]
+            public event CrpcEventHandler<TwoPartArgs> Changed;
+        }
+
+        [Fact]
+        public void MembersAndAllPropertiesUseTheExposedNames()
+        {
+            CrpcService.Instance.RegisterObject("Probe-00", new Probe { Hidden = 4 });
+            var ev = _f.Call("Crpc.GetMembers", "{\"object\":\"Probe-00\"}")["result"]["events"]["event"].Single();
+            Assert.Equal(new[] { "Count", "EventParameters" }, ev["definition"].Select(d => (string)d["name"]).OrderBy(n => n));
+            Assert.Equal(4, (int)_f.Call("Probe-00.GetProperty")["result"]["Shown"]);
+        }
+
+        [Fact]
+        public void UnknownObjectsGetAnErrorReply()
+        {
+            Assert.Equal(-32602, (int)_f.Call("Nope-00.GetProperty")["error"]["code"]);
+            Assert.Equal(-32602, (int)_f.Call("Nope-00.SetProperty", "{\"propName\":\"Version\",\"propValue\":3}")["error"]["code"]);
+            Assert.Equal(-32602, (int)_f.Call("Crpc.GetMembers", "{\"object\":\"Nope-00\"}")["error"]["code"]);
+            Assert.Equal(-32601, (int)_f.Call("Nope-00.TuneUp")["error"]["code"]);
+        }
+
+        [Fact]
+        public void TcpSendClosesItsConnection()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new ClientTransportLayer("TCP", "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port).Send(new byte[] { 1 });
+            using (var accepted = listener.AcceptTcpClient())
+            {
+                var stream = accepted.GetStream();
+                stream.ReadTimeout = 2000;
+                Assert.Equal(1, stream.Read(new byte[8], 0, 8));
+                Assert.Equal(0, stream.Read(new byte[8], 0, 8));
+            }
+            listener.Stop();
+        }
     }
 }

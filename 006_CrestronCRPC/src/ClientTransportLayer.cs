@@ -95,14 +95,14 @@ namespace Crestron.CRPC
 			switch (Type)
 			{
 				case "TCP":
-					// A new socket is connected on every Send and the reference is dropped after
-					// sending.
+					// A new socket is connected on every Send and closed after sending.
 					Socket sock = ConnectSocket(_connectionParameters["ip"], Int32.Parse(_connectionParameters["port"]));
 					if (sock == null)
 						throw new SocketException();
 					// Socket.Send may send fewer bytes than data.Length; the returned count is not
 					// checked.
-					sock.Send(data, data.Length, 0);
+					using (sock)
+						sock.Send(data, data.Length, 0);
 					break;
 				default:
 					break;
@@ -130,8 +130,16 @@ namespace Crestron.CRPC
 				Socket tempSocket =
 					new Socket(ipe.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 
-				// A refused connection throws here instead of moving on to the next address.
-				tempSocket.Connect(ipe);
+				// A refused or unreachable address is closed and the next one tried.
+				try
+				{
+					tempSocket.Connect(ipe);
+				}
+				catch (SocketException)
+				{
+					tempSocket.Close();
+					continue;
+				}
 
 				if (tempSocket.Connected)
 				{

@@ -32,10 +32,9 @@ namespace Crestron.CRPC
 
 		public void CheckParameters()
 		{
-			// A null proxy for an unknown object name is not checked here, so the lookup on
-			// Methods throws instead of giving INVALID_METHOD.
+			// An unknown object name gives INVALID_METHOD, as an unknown method does.
 			_targetObject = _crpcService.GetProxy(_objectName);
-			if (!_targetObject.Methods.TryGetValue(_methodName, out _methodInfo))
+			if (_targetObject == null || !_targetObject.Methods.TryGetValue(_methodName, out _methodInfo))
 			{
 				throw new CrpcJsonException(JSONRPCConstants.INVALID_METHOD,
 					String.Format("The method {0}.{1} was not found.", _objectName, _methodName), null);

@@ -44,8 +44,8 @@ namespace Crestron.CRPC
         
         private JSONRPCResponse HandleCrpcGetMembers()
         {
-            // An unknown object name is left to GetProxy to handle; no null check is made here.
-            var crpcObject = _crpcService.GetProxy(_objectName);
+            // An unknown object name is reported as INVALID_PARAMS.
+            var crpcObject = CrpcUtility.GetProxyObject(_crpcService, _objectName);
 
             Dictionary<string, object> argMethods;
             List<object> jsonMethods = new List<object>(crpcObject.Methods.Count);
@@ -113,15 +113,14 @@ namespace Crestron.CRPC
                 foreach (Type etype in eventArgTypes)
                 {
                     PropertyInfo[] props = etype.GetProperties();
-                    // Each argument type becomes a single dictionary, so any type with more than
-                    // one public property throws on the repeated "name" key.
-                    Dictionary<string, object> eventArg = new Dictionary<string, object>(props.Length * 2);
+                    // Each public property of an argument type becomes one {name, @type} entry.
                     foreach (PropertyInfo p in props)
                     {
+                        Dictionary<string, object> eventArg = new Dictionary<string, object>(2);
                         eventArg.Add("name", p.Name);
                         eventArg.Add("@type", p.PropertyType.Name);
+                        eventArgs.Add(eventArg);
                     }
-                    eventArgs.Add(eventArg);
                 }
 
                 argEvents.Add("definition", eventArgs);

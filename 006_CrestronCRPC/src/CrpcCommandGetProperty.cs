@@ -34,9 +34,8 @@ namespace Crestron.CRPC
             // and Execute then returns every readable property.
             CrpcUtility.GetStringParameter(_jsonMethod.parameters, "propName", out _propertyName);
 
-            // GetProxy may return no object for an unknown name. Execute dereferences
-            // _targetObject without a check.
-            _targetObject = _crpcService.GetProxy(_objectName);
+            // An unknown object name is reported as INVALID_PARAMS.
+            _targetObject = CrpcUtility.GetProxyObject(_crpcService, _objectName);
         }
 
         public JSONRPCResponse Execute()
@@ -89,14 +88,13 @@ namespace Crestron.CRPC
             object propval = null;
             Dictionary<string, object> dict = new Dictionary<string,object>(_targetObject.Properties.Count);
 
-            foreach (PropertyInfo pi in _targetObject.Properties.Values)
+            foreach (KeyValuePair<string, PropertyInfo> item in _targetObject.Properties)
             {
-                if (pi.CanRead)
+                if (item.Value.CanRead)
                 {
-                    propval = pi.GetValue(_targetObject.Instance, null);
-                    // This keys the reply by pi.Name, the CLR name, not the exposed attribute name
-                    // used by single reads.
-                    dict[pi.Name] = propval;
+                    propval = item.Value.GetValue(_targetObject.Instance, null);
+                    // The reply is keyed by the exposed name, as single reads are.
+                    dict[item.Key] = propval;
                 }
             }
 

@@ -48,9 +48,9 @@ namespace Crestron.CRPC
 					// before narrowing; a double, string or other type falls into the empty catch
 					// and leaves _maxPacket at 0.
 					long l = (long)pValue;
-					// The unchecked narrowing wraps large values, for example 4294967297 becomes
-					// 1, while 2147483648 becomes negative and is rejected below.
-					_maxPacket = (int)l;
+					// A value outside the int range overflows into the catch, leaving
+					// _maxPacket at 0 to be rejected below.
+					_maxPacket = checked((int)l);
 				}
 				catch
 				{
@@ -65,7 +65,7 @@ namespace Crestron.CRPC
 				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, String.Format("Client protocol version {0} does not match the server {1}", _ver, _crpcService.Version), null);
 			if (String.IsNullOrEmpty(_name))
 				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, "The name parameter is required for Crpc.Register", null);
-			if (String.IsNullOrEmpty(_uuid))
+			if (String.IsNullOrEmpty(_uuid) || !Guid.TryParse(_uuid, out _))
 				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, "The uuid parameter is required for Crpc.Register", null);
 			if (String.IsNullOrEmpty(_encoding))
 				_encoding = "UTF-8"; //Just hard-code the encoding to UTF-8 for now
@@ -84,8 +84,7 @@ namespace Crestron.CRPC
 
 		private JSONRPCResponse RegisterClient()
 		{
-			// The Guid constructor throws FormatException on a malformed uuid; CheckParameters
-			// only checks that it is non-empty.
+			// CheckParameters has already checked that the uuid parses.
 			Guid guid = new Guid(_uuid);
 
 			CrpcDirectory clientdir = new CrpcDirectory();

@@ -36,9 +36,8 @@ namespace Crestron.CRPC
 					"The propName and propValue parameters are required for SetProperty", null);
 			}
 
-			// A null proxy for an unknown object name is not checked here, so SetProperty would
-			// throw on Properties.
-			_targetObject = _crpcService.GetProxy(_objectName);
+			// An unknown object name is reported as INVALID_PARAMS.
+			_targetObject = CrpcUtility.GetProxyObject(_crpcService, _objectName);
 		}
 		
 		public JSONRPCResponse Execute()

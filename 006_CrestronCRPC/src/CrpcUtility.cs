@@ -26,7 +26,7 @@ namespace Crestron.CRPC
 			return false;
 		}
 
-		public static ICrpcObject GetProxyObject(CrpcService svc, string objectName)
+		public static ICrpcObject GetProxyObject(ICrpcService svc, string objectName)
 		{
 			ICrpcObject targetObject = svc.GetProxy(objectName);
 			if (targetObject == null)

@@ -1,7 +1,7 @@
 namespace Crestron.CRPC
 {
     /// <summary>
-    /// Converts a boxed long to ulong with no range check, so -1 becomes 18446744073709551615.
+    /// Converts a boxed long to ulong. Negative values are rejected.
     /// </summary>
     class ParameterCasterUInt64 : ParameterCasterBase
     {
@@ -16,6 +16,8 @@ namespace Crestron.CRPC
                     throw new CrpcJsonException(-32602, string.Format("The value for parameter {0} is null", this.ParameterName));
 
                     long val = (long)src;
+                    if (val < 0)
+                        throw new CrpcJsonException(-32602, string.Format("The parameter value for {0} is out of range", this.ParameterName));
                     ulong castedVal = (ulong)val;
                     return castedVal;
         }

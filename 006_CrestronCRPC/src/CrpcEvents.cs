@@ -69,8 +69,8 @@ namespace Crestron.CRPC
             // The handler is attached outside the registry lock. AddEventHandlerToObject still
             // guards against attaching twice per instance and event.
             if(registerEvent) {
-                Delegate newHandler = GetEventHandler(ei, paramType);
-                AddEventHandlerToObject(ei, crpcObj, paramType, newHandler);
+                Delegate newHandler = GetEventHandler(ei);
+                AddEventHandlerToObject(ei, crpcObj, newHandler);
             }
         }
 
@@ -223,7 +223,7 @@ namespace Crestron.CRPC
         /// Retrieves the delegate that CRPC uses as its event handler.  If an existing event handler 
         /// delegates already exists - it is returned, otherwise a new one is created.
         /// </summary>
-        private Delegate GetEventHandler(EventInfo ei, Type paramType)
+        private Delegate GetEventHandler(EventInfo ei)
         {
             using (new XLock(_eventDelegateSync))
             {
@@ -250,7 +250,7 @@ namespace Crestron.CRPC
         /// </summary>
         private readonly System.Runtime.CompilerServices.ConditionalWeakTable<object, List<EventInfo>> _eventInstanceMap = new System.Runtime.CompilerServices.ConditionalWeakTable<object, List<EventInfo>>();
         private readonly XLockObject _eventInstanceSync = new XLockObject();
-        private void AddEventHandlerToObject(EventInfo ei, ICrpcObject target, Type paramType, Delegate handler)
+        private void AddEventHandlerToObject(EventInfo ei, ICrpcObject target, Delegate handler)
         {
             using (new XLock(_eventInstanceSync))
             {

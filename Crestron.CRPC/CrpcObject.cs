@@ -1,312 +1,214 @@
+extern alias CommonCRPC;
 using System;
 using System.Collections.Generic;
-using Crestron.CRPC.Common;
+using System.Reflection;
+using CommonCRPC::Crestron.CRPC.Common;
 
 namespace Crestron.CRPC
 {
     /// <summary>
-    /// Command that subscribes the calling transport to an event on one object. CheckParameters
-    /// must run before Execute.
+    /// Record for one registered object; Initialize must be called before any member is used, since
+    /// the descriptor-backed dictionaries are null until then.
     /// </summary>
-    internal class CrpcCommandRegisterEvent : ICrpcCommand
+    public class CrpcObject : ICrpcObject
     {
-        private readonly ICrpcService _crpcService;
-        private readonly JSONRPCMethod _jsonMethod;
-        private readonly IClientTransportLayer _trans;
-        private string _evParam;
-        private string _handle;
-        private readonly string _objectName;
+        private string _name;
+        private Guid _guid;
+        private Type _type;
+        private Type _instanceType;
+        private object _instance;
+        private CrpcDescriptor _descriptor;
+
+        private readonly List<string> _interfaces = new List<string>();
+        private readonly XLockObject _syncInterfaces = new XLockObject();
+
+        private readonly List<string> _categories = new List<string>();
+        private readonly XLockObject _syncCategories = new XLockObject();
+
+        private readonly Dictionary<string, object> _children = new Dictionary<string, object>();
+        private readonly XLockObject _syncChildren = new XLockObject();
 
         /// <summary>
-        /// Gets the method.
+        /// Always "1.0"; nothing shown assigns it.
         /// </summary>
-        /// <value>
-        /// The method.
-        /// </value>
-        public string Method { get; private set; }
+        private string _version = "1.0";
+        private bool _isSystemObject = false;
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="CrpcCommandRegisterEvent" /> class.
-        /// </summary>
-        /// <param name="service">The service.</param>
-        /// <param name="jsonMethod">The json method.</param>
-        /// <param name="trans">The trans.</param>
-        /// <param name="objectName">Name of the object.</param>
-        public CrpcCommandRegisterEvent(ICrpcService service, JSONRPCMethod jsonMethod, IClientTransportLayer trans, string objectName)
+        public CrpcObject()
         {
-            _crpcService = service;
-            _jsonMethod = jsonMethod;
-            _trans = trans;
-            _objectName = objectName;
-
-            Method = jsonMethod.method;
         }
 
-        /// <summary>
-        /// Checks the parameters.
-        /// This check MUST be called before execution is attempted or an exception will be thrown
-        /// </summary>
-        public void CheckParameters()
+        public void Initialize(string Name, object instance, CrpcDescriptor descriptor, bool isSystemObject)
         {
-            // "ev" is required. "handle" is optional and stays null when it is absent.
-            if (CrpcUtility.GetStringParameter(_jsonMethod.parameters, "ev", out _evParam))
+            _guid = Guid.NewGuid();
+            _name = Name;
+
+            _isSystemObject = isSystemObject;
+
+            // _type and _instanceType hold the same runtime type; a null instance throws
+            // NullReferenceException here.
+            _type = instance.GetType();
+
+            _instance = instance;
+            _instanceType = _instance.GetType();
+
+            _descriptor = descriptor;
+
+            Type[] implementedInterfaces = _instanceType.GetInterfaces();
+            using (XLock inter = new XLock(_syncInterfaces))
             {
-                CrpcUtility.GetStringParameter(_jsonMethod.parameters, "handle", out _handle);
+                foreach (Type item in implementedInterfaces)
+                {
+                    // Only the first CrpcInterfaceAttribute on each interface is used; interfaces
+                    // without one are not exposed.
+                    object[] attrib = item.GetCustomAttributes(typeof(CrpcInterfaceAttribute), true);
+                    if (attrib != null && attrib.Length > 0)
+                    {
+                        //If there's a Custom Name value provided, populate _interfaces with it
+                        if (String.IsNullOrEmpty(((CrpcInterfaceAttribute)attrib[0]).Name))
+                            _interfaces.Add(item.Name);
+                        else
+                            _interfaces.Add(((CrpcInterfaceAttribute)attrib[0]).Name);
+                    }
+                }
             }
-            else
+
+            // Only category attributes declared on the class itself count, not inherited ones, and
+            // empty names are dropped.
+            object[] categoryAttribs = _instanceType.GetCustomAttributes(typeof(CrpcCategoryAttribute), false);
+
+            using (XLock sectionLock = new XLock(_syncCategories))
             {
-                // -32602 is the JSON-RPC invalid-params code.
-                throw new CrpcJsonException(-32602, "The ev parameter is required for RegisterEvent", null);
+                foreach (object att in categoryAttribs)
+                {
+                    CrpcCategoryAttribute categoryAtt = (CrpcCategoryAttribute)att;
+                    if (!String.IsNullOrEmpty(categoryAtt.Name))
+                    {
+                        _categories.Add(categoryAtt.Name);
+                    }
+                }
             }
         }
 
-        /// <summary>
-        /// Executes the method that has been specified into the Method property.
-        /// </summary>
-        /// <returns>
-        /// A serialized string to send directly back to the client.
-        /// </returns>
-        public JSONRPCResponse Execute()
+        #region ICrpcObject Members
+
+        public string Name
         {
-            _crpcService.RegisterEvent(_objectName, _trans, _evParam, _handle);
-            // An empty object serves as the result, so the client gets a success response with no
-            // payload.
-            return new JSONRPCResponse(new object(), null, _jsonMethod.id);
-        }
-    }
-
-    /// <summary>
-    /// Converts one named request parameter from its deserialized form into the type the target
-    /// method parameter expects.
-    /// </summary>
-    internal abstract class ParameterCasterBase : IParameterCaster
-    {
-        private readonly string _paramName;
-        private readonly int _paramIndex;
-
-        /// <summary>
-        /// Gets the name of the parameter.
-        /// </summary>
-        /// <value>
-        /// The name of the parameter.
-        /// </value>
-        public string ParameterName
-        {
-            get { return _paramName; }
-        }
-        /// <summary>
-        /// Gets the index of the parameter.
-        /// </summary>
-        /// <value>
-        /// The index of the parameter.
-        /// </value>
-        public int ParameterIndex
-        {
-            get { return _paramIndex; }
-        }
-        /// <summary>
-        /// Performs the cast.
-        /// </summary>
-        /// <param name="src">The src.</param>
-        public abstract object PerformCast(object src);
-
-        /// <summary>
-        /// Initializes a new instance of the <see cref="ParameterCasterBase"/> class.
-        /// </summary>
-        /// <param name="name">The name.</param>
-        /// <param name="ix">The ix.</param>
-        public ParameterCasterBase(string name, int ix)
-        {
-            _paramName = name;
-            _paramIndex = ix;
-        }
-    }
-
-    internal class ParameterCasterUInt16 : ParameterCasterBase
-    {
-        /// <summary>
-        /// Initializes a new instance of the <see cref="ParameterCasterUInt16" /> class.
-        /// </summary>
-        /// <param name="name">The name.</param>
-        /// <param name="ix">The ix.</param>
-        public ParameterCasterUInt16(string name, int ix) : base(name, ix) { }
-
-        #region Overrides of ParameterCasterBase
-
-        /// <summary>
-        /// Performs the cast.
-        /// </summary>
-        /// <param name="src">The src.</param>
-        /// <exception cref="CrpcJsonException"></exception>
-        public override object PerformCast(object src)
-        {
-            if (src == null)
-                throw new CrpcJsonException(-32602, string.Format("The value for parameter {0} is null", ParameterName), null);
-            // The unboxing cast requires src to be a boxed long, which is how Json.NET reads JSON
-            // integers. Any other boxed type, such as a double from 1.0, throws
-            // InvalidCastException rather than CrpcJsonException.
-            var s = (long)src;
-            // For example, 65535 passes, while 65536 and -1 are rejected as out of range.
-            if (s >= ushort.MinValue && s <= ushort.MaxValue)
-            {
-                var o = (ushort)s;
-                return o;
-            }
-            throw new CrpcJsonException(-32602, string.Format("The parameter value for {0} is out of range", ParameterName), null);
+            get { return _name; }
         }
 
-        #endregion
-    }
-
-    internal class ParameterCasterDateTime : ParameterCasterBase
-    {
-        public ParameterCasterDateTime(string name, int ix) : base(name, ix)
+        public string Version
         {
+            get { return _version; }
         }
 
-        public override object PerformCast(object src)
+        public Guid Id
         {
-
-            if (src == null)
-                throw new CrpcJsonException(-32602, string.Format("The value for parameter {0} is null", ParameterName), null);
-            // A non-string value throws InvalidCastException. DateTime.Parse uses the current
-            // culture and throws FormatException on unparseable text.
-            var input = (string)src;
-            DateTime outp = DateTime.Parse(input);
-            return outp;
+            get { return _guid; }
         }
-    }
 
-    internal class ParameterCastCollection : IParameterCastCollection
-    {
-        private List<IParameterCaster> _paramCasters = new List<IParameterCaster>();
+        public bool IsSystemObject
+        {
+            get { return _isSystemObject; }
+        }
+
+        public object Instance
+        {
+            get { return _instance; }
+        }
+
+        #region Interfaces
         /// <summary>
-        /// Gets the parameter casters.
+        /// Because this is an iterator, the lock is taken only when enumeration starts and held
+        /// until it finishes or the enumerator is disposed, so callers should not stop mid-loop
+        /// without disposing.
         /// </summary>
-        /// <value>
-        /// The parameter casters.
-        /// </value>
-        public IEnumerable<IParameterCaster> ParameterCasters
+        public IEnumerable<string> Interfaces
         {
             get
             {
-                foreach (IParameterCaster caster in _paramCasters)
+                using (XLock rl = new XLock(_syncInterfaces))
                 {
-                    yield return caster;
+                    foreach(string interfaceName in _interfaces)
+                    {
+                        yield return interfaceName;
+                    }
+                }
+            }
+        }
+        #endregion
+
+        #region Categories
+        public IEnumerable<string> Categories
+        {
+            get
+            {
+                using (XLock rl = new XLock(_syncCategories))
+                {
+                    foreach (string categoryName in _categories)
+                    {
+                        yield return categoryName;
+                    }
+                }
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Returns the descriptor's dictionary itself, so changes made through it affect every
+        /// object sharing that descriptor.
+        /// </summary>
+        public Dictionary<string, MethodInfo> Methods
+        {
+            get { return _descriptor.Methods; }
+        }
+
+        public Dictionary<string, EventInfo> Events
+        {
+            get { return _descriptor.Events; }
+        }
+
+        public Dictionary<string, PropertyInfo> Properties
+        {
+            get { return _descriptor.Properties; }
+        }
+
+        public Dictionary<string, IParameterCastCollection> CastableParameters  
+        {
+            get { return _descriptor.CastableParameters; }
+        }
+
+        public IEnumerable<string> Children
+        {
+            get
+            {
+                using (XLock rl = new XLock(_syncChildren))
+                {
+                    foreach (string childName in _children.Keys)
+                    {
+                        yield return childName;
+                    }
                 }
             }
         }
 
         /// <summary>
-        /// Gets a value indicating whether this instance is cast necessary.
+        /// Returns false for a duplicate name, so callers can tell whether the child was newly
+        /// added; keys are case-sensitive.
         /// </summary>
-        /// <value>
-        /// <c>true</c> if this instance is cast necessary; otherwise, <c>false</c>.
-        /// </value>
-        public bool IsCastNecessary
-        { get { return _paramCasters.Count > 0; } }
-
-        /// <summary>
-        /// Adds the caster.
-        /// </summary>
-        /// <param name="caster">The caster.</param>
-        public void AddCaster(IParameterCaster caster)
+        public bool AddChild(string childName)
         {
-            _paramCasters.Add(caster);
-        }
-
-        /// <summary>
-        /// Performs the casts.
-        /// </summary>
-        /// <param name="paramDictionary">The param dictionary.</param>
-        public void PerformCasts(Dictionary<string, object> paramDictionary)
-        {
-            foreach (IParameterCaster casterBase in _paramCasters)
+            using (XLock rl = new XLock(_syncChildren))
             {
-                object o;
-                // Parameters absent from the request are left untouched; only names present are
-                // replaced with their converted values.
-                if (paramDictionary.TryGetValue(casterBase.ParameterName, out o))
+                if (!_children.ContainsKey(childName))
                 {
-                    // Replacing a value for an existing key does not change the key set, so
-                    // writing inside the loop over the caster list is allowed.
-                    paramDictionary[casterBase.ParameterName] = casterBase.PerformCast(o);
+                    // Only the key matters; the value slot is always null.
+                    _children.Add(childName, null);
+                    return true;
                 }
+                return false;
             }
         }
-
-        /// <summary>
-        /// Parameters the caster factory.
-        /// </summary>
-        /// <param name="type">The type.</param>
-        /// <param name="method">The method.</param>
-        /// <param name="name">The name.</param>
-        /// <param name="position">The position.</param>
-        public static IParameterCaster ParameterCasterFactory(Type type, string method, string name, int position)
-        {
-            IParameterCaster caster = null;
-            // long, bool, string and double need no caster and return null, because Json.NET
-            // already produces those types. Callers must skip null casters.
-            if (type == typeof(long))
-            {
-                
-            } 
-            else if (type == typeof(bool))
-            {
-
-            }
-            else if (type == typeof(string))
-            {
-
-            }
-            else if (type == typeof(double))
-            {
-
-            }
-            else if (type == typeof(DateTime))
-            {
-                caster = new ParameterCasterDateTime(name, position);
-            }
-            else if (type == typeof(float))
-            {
-                caster = new ParameterCasterSingle(name, position);
-            }
-            else if (type == typeof(int))
-            {
-                caster = new ParameterCasterInt32(name, position);
-            }
-            else if (type == typeof(uint))
-            {
-                caster = new ParameterCasterUInt32(name, position);
-            }
-            else if (type == typeof(ulong))
-            {
-                caster = new ParameterCasterUInt64(name, position);
-            }
-            else if (type == typeof(short))
-            {
-                caster = new ParameterCasterInt16(name, position);
-            }
-            else if (type == typeof(ushort))
-            {
-                caster = new ParameterCasterUInt16(name, position);
-            }
-            else if (type == typeof(byte))
-            {
-                caster = new ParameterCasterByte(name, position);
-            }
-            else if (type == typeof(sbyte))
-            {
-                caster = new ParameterCasterSByte(name, position);
-            }
-            else
-            {
-                // Any other parameter type makes the method unusable over CRPC, so it is rejected
-                // when the method is examined rather than when it is called.
-                throw new Exception(string.Format("Method {0} contains a parameter type [{1}] which cannot be invoked through CRPC", method, type.ToString()));
-            }
-
-            return caster;
-        }
+        #endregion
     }
 }

@@ -521,9 +521,9 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
     
         { 
         ushort MARKER1 = 0;
-        // Holds the reply type at first and is then reused for the function code, so its meaning
-        // changes partway through each pass of the loop.
-        ushort TERMINATOR = 0;
+        // Holds the module ID field at first and is then reused for the function code, so its
+        // meaning changes partway through each pass of the loop.
+        ushort REPLYFIELD = 0;
         
         CrestronString TEMP__DOLLAR__;
         TEMP__DOLLAR__  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 255, this );
@@ -553,9 +553,9 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
                     // Atoi reads the leading digits, which here are the module ID field before the
                     // first "|". Replies meant for other modules sharing the buffer are dropped
                     // without any parsing.
-                    TERMINATOR = (ushort) ( Functions.Atoi( TEMP__DOLLAR__ ) ) ; 
+                    REPLYFIELD = (ushort) ( Functions.Atoi( TEMP__DOLLAR__ ) ) ; 
                     __context__.SourceCodeLine = 262;
-                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (TERMINATOR == MODULEID.UshortValue))  ) ) 
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (REPLYFIELD == MODULEID.UshortValue))  ) ) 
                         {
                         __context__.SourceCodeLine = 264;
                         MARKER1 = (ushort) ( Functions.Find( "|" , TEMP__DOLLAR__ ) ) ; 
@@ -563,12 +563,12 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
                         // The function code is the two characters after the first "|". For
                         // "5|21|..." this gives 21. A one-digit code followed by "|" still parses,
                         // because Atoi stops at the non-digit.
-                        TERMINATOR = (ushort) ( Functions.Atoi( Functions.Mid( TEMP__DOLLAR__ , MARKER1 + 1 , 2 ) ) ) ; 
+                        REPLYFIELD = (ushort) ( Functions.Atoi( Functions.Mid( TEMP__DOLLAR__ , MARKER1 + 1 , 2 ) ) ) ; 
                         __context__.SourceCodeLine = 266;
                         // Codes 11 and 12 carry one list line each. Codes 21 and 22 carry the
                         // record count. Codes 1 and 2 cause the current page to be requested
                         // again. Any other code is ignored.
-                        switch ((int)TERMINATOR)
+                        switch ((int)REPLYFIELD)
                         
                             { 
                             case (int)11 :

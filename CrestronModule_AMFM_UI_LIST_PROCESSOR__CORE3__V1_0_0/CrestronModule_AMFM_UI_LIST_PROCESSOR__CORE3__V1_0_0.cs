@@ -155,7 +155,7 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (AMACTIVE.Value == 1))  ) ) 
                 {
                 __context__.SourceCodeLine = 185;
-                MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( (short) 33 ), (short)( (SCROLLINDEX - 1) + PRESETTOSAVE.UshortValue ) ) ; 
+                MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( 33 ), (short)( (SCROLLINDEX - 1) + PRESETTOSAVE.UshortValue ) ) ; 
                 }
             
             else 
@@ -164,7 +164,7 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( Functions.BoolToInt (FMACTIVE.Value == 1)) ) || Functions.TestForTrue  ( ( Functions.BoolToInt (FMIACTIVE.Value == 1)) )) ))  ) 
                     {
                     __context__.SourceCodeLine = 187;
-                    MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( (short) 34 ), (short)( (SCROLLINDEX - 1) + PRESETTOSAVE.UshortValue ) ) ; 
+                    MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( 34 ), (short)( (SCROLLINDEX - 1) + PRESETTOSAVE.UshortValue ) ) ; 
                     }
                 
                 }
@@ -191,7 +191,7 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (AMACTIVE.Value == 1))  ) ) 
                 {
                 __context__.SourceCodeLine = 193;
-                MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( (short) 35 ), (short)( (SCROLLINDEX - 1) + PRESETTOCLEAR.UshortValue ) ) ; 
+                MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( 35 ), (short)( (SCROLLINDEX - 1) + PRESETTOCLEAR.UshortValue ) ) ; 
                 }
             
             else 
@@ -200,7 +200,7 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue  ( ( Functions.BoolToInt (FMACTIVE.Value == 1)) ) || Functions.TestForTrue  ( ( Functions.BoolToInt (FMIACTIVE.Value == 1)) )) ))  ) 
                     {
                     __context__.SourceCodeLine = 195;
-                    MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( (short) 36 ), (short)( (SCROLLINDEX - 1) + PRESETTOCLEAR.UshortValue ) ) ; 
+                    MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( 36 ), (short)( (SCROLLINDEX - 1) + PRESETTOCLEAR.UshortValue ) ) ; 
                     }
                 
                 }
@@ -235,7 +235,7 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (SCROLLLISTINDEX[ X ] > 0)) ) && Functions.TestForTrue  ( ( Functions.BoolToInt (SCROLLLISTINDEX[ X ] <= 1733)) )) ))  ) 
                     {
                     __context__.SourceCodeLine = 207;
-                    MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( (short) 31 ), (short)( SCROLLLISTINDEX[ X ] ) ) ; 
+                    MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( 31 ), (short)( SCROLLLISTINDEX[ X ] ) ) ; 
                     __context__.SourceCodeLine = 208;
                     // The pulse lasts 1 tick and follows the request, so anything reacting to it
                     // sees the request already sent.
@@ -255,7 +255,7 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (SCROLLLISTINDEX[ X ] > 0)) ) && Functions.TestForTrue  ( ( Functions.BoolToInt (SCROLLLISTINDEX[ X ] <= 10823)) )) ))  ) 
                         {
                         __context__.SourceCodeLine = 215;
-                        MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( (short) 32 ), (short)( SCROLLLISTINDEX[ X ] ) ) ; 
+                        MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( 32 ), (short)( SCROLLLISTINDEX[ X ] ) ) ; 
                         __context__.SourceCodeLine = 216;
                         Functions.Pulse ( 1, CHANNELSELECTED ) ; 
                         }
@@ -286,7 +286,7 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (KEYPADAMCHANNELREQUESTED.UshortValue >= 530)) ) && Functions.TestForTrue  ( ( Functions.BoolToInt (KEYPADAMCHANNELREQUESTED.UshortValue <= 1711)) )) ))  ) 
                 {
                 __context__.SourceCodeLine = 225;
-                MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( (short) 23 ), (short)( KEYPADAMCHANNELREQUESTED.UshortValue ) ) ; 
+                MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( 23 ), (short)( KEYPADAMCHANNELREQUESTED.UshortValue ) ) ; 
                 }
             
             
@@ -311,7 +311,7 @@ namespace CrestronModule_AMFM_UI_LIST_PROCESSOR__CORE3__V1_0_0
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue  ( ( Functions.BoolToInt (KEYPADFMCHANNELREQUESTED.UshortValue >= 8750)) ) && Functions.TestForTrue  ( ( Functions.BoolToInt (KEYPADFMCHANNELREQUESTED.UshortValue <= 10801)) )) ))  ) 
                 {
                 __context__.SourceCodeLine = 233;
-                MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( (short) 24 ), (short)( KEYPADFMCHANNELREQUESTED.UshortValue ) ) ; 
+                MakeString ( SCROLLINFOREQUEST__DOLLAR__ , "{0:d}|{1:d}|{2:d}||\r", (ushort)( MODULEID.UshortValue ), (short)( 24 ), (short)( KEYPADFMCHANNELREQUESTED.UshortValue ) ) ; 
                 }
             
             

@@ -237,14 +237,14 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
             /// </summary>
             private ushort HEXTOINT (  SplusExecutionContext __context__, CrestronString TEMP__DOLLAR__ ) 
                 { 
-                ushort I = 0;
+                ushort RETVAL = 0;
                 ushort J = 0;
                 short STEMP = 0;
                 ushort VALTEMP = 0;
                 
                 
                 __context__.SourceCodeLine = 257;
-                I = (ushort) ( 0 ) ; 
+                RETVAL = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 258;
                 ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
                 ushort __FN_FOREND_VAL__1 = (ushort)( Functions.Length( TEMP__DOLLAR__ ) ); 
@@ -265,12 +265,12 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                         }
                     
                     __context__.SourceCodeLine = 264;
-                    I = (ushort) ( ((I * 16) + VALTEMP) ) ; 
+                    RETVAL = (ushort) ( ((RETVAL * 16) + VALTEMP) ) ; 
                     __context__.SourceCodeLine = 258;
                     } 
                 
                 __context__.SourceCodeLine = 266;
-                return (ushort)( I) ; 
+                return (ushort)( RETVAL) ; 
                 
                 }
             
@@ -1058,7 +1058,7 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
             /// </summary>
             private void PROCESS (  SplusExecutionContext __context__ ) 
                 { 
-                ushort SEMAPCOUNTER = 0;
+                ushort IDT = 0;
                 ushort IDX = 0;
                 ushort IDY = 0;
                 ushort IDZ = 0;
@@ -1068,7 +1068,7 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                 ushort TEMP = 0;
                 ushort CATEGORYTOLIST = 0;
                 ushort NEWCOMMAND = 0;
-                ushort SENDCOUNTER = 0;
+                ushort FRAMETYPE = 0;
                 ushort ACTUALCATEGORY = 0;
                 CrestronString CURRENTDATA;
                 CURRENTDATA  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 255, this );
@@ -1106,9 +1106,9 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                         // The message type is the single character at position 3, so only types 0
                         // to 9 can be told apart. Types not listed in the switch below are
                         // consumed and ignored.
-                        SENDCOUNTER = (ushort) ( Functions.Atoi( Functions.Mid( CURRENTDATA , (int)( 3 ), (int)( 1 ) ) ) ) ; 
+                        FRAMETYPE = (ushort) ( Functions.Atoi( Functions.Mid( CURRENTDATA , (int)( 3 ), (int)( 1 ) ) ) ) ; 
                         __context__.SourceCodeLine = 685;
-                        switch ((int)SENDCOUNTER)
+                        switch ((int)FRAMETYPE)
                         
                             { 
                             case 0 : 
@@ -1157,9 +1157,9 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                                 __context__.SourceCodeLine = 703;
                                 IDU = (ushort) ( Functions.Find( "\r" , CURRENTDATA , (int)( (IDV + 1) ) ) ) ; 
                                 __context__.SourceCodeLine = 704;
-                                // SEMAPCOUNTER is reused here as a seventh separator position, not
-                                // as a counter. It ends the status field read below.
-                                SEMAPCOUNTER = (ushort) ( Functions.Find( "\r" , CURRENTDATA , (int)( (IDU + 1) ) ) ) ; 
+                                // IDT holds the seventh separator position. It ends the status
+                                // field read below.
+                                IDT = (ushort) ( Functions.Find( "\r" , CURRENTDATA , (int)( (IDU + 1) ) ) ) ; 
                                 __context__.SourceCodeLine = 705;
                                 IDX = (ushort) ( HEXTOINT( __context__ , Functions.Mid( CURRENTDATA ,  (int) (IDX + 1),  (int) ( (IDY - IDX) - 1) ) ) ) ; 
                                 __context__.SourceCodeLine = 706;
@@ -1172,7 +1172,7 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                                     __context__.SourceCodeLine = 709;
                                     IDY = (ushort) ( HEXTOINT( __context__ , Functions.Mid( CURRENTDATA ,  (int) (IDW + 1),  (int) ( (IDV - IDW) - 1) ) ) ) ; 
                                     __context__.SourceCodeLine = 710;
-                                    IDZ = (ushort) ( HEXTOINT( __context__ , Functions.Mid( CURRENTDATA ,  (int) (IDU + 1),  (int) ( (SEMAPCOUNTER - IDU) - 1) ) ) ) ; 
+                                    IDZ = (ushort) ( HEXTOINT( __context__ , Functions.Mid( CURRENTDATA ,  (int) (IDU + 1),  (int) ( (IDT - IDU) - 1) ) ) ) ; 
                                     __context__.SourceCodeLine = 711;
                                     UPDATECHANNELLIST (  __context__ , (ushort)( IDX ), TITLE__DOLLAR__, (ushort)( IDY ), (ushort)( IDZ )) ; 
                                     }

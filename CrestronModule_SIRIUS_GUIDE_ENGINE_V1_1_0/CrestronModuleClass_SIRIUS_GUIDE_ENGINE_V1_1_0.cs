@@ -379,7 +379,7 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
                         ushort __FN_FOREND_VAL__3 = (ushort)( INDEXVAL ); 
                         int __FN_FORSTEP_VAL__3 = (int)( (Functions.ToLongInteger( -( 1 ) )) ); 
                         // Shifts from the top down so each entry is copied before it is
-                        // overwritten. Example: [3,7,9] inserting 5 gives IDX 2, and entries 9
+                        // overwritten. Example: [3,7,9] inserting 5 gives INDEXVAL 2, and entries 9
                         // then 7 move up to give [3,5,7,9].
                         for ( I  = __FN_FORSTART_VAL__3; (__FN_FORSTEP_VAL__3 > 0)  ? ( (I  >= __FN_FORSTART_VAL__3) && (I  <= __FN_FOREND_VAL__3) ) : ( (I  <= __FN_FORSTART_VAL__3) && (I  >= __FN_FOREND_VAL__3) ) ; I  += (ushort)__FN_FORSTEP_VAL__3) 
                             { 
@@ -934,7 +934,7 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
             
             /// <summary>
             /// Searches CHANNELS[1..TOTALCHANNELSSTORED] and returns 0 when not found.
-            /// TOTALCHANNELSSTORED is only ever set to 0 in the shown code.
+            /// Nothing raises TOTALCHANNELSSTORED above 0, so the search finds nothing.
             /// </summary>
             private ushort GETCATEGORYFROMCHANNELNUMBER (  SplusExecutionContext __context__, ushort NUMBER ) 
                 { 

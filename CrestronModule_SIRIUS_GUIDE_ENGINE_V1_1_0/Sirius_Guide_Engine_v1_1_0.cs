@@ -61,8 +61,8 @@ namespace CrestronModule_SIRIUS_GUIDE_ENGINE_V1_1_0
     {
         public CATEGORYSTRUCTURE(Crestron.Logos.SplusObjects.SplusObject __caller__, bool bIsStructureVolatile) : base(__caller__, bIsStructureVolatile)
         {
-            // One count per category row. It presumably records how many MAP slots in that row are
-            // filled, and it starts at zero because the array is newly allocated.
+            // One count per category row: how many MAP slots in that row are filled. It starts at
+            // zero because the array is newly allocated.
             TOTAL  = new ushort[ 52 ] ;
             // Sized [52, 234] to match TOTAL's 52 rows, so the same first index selects one
             // category in both arrays. The second index holds up to 234 channel entries for that

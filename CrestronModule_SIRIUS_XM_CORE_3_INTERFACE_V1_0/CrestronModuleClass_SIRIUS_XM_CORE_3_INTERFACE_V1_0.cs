@@ -15,8 +15,8 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
         /// </summary>
         public override object FunctionMain (  object __obj__ ) 
             { 
-            ushort _SWITCH_SELECT_0__POS__0 = 0;
-            ushort _SWITCH_SELECT_1__POS__0 = 0;
+            ushort NUMACTIONS = 0;
+            ushort NUMPROPERTIES = 0;
             
             try
             {
@@ -25,9 +25,9 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                 __context__.SourceCodeLine = 1364;
                 WaitForInitializationComplete ( ) ; 
                 __context__.SourceCodeLine = 1366;
-                _SWITCH_SELECT_0__POS__0 = (ushort) (8);
+                NUMACTIONS = (ushort) (8);
                 __context__.SourceCodeLine = 1367;
-                _SWITCH_SELECT_1__POS__0 = (ushort) (11);
+                NUMPROPERTIES = (ushort) (11);
                 __context__.SourceCodeLine = 1369;
                 REGDELEGATES (  __context__  ) ; 
                 __context__.SourceCodeLine = 1371;
@@ -39,7 +39,7 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                 __context__.SourceCodeLine = 1374;
                 INITSIRIUS . RegisterMenuObject ( MYSIRIUSMENU , MYSIRIUS ) ; 
                 __context__.SourceCodeLine = 1376;
-                MYSIRIUS . initialize ( _SWITCH_SELECT_0__POS__0 , _SWITCH_SELECT_1__POS__0 ) ; 
+                MYSIRIUS . initialize ( NUMACTIONS , NUMPROPERTIES ) ; 
                 __context__.SourceCodeLine = 1377;
                 MYSIRIUSMENU . initialize ( (int)( 3 ) ) ; 
                 __context__.SourceCodeLine = 1379;

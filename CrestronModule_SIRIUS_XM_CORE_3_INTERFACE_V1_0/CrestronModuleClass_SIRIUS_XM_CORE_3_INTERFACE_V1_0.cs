@@ -909,7 +909,7 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                 ushort AA = 0;
                 ushort BB = 0;
                 
-                ushort streamcounter = 0;
+                ushort targetid = 0;
                 ushort listindex = 0;
                 ushort tempstatus = 0;
                 
@@ -945,9 +945,9 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                         // list on screen. A value equal to MODULEID marks a reply to this module's
                         // own request. Every other id is dropped, so several modules can share one
                         // guide stream.
-                        streamcounter = (ushort) ( Functions.Atoi( TEMP ) ) ; 
+                        targetid = (ushort) ( Functions.Atoi( TEMP ) ) ; 
                         __context__.SourceCodeLine = 662;
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (streamcounter == 0))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (targetid == 0))  ) ) 
                             { 
                             __context__.SourceCodeLine = 664;
                             // Live updates apply only while a channel or preset list is showing
@@ -1170,7 +1170,7 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                         else 
                             { 
                             __context__.SourceCodeLine = 767;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (streamcounter == MODULEID  .UshortValue))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (targetid == MODULEID  .UshortValue))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 769;
                                 U = (ushort) ( Functions.Find( "|" , TEMP ) ) ; 
@@ -2197,8 +2197,8 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
     /// </summary>
     public void MENULINESELECTED (  int LINE ) 
         { 
-        CrestronString INDEX;
-        INDEX  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 30, this );
+        CrestronString ROWTEXT;
+        ROWTEXT  = new CrestronString( CrestronStringEncoding.eEncodingASCII, 30, this );
         
         try
         {
@@ -2221,12 +2221,12 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (SCROLLMODE == 20))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1236;
-                    INDEX = (CrestronString) MYSIRIUSMENU.GetMenuListItem( (int)( (LINE - 1) ) ) . ToString() ; 
+                    ROWTEXT = (CrestronString) MYSIRIUSMENU.GetMenuListItem( (int)( (LINE - 1) ) ) . ToString() ; 
                     __context__.SourceCodeLine = 1237;
                     MYSIRIUSMENU . TriggerBusyEvent ( (int)( 1 ) , (int)( 5 ) ) ; 
                     
                     __context__.SourceCodeLine = 1239;
-                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (INDEX == "Presets"))  ) ) 
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (ROWTEXT == "Presets"))  ) ) 
                         { 
                         __context__.SourceCodeLine = 1241;
                         SCROLLMODE = (ushort) ( 22 ) ; 
@@ -2237,7 +2237,7 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                     else 
                         { 
                         __context__.SourceCodeLine = 1244;
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (INDEX == "Categories"))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (ROWTEXT == "Categories"))  ) ) 
                             { 
                             __context__.SourceCodeLine = 1246;
                             SCROLLMODE = (ushort) ( 21 ) ; 
@@ -2248,7 +2248,7 @@ namespace CrestronModule_SIRIUS_XM_CORE_3_INTERFACE_V1_0
                         else 
                             { 
                             __context__.SourceCodeLine = 1249;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (INDEX == "Channels"))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (ROWTEXT == "Channels"))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 1251;
                                 SCROLLMODE = (ushort) ( 24 ) ; 

@@ -303,15 +303,15 @@ namespace Satellite_Radio
 		[CrpcMemberAttribute("DirectTune")]
 		public bool DirectTune(string band, string frequency)
 		{
-			int temp;
+			int parsedFrequency;
 
 			// The same limits as PIN entry apply: up to five characters and a value no higher than
 			// 65535. Requests outside these limits, or that are not a number, are dropped, but true
 			// is still returned. The original frequency string is forwarded, not the parsed number,
 			// so "00101" reaches the control logic with its leading zeros.
-			if(frequency.Length <= 5 && Int32.TryParse(frequency, out temp))
+			if(frequency.Length <= 5 && Int32.TryParse(frequency, out parsedFrequency))
 			{
-				if(temp <= 65535)
+				if(parsedFrequency <= 65535)
 					DirectTuneSplus((SimplSharpString)band, (SimplSharpString)frequency);
 			}
 				
@@ -518,12 +518,12 @@ namespace Satellite_Radio
         {
             int i;
             int j;
-            string[] a = new string[5];
-            a[0] = text1;
-            a[1] = text2;
-            a[2] = text3;
-            a[3] = text4;
-            a[4] = text5;
+            string[] labels = new string[5];
+            labels[0] = text1;
+            labels[1] = text2;
+            labels[2] = text3;
+            labels[3] = text4;
+            labels[4] = text5;
 
             // The size is reset to 5 first, so that all five slots can be written even if a
             // previous call shrank the collection.
@@ -531,9 +531,9 @@ namespace Satellite_Radio
             j = 0;
             for (i = 0; i < this.StatusMsgButton.ArraySize; i++)
             {
-                if((a[i] != "") && (a[i] != null))
+                if((labels[i] != "") && (labels[i] != null))
                 {
-                    this.StatusMsgButton[j] = a[i];
+                    this.StatusMsgButton[j] = labels[i];
                     j++;
                 }
             }

@@ -86,10 +86,10 @@ namespace Satellite_Radio
             {
                 // Only 1 means on; any other state turns busy off. Busy is updated only when a
                 // handler is attached.
-                bool value = state == 1;
+                bool busyState = state == 1;
                 // Invoke the event
-                var busyargs = new MenuBusyEventArgs(value, timeoutval);
-                Busy.on = value;
+                var busyargs = new MenuBusyEventArgs(busyState, timeoutval);
+                Busy.on = busyState;
                 Busy.timeoutSec = timeoutval;
                 BusyChanged(this, busyargs);
             }

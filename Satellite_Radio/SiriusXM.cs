@@ -312,7 +312,7 @@ namespace Satellite_Radio
 			if(frequency.Length <= 5 && Int32.TryParse(frequency, out parsedFrequency))
 			{
 				if(parsedFrequency <= 65535)
-					DirectTuneSplus((SimplSharpString)band, (SimplSharpString)frequency);
+					DirectTuneSplus(band, frequency);
 			}
 				
             return true;

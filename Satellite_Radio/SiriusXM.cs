@@ -46,7 +46,7 @@ namespace Satellite_Radio
         {
             // _nameGenerator is static and shared by all instances, so the increment is locked.
             // Successive instances are named "SiriusXM-00", "SiriusXM-01", and so on.
-            using (var lck = new XLock(_sync))
+            using (new XLock(_sync))
             {
                 Name = string.Format("SiriusXM-{0:00}", _nameGenerator++);
             }

@@ -560,7 +560,7 @@ namespace Satellite_Radio
         public void TriggerBusyEvent(int state, int timeoutval)
         {
             // Only 1 turns busy on. Any other value turns it off.
-            bool busyState = ((state == 1) ? true : false);
+            bool busyState = state == 1;
             Busy.on = busyState;
             Busy.timeoutSec = timeoutval;
 
@@ -586,7 +586,7 @@ namespace Satellite_Radio
 
         public void TriggerStatusMsgEvent(string text, int timeoutSec, string userInputRequired, int show)
         {
-            bool showState = (show == 1) ? true : false;
+            bool showState = show == 1;
             StatusMsg.text = text;
             StatusMsg.timeoutSec = timeoutSec;
             StatusMsg.userInputRequired = userInputRequired;

@@ -284,7 +284,7 @@ namespace Satellite_Radio
 
                         // A PIN must fit in 16 bits. For example, "65535" is passed on, while
                         // "70000" is sent as 0.
-                        if (pin > 65535)
+                        if (pin > UInt16.MaxValue)
                             CheckPinSplus(0);
                         else
                             CheckPinSplus(pin);
@@ -311,7 +311,7 @@ namespace Satellite_Radio
 			// so "00101" reaches the control logic with its leading zeros.
 			if(frequency.Length <= 5 && Int32.TryParse(frequency, out parsedFrequency))
 			{
-				if(parsedFrequency <= 65535)
+				if(parsedFrequency <= UInt16.MaxValue)
 					DirectTuneSplus(band, frequency);
 			}
 				

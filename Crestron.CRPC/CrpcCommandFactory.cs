@@ -31,8 +31,7 @@ namespace Crestron.CRPC
                         case "RegisterEvent":
                             return new CrpcCommandRegisterCrpcEvent(service, jsonMethod, trans);
                         default:
-                            // -32601 is the JSON-RPC code for "method not found".
-                            throw new CrpcJsonException(-32601, string.Format("The reserved object {0} does not implement the {1} method", "Crpc", methodname));
+                            throw new CrpcJsonException(JSONRPCConstants.INVALID_METHOD, string.Format("The reserved object {0} does not implement the {1} method", "Crpc", methodname));
                     }
                 }
                 else
@@ -55,9 +54,8 @@ namespace Crestron.CRPC
             }
             else
             {
-                // -32600 is the JSON-RPC code for "invalid request". A name with no dot ends up
-                // here.
-                throw new CrpcJsonException(-32600, string.Format("The request {0} is not in the Object.Method format", jsonMethod.method));
+                // A name with no dot ends up here.
+                throw new CrpcJsonException(JSONRPCConstants.INVALID_REQUEST, string.Format("The request {0} is not in the Object.Method format", jsonMethod.method));
             }
         }
     }

@@ -30,7 +30,7 @@ namespace Crestron.CRPC
             {
                 if (_evParam != "ObjectDirectoryChanged")
                 {
-                    throw new CrpcJsonException(-32602, string.Format("Unknown event {0} for Crpc.RegisterEvent", _evParam));
+                    throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, string.Format("Unknown event {0} for Crpc.RegisterEvent", _evParam));
                 }
 
                 // The handle is passed back in each event so the client can match events to its
@@ -39,7 +39,7 @@ namespace Crestron.CRPC
             }
             else
             {
-                throw new CrpcJsonException(-32602, string.Format("The ev parameter is required for RegisterEvent"));
+                throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, string.Format("The ev parameter is required for RegisterEvent"));
             }
         }
 

@@ -53,8 +53,7 @@ namespace Crestron.CRPC
             }
             else
             {
-                // -32602 is the JSON-RPC invalid-params code.
-                throw new CrpcJsonException(-32602, "The ev parameter is required for RegisterEvent", null);
+                throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, "The ev parameter is required for RegisterEvent", null);
             }
         }
 

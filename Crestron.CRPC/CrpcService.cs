@@ -401,11 +401,11 @@ namespace Crestron.CRPC
                 // and data.
                 switch (crpce.code)
                 {
-                    case -32700:
+                    case JSONRPCConstants.PARSE_ERROR:
                         WriteToLogConditional(LogLevel.Critical, "JSON parse error: {0}", crpce.exceptionmsg);
                         break;
 
-                    case -32600:
+                    case JSONRPCConstants.INVALID_REQUEST:
                         WriteToLogConditional(LogLevel.Critical, "Invalid request exception: {0}", crpce.exceptionmsg);
                         break;
 

@@ -12,7 +12,7 @@ namespace Crestron.CRPC
         {
 
             if (src == null)
-                throw new CrpcJsonException(-32602, string.Format("The value for parameter {0} is null", ParameterName), null);
+                throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The value for parameter {0} is null", ParameterName), null);
             // A non-string value throws InvalidCastException. DateTime.Parse uses the current
             // culture and throws FormatException on unparseable text.
             var input = (string)src;

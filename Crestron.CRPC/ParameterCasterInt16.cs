@@ -13,7 +13,7 @@ namespace Crestron.CRPC
         public override object PerformCast(object src)
         {
             if (src == null)
-                    throw new CrpcJsonException(-32602, string.Format("The value for parameter {0} is null", this.ParameterName));
+                    throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The value for parameter {0} is null", this.ParameterName));
 
                     // The source must be a boxed long. Other boxed numeric types throw
                     // InvalidCastException.
@@ -25,7 +25,7 @@ namespace Crestron.CRPC
                     }
                     else
                     {
-                        throw new CrpcJsonException(-32602, string.Format("The parameter value for {0} is out of range", this.ParameterName));
+                        throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The parameter value for {0} is out of range", this.ParameterName));
                     }
         }
     }

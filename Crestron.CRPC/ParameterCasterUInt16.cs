@@ -19,7 +19,7 @@ namespace Crestron.CRPC
         public override object PerformCast(object src)
         {
             if (src == null)
-                throw new CrpcJsonException(-32602, string.Format("The value for parameter {0} is null", ParameterName), null);
+                throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The value for parameter {0} is null", ParameterName), null);
             // The unboxing cast requires src to be a boxed long, which is how Json.NET reads JSON
             // integers. Any other boxed type, such as a double from 1.0, throws
             // InvalidCastException rather than CrpcJsonException.
@@ -30,7 +30,7 @@ namespace Crestron.CRPC
                 var o = (ushort)s;
                 return o;
             }
-            throw new CrpcJsonException(-32602, string.Format("The parameter value for {0} is out of range", ParameterName), null);
+            throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The parameter value for {0} is out of range", ParameterName), null);
         }
 
         #endregion

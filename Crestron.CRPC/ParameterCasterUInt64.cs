@@ -13,11 +13,11 @@ namespace Crestron.CRPC
         public override object PerformCast(object src)
         {
             if (src == null)
-                    throw new CrpcJsonException(-32602, string.Format("The value for parameter {0} is null", this.ParameterName));
+                    throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The value for parameter {0} is null", this.ParameterName));
 
                     long val = (long)src;
                     if (val < 0)
-                        throw new CrpcJsonException(-32602, string.Format("The parameter value for {0} is out of range", this.ParameterName));
+                        throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The parameter value for {0} is out of range", this.ParameterName));
                     ulong castedVal = (ulong)val;
                     return castedVal;
         }

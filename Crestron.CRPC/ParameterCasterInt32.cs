@@ -6,7 +6,7 @@ namespace Crestron.CRPC
 
         public override object PerformCast(object src)
         {
-            if (src == null) throw new CrpcJsonException((int)Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The value for parameter {0} is null", this.ParameterName));
+            if (src == null) throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The value for parameter {0} is null", this.ParameterName));
             // The unboxing cast requires the JSON number to arrive boxed as long, which is how
             // Newtonsoft.Json reads integers; any other boxed type throws InvalidCastException
             // instead of the range error.
@@ -22,7 +22,7 @@ namespace Crestron.CRPC
             }
             else
             {
-                throw new CrpcJsonException((int)Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The parameter value for {0} is out of range", this.ParameterName));
+                throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The parameter value for {0} is out of range", this.ParameterName));
             }
         }
     }

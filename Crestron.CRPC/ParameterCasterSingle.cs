@@ -6,7 +6,7 @@ namespace Crestron.CRPC
 
         public override object PerformCast(object src)
         {
-            if (src == null) throw new CrpcJsonException((int)Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The value for parameter {0} is null", this.ParameterName));
+            if (src == null) throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The value for parameter {0} is null", this.ParameterName));
             // Unboxing requires the JSON value to arrive as a boxed double; an integer literal
             // arriving as long throws InvalidCastException.
             double val = (double)src;
@@ -21,7 +21,7 @@ namespace Crestron.CRPC
             }
             else
             {
-                throw new CrpcJsonException((int)Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The parameter value for {0} is out of range", this.ParameterName));
+                throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The parameter value for {0} is out of range", this.ParameterName));
             }
         }
     }

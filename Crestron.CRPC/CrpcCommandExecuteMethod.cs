@@ -48,13 +48,11 @@ namespace Crestron.CRPC
 			var paramCastCollection =
 				(from paramcastpair in _targetObject.CastableParameters where paramcastpair.Key == _methodName select paramcastpair.Value).Single();
 
-			JSONRPCResponse response = HandleCrpcMethodInvoke(paramCastCollection);
-			return response;
+			return HandleCrpcMethodInvoke(paramCastCollection);
 		}
 
 		JSONRPCResponse HandleCrpcMethodInvoke(IParameterCastCollection pcc)
 		{
-			JSONRPCResponse result;
 			object methodreturnvalue;
 			try 
 			{
@@ -95,8 +93,7 @@ namespace Crestron.CRPC
 				throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, e.Message, null);
 			}
 
-			result = new JSONRPCResponse(methodreturnvalue, null, _jsonMethod.id);
-			return result;
+			return new JSONRPCResponse(methodreturnvalue, null, _jsonMethod.id);
 		}
 
 		object[] GetOrderedParameterValues(Dictionary<string, object> paramDict)

@@ -105,7 +105,6 @@ namespace Crestron.CRPC
                 }
                 argEvents.Add("name", item.Key);
 
-                Type eventType = item.Value.EventHandlerType;
                 // The argument list is built from the handler's generic arguments, so a
                 // non-generic delegate such as EventHandler yields an empty definition.
                 Type[] eventArgTypes = item.Value.EventHandlerType.GetGenericArguments();

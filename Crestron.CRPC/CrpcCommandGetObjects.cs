@@ -29,22 +29,18 @@ namespace Crestron.CRPC
 
         public JSONRPCResponse Execute()
         {
-            int count = _crpcService.ObjectCount;
             // The capacity is only a hint. Filtering can leave fewer entries.
-            List<object> list = new List<object>(count);
+            List<object> list = new List<object>(_crpcService.ObjectCount);
             {
                 foreach (ICrpcObject o in _crpcService.Objects)
                 {
                     if (o.IsSystemObject) 
                         continue;
 
-                    string name = o.Name;
-                    if (!_transport.IsInFilter(name)) 
+                    if (!_transport.IsInFilter(o.Name)) 
                         continue;
 
-                    Dictionary<string, object> odict = CrpcUtility.BuildGetObjectsDictionary(o);
-
-                    list.Add(odict);
+                    list.Add(CrpcUtility.BuildGetObjectsDictionary(o));
                 }
             }
 

@@ -77,9 +77,7 @@ namespace Crestron.CRPC
 		
 		public JSONRPCResponse Execute()
 		{
-			JSONRPCResponse response = RegisterClient();
-
-			return response;
+			return RegisterClient();
 		}
 
 		private JSONRPCResponse RegisterClient()
@@ -100,8 +98,7 @@ namespace Crestron.CRPC
 				resultObject.connections[svr.Type] = new System.Collections.Generic.Dictionary<string, string>(svr.ConnectionParameters);
 			}
 
-			JSONRPCResponse response = new JSONRPCResponse(resultObject, null, _jsonMethod.id);
-			return response;
+			return new JSONRPCResponse(resultObject, null, _jsonMethod.id);
 		}
 	}
 

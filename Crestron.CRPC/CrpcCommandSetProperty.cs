@@ -42,9 +42,7 @@ namespace Crestron.CRPC
 		
 		public JSONRPCResponse Execute()
 		{
-			JSONRPCResponse response = SetProperty(); //json data structure
-
-			return response;
+			return SetProperty(); //json data structure
 		}
 
 		JSONRPCResponse SetProperty()

@@ -321,7 +321,6 @@ namespace Crestron.CRPC
                 Type handlerType = internalEvent.EventHandlerType;
                 MethodInfo method = handlerType.GetMethod("Invoke",
                     BindingFlags.Public | BindingFlags.Instance);
-                Type returnType = method.ReturnType;
                 ParameterInfo[] prms = method.GetParameters();
                 // Only delegates of the (sender, args) shape are accepted; the second parameter
                 // type tells the event layer how to carry the arguments.

@@ -48,9 +48,7 @@ namespace Crestron.CRPC
 
 				// Params must be a JSON object, since the field is a dictionary; a positional
 				// array fails to bind and becomes PARSE_ERROR.
-				JSONRPCMethod toreturn = serializer.Deserialize<JSONRPCMethod>(new JsonTextReader(str));
-
-				return toreturn;
+				return serializer.Deserialize<JSONRPCMethod>(new JsonTextReader(str));
 			}
 			catch (JsonReaderException e)
 			{

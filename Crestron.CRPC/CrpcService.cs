@@ -45,9 +45,8 @@ namespace Crestron.CRPC
 
                 _initialized = true;
 
-                var rand = Guid.NewGuid();
                 var dir = (CrpcDirectory)_directory;
-                dir.Initialize(name, "1.0", rand, 65536);
+                dir.Initialize(name, "1.0", Guid.NewGuid(), 65536);
             }
         }
 
@@ -262,11 +261,10 @@ namespace Crestron.CRPC
         /// </summary>
         public static void AddPostProcessing(Delegate action, params object[] parameters)
         {
-            LocalDataStoreSlot storeSlot = _postProcessingSlot;
-            var list = (List<PostProcessing>)Thread.GetData(storeSlot) ?? new List<PostProcessing>();
+            var list = (List<PostProcessing>)Thread.GetData(_postProcessingSlot) ?? new List<PostProcessing>();
             list.Add(new PostProcessing { Action = action, Parameters = parameters });
 
-            Thread.SetData(storeSlot, list);
+            Thread.SetData(_postProcessingSlot, list);
         }
 
 
@@ -277,10 +275,9 @@ namespace Crestron.CRPC
         /// </summary>
         private static void PerformPostProcessing()
         {
-            LocalDataStoreSlot storeSlot = _postProcessingSlot;
             try
             {
-                var list = (List<PostProcessing>)Thread.GetData(storeSlot);
+                var list = (List<PostProcessing>)Thread.GetData(_postProcessingSlot);
                 if (list == null)
                     return;
 
@@ -303,7 +300,7 @@ namespace Crestron.CRPC
             }
             finally
             {
-                Thread.SetData(storeSlot, null);
+                Thread.SetData(_postProcessingSlot, null);
             }
         }
 

@@ -14,8 +14,7 @@ namespace Crestron.CRPC
             if (val >= 0 && val <= byte.MaxValue)
             {
                 //it's in range 
-                byte result = (byte)val;
-                return result;
+                return (byte)val;
             }
             else
             {

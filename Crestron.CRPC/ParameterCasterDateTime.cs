@@ -15,9 +15,7 @@ namespace Crestron.CRPC
                 throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The value for parameter {0} is null", ParameterName), null);
             // A non-string value throws InvalidCastException. DateTime.Parse uses the current
             // culture and throws FormatException on unparseable text.
-            var input = (string)src;
-            DateTime outp = DateTime.Parse(input);
-            return outp;
+            return DateTime.Parse((string)src);
         }
     }
 }

@@ -20,8 +20,7 @@ namespace Crestron.CRPC
                     long val = (long)src;
                     if ((val >= short.MinValue) && (val <= short.MaxValue))
                     {
-                        short castedVal = (short)val;
-                        return castedVal;
+                        return (short)val;
                     }
                     else
                     {

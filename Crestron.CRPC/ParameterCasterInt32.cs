@@ -17,8 +17,7 @@ namespace Crestron.CRPC
             if (val >= int.MinValue && val <= int.MaxValue)
             {
                 //it's in range 
-                int result = (int)val;
-                return result;
+                return (int)val;
             }
             else
             {

@@ -20,8 +20,7 @@ namespace Crestron.CRPC
                     long val = (long)src;
                     if ((val >= sbyte.MinValue) && (val <= sbyte.MaxValue))
                     {
-                        sbyte castedVal = (sbyte)val;
-                        return castedVal;
+                        return (sbyte)val;
                     }
                     else
                     {

@@ -16,8 +16,7 @@ namespace Crestron.CRPC
             if (val >= float.MinValue && val <= float.MaxValue)
             {
                 //it's in range 
-                float result = (float)val;
-                return result;
+                return (float)val;
             }
             else
             {

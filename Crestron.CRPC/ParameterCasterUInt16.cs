@@ -27,8 +27,7 @@ namespace Crestron.CRPC
             // For example, 65535 passes, while 65536 and -1 are rejected as out of range.
             if (s >= ushort.MinValue && s <= ushort.MaxValue)
             {
-                var o = (ushort)s;
-                return o;
+                return (ushort)s;
             }
             throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The parameter value for {0} is out of range", ParameterName), null);
         }

@@ -19,8 +19,7 @@ namespace Crestron.CRPC
                     long val = (long)src;
                     if ((val >= uint.MinValue) && (val <= uint.MaxValue))
                     {
-                        uint castedVal = (uint)val;
-                        return castedVal;
+                        return (uint)val;
                     }
                     else
                     {

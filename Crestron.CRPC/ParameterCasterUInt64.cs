@@ -18,8 +18,7 @@ namespace Crestron.CRPC
                     long val = (long)src;
                     if (val < 0)
                         throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The parameter value for {0} is out of range", this.ParameterName));
-                    ulong castedVal = (ulong)val;
-                    return castedVal;
+                    return (ulong)val;
         }
     }
 }

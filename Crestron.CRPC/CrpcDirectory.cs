@@ -16,7 +16,7 @@ namespace Crestron.CRPC
     {
         #region Internal Constants
 
-        private const int MAX_PACKET_SIZE = 65536;
+        internal const int MAX_PACKET_SIZE = 65536;
 
         /// <summary>
         /// User objects may never use this prefix and system objects must use it, so the two kinds

@@ -46,7 +46,7 @@ namespace Crestron.CRPC
                 _initialized = true;
 
                 var dir = (CrpcDirectory)_directory;
-                dir.Initialize(name, "1.0", Guid.NewGuid(), 65536);
+                dir.Initialize(name, "1.0", Guid.NewGuid(), CrpcDirectory.MAX_PACKET_SIZE);
             }
         }
 

@@ -27,18 +27,18 @@ namespace Crestron.CRPC
 
 		/// <summary>
 		/// Mirror of the add case: the built entry goes under ObjectsRemoved and the empty list
-		/// under ObjectsAdded, despite the local variable names.
+		/// under ObjectsAdded.
 		/// </summary>
 		internal void RaiseObjectDirectoryRemovedEvent(Common.ICrpcObject objentry)
 		{
-			var objectRemoved = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>(0);
-			var objectAdded = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>(1);
+			var objectAdded = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>(0);
+			var objectRemoved = new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>(1);
 			var param = new System.Collections.Generic.Dictionary<string, object>(2);
 
 			var getObj = CrpcUtility.BuildGetObjectsDictionary(objentry);
-			objectAdded.Add(getObj);
-			param["ObjectsAdded"] = objectRemoved;
-			param["ObjectsRemoved"] = objectAdded;
+			objectRemoved.Add(getObj);
+			param["ObjectsAdded"] = objectAdded;
+			param["ObjectsRemoved"] = objectRemoved;
 
 			Common.ObjectDirectoryChangedEventArgs args = new ObjectDirectoryChangedEventArgs(param);
 			OnRaiseObjectDirectoryChangedEvent(args);

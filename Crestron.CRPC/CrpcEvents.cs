@@ -232,8 +232,8 @@ namespace Crestron.CRPC
                 {
                     Type evArgsType = CrpcUtility.GetEventArgsType(ei);
 
-                    MethodInfo mergedMethod = typeof(EventRelay).GetMethod("Raise");
-                    MethodInfo generic = mergedMethod.MakeGenericMethod(evArgsType);
+                    MethodInfo raiseMethod = typeof(EventRelay).GetMethod("Raise");
+                    MethodInfo generic = raiseMethod.MakeGenericMethod(evArgsType);
                     // This throws if the event's delegate signature cannot bind to
                     // Raise<T>(object, T).
                     del = Delegate.CreateDelegate(ei.EventHandlerType, new EventRelay { Events = this, Event = ei }, generic);

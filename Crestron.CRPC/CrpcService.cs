@@ -375,10 +375,10 @@ namespace Crestron.CRPC
             JSONRPCResponse resp = null;
             try
             {
-                var JSON = clientTrans.Encoding.GetString(data, 0, data.Length);
-                WriteToLogConditional(LogLevel.Verbose, "RPC-IN {0}: {1}", clientTrans, JSON);
+                var json = clientTrans.Encoding.GetString(data, 0, data.Length);
+                WriteToLogConditional(LogLevel.Verbose, "RPC-IN {0}: {1}", clientTrans, json);
 
-                var req = CrpcSerializer.DeserializeRequest(JSON);
+                var req = CrpcSerializer.DeserializeRequest(json);
 
                 CrpcSerializer.ValidateRequest(req);
 

@@ -55,9 +55,9 @@ namespace Crestron.CRPC
 			return getObj;
 		}
 
-		public static Type GetEventArgsType(System.Reflection.EventInfo eventType)
+		public static Type GetEventArgsType(System.Reflection.EventInfo eventInfo)
 		{
-			Type t = eventType.EventHandlerType;
+			Type t = eventInfo.EventHandlerType;
 			System.Reflection.MethodInfo method = t.GetMethod("Invoke");
 			System.Reflection.ParameterInfo[] parameters = method.GetParameters();
 			// Assumes the usual (sender, args) delegate shape; a handler type with fewer than two

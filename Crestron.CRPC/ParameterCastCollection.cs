@@ -48,16 +48,16 @@ namespace Crestron.CRPC
         /// <param name="paramDictionary">The param dictionary.</param>
         public void PerformCasts(Dictionary<string, object> paramDictionary)
         {
-            foreach (IParameterCaster casterBase in _paramCasters)
+            foreach (IParameterCaster caster in _paramCasters)
             {
                 object o;
                 // Parameters absent from the request are left untouched; only names present are
                 // replaced with their converted values.
-                if (paramDictionary.TryGetValue(casterBase.ParameterName, out o))
+                if (paramDictionary.TryGetValue(caster.ParameterName, out o))
                 {
                     // Replacing a value for an existing key does not change the key set, so
                     // writing inside the loop over the caster list is allowed.
-                    paramDictionary[casterBase.ParameterName] = casterBase.PerformCast(o);
+                    paramDictionary[caster.ParameterName] = caster.PerformCast(o);
                 }
             }
         }

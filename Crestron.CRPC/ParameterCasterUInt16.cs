@@ -23,11 +23,11 @@ namespace Crestron.CRPC
             // The unboxing cast requires src to be a boxed long, which is how Json.NET reads JSON
             // integers. Any other boxed type, such as a double from 1.0, throws
             // InvalidCastException rather than CrpcJsonException.
-            var s = (long)src;
+            var val = (long)src;
             // For example, 65535 passes, while 65536 and -1 are rejected as out of range.
-            if (s >= ushort.MinValue && s <= ushort.MaxValue)
+            if (val >= ushort.MinValue && val <= ushort.MaxValue)
             {
-                return (ushort)s;
+                return (ushort)val;
             }
             throw new CrpcJsonException(Common.JSONRPCConstants.INVALID_PARAMS, string.Format("The parameter value for {0} is out of range", ParameterName), null);
         }

@@ -73,9 +73,9 @@ namespace Crestron.CRPC
 		/// This constructor sets only Name; Type and ConnectionParameters stay null, so Send does
 		/// nothing.
 		/// </summary>
-		public ClientTransportLayer(string Type)
+		public ClientTransportLayer(string transportLayerType)
 		{
-			this._transportlayertype = Type;
+			this._transportlayertype = transportLayerType;
 
 			this._encoding = Encoding.UTF8;
 		}

@@ -62,16 +62,16 @@ namespace Crestron.CRPC
         /// <summary>
         /// Initializes the specified name.
         /// </summary>
-        /// <param name="Name">The name.</param>
+        /// <param name="name">The name.</param>
         /// <param name="version">The version.</param>
-        /// <param name="ID">The id.</param>
-        /// <param name="MaxPacketSize">Size of the max packet.</param>
-        public void Initialize(string Name, string version, Guid ID, int MaxPacketSize)
+        /// <param name="id">The id.</param>
+        /// <param name="maxPacketSize">Size of the max packet.</param>
+        public void Initialize(string name, string version, Guid id, int maxPacketSize)
         {
-            _name = Name;
+            _name = name;
             _version = version;
-            _guid = ID;
-            _maxpacketsize = MaxPacketSize;
+            _guid = id;
+            _maxpacketsize = maxPacketSize;
 
             // Registered as a system object, so no directory-added event is raised for the service
             // object itself.

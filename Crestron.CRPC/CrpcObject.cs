@@ -38,10 +38,10 @@ namespace Crestron.CRPC
         {
         }
 
-        public void Initialize(string Name, object instance, CrpcDescriptor descriptor, bool isSystemObject)
+        public void Initialize(string name, object instance, CrpcDescriptor descriptor, bool isSystemObject)
         {
             _guid = Guid.NewGuid();
-            _name = Name;
+            _name = name;
 
             _isSystemObject = isSystemObject;
 

@@ -32,11 +32,11 @@ namespace Crestron.CRPC
 			}
 		}
 
-		public JSONRPCEvent(string Object, JSONRPCEventParams param, int Id)
+		public JSONRPCEvent(string objectName, JSONRPCEventParams param, int Id)
 		{
 			this.jsonrpc = "2.0";
 			// For an object named "Room", the method becomes "Room.Event".
-			this.method = Object + ".Event";
+			this.method = objectName + ".Event";
 			this.parameters = param;
 			this.id = Id;
 		}

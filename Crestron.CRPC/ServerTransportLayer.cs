@@ -90,9 +90,9 @@ namespace Crestron.CRPC
             _encoding = Encoding.UTF8;
         }
 
-        public void Initialize(string Type)
+        public void Initialize(string type)
         {
-            _type = Type;
+            _type = type;
 
             _clients = new List<IClientTransportLayer>();
         }

@@ -39,7 +39,7 @@ namespace Crestron.CRPC
             }
             else
             {
-                throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, string.Format("The ev parameter is required for RegisterEvent"));
+                throw new CrpcJsonException(JSONRPCConstants.INVALID_PARAMS, "The ev parameter is required for RegisterEvent");
             }
         }
 

@@ -84,8 +84,7 @@ namespace Crestron.CRPC {
 
 		public IEnumerable<IClientTransportLayer> Clients {
 			get {
-				IEnumerable<IClientTransportLayer> v = _clientsDictionary.Values;
-				return v;
+				return _clientsDictionary.Values;
 			}
 		}
         

@@ -31,7 +31,7 @@ namespace Crestron.CRPC {
         private const int DEFAULT_SERIAL_JOIN_LENGTH = 100;
         protected int _serialJoinLength;
         
-        // this is the current send data function (from LUA) 
+        // this is the current send data function (from the S+ module) 
         private simplsharpstringcallback _sendback = null;
         
         protected ConnectionInfo _serverConnInfo = new ConnectionInfo();
@@ -70,7 +70,7 @@ namespace Crestron.CRPC {
 
         private XLockObject _streamSync = new XLockObject();
         
-        // send data back up to LUA module eg. ipcpClient.SendString (data)
+        // send data back up to the S+ module eg. AmFmSystem.ToClient (data)
         public simplsharpstringcallback Sendback {
             get {
                 return _sendback;
@@ -266,7 +266,7 @@ namespace Crestron.CRPC {
         private const int JOIN_HEADER_LENGTH = 8;
         private const string JOIN_HEADER_VERSION = "2";
     
-        // this is the current send data function (from LUA) 
+        // this is the current send data function (from the S+ module) 
         private simplsharpstringcallback _sendback = null;
 
         // properties
@@ -308,7 +308,7 @@ namespace Crestron.CRPC {
             _filter.AddRange(filter.Select(x => x.ToLower()));    
         }
         
-        // send data back up to LUA module eg. ipcpClient.SendString (data)
+        // send data back up to the S+ module eg. AmFmSystem.ToClient (data)
         public simplsharpstringcallback Sendback {
             get {
                 return _sendback;
@@ -337,7 +337,7 @@ namespace Crestron.CRPC {
 
         
         // get outbound data from within CRPC and send as a join packet
-        // send out data via callback eg. ipcpClient.SendString(data) (join packet)
+        // send out data via callback eg. AmFmSystem.ToClient(data) (join packet)
         public void Send(byte[] data) {
             // The lock keeps the chunks of one message together so concurrent sends for this tag
             // do not interleave 'c' and 'e' chunks.

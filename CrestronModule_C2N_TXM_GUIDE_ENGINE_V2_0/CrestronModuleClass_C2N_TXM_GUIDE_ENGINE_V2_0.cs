@@ -1032,19 +1032,19 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
             ushort STARTPOSITION6 = 0;
             ushort STARTPOSITION7 = 0;
             ushort STARTPOSITION8 = 0;
-            ushort TEMPLEN = 0;
-            ushort HEXENCODE = 0;
-            ushort LOCALCODE = 0;
-            ushort SQUARECODE = 0;
+            ushort CATEGORYNUMBER = 0;
+            ushort STATUS = 0;
+            ushort RECORDCODE = 0;
+            ushort MAINCATEGORY = 0;
             
             CrestronString TEMP;
             TEMP  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 255, this );
             
-            CrestronString TRIMMEDCATEGORY;
-            TRIMMEDCATEGORY  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 32, this );
+            CrestronString TTITLE;
+            TTITLE  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 32, this );
             
-            CrestronString TFOCUS;
-            TFOCUS  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 32, this );
+            CrestronString TPLAYINGSONG;
+            TPLAYINGSONG  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 32, this );
             
             CrestronString TSONG;
             TSONG  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 32, this );
@@ -1070,7 +1070,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Byte( TEMP , (int)( 1 ) ) == HEADER))  ) ) 
                     { 
                     __context__.SourceCodeLine = 703;
-                    LOCALCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( OFFSET ) ,  (int) ( 2 ) ) ) ) ; 
+                    RECORDCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( OFFSET ) ,  (int) ( 2 ) ) ) ) ; 
                     __context__.SourceCodeLine = 704;
                     // STARTPOSITION is the first carriage return at or after OFFSET. Every field
                     // in the record is located relative to it, and fields are separated by
@@ -1080,18 +1080,18 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                     // Codes 16..35 carry preset names for slots 1..20 (code minus 15). For
                     // example, code 16 fills PRESETNAMEOUT$[1]. This test must run before the
                     // switch, because none of its cases cover this range.
-                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (LOCALCODE >= 16) ) && Functions.TestForTrue ( Functions.BoolToInt (LOCALCODE <= 35) ) ) ) ) 
+                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (RECORDCODE >= 16) ) && Functions.TestForTrue ( Functions.BoolToInt (RECORDCODE <= 35) ) ) ) ) 
                         { 
                         __context__.SourceCodeLine = 707;
                         // The name is everything after the first field separator up to the end of
                         // the record, minus its final byte.
-                        PRESETNAMEOUT__DOLLAR__[ (LOCALCODE - 15) ] . UpdateValue ( Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION + 1) ) ,  (int) ( ((Functions.Length( TEMP ) - STARTPOSITION) - 1) ) )  ) ; 
+                        PRESETNAMEOUT__DOLLAR__[ (RECORDCODE - 15) ] . UpdateValue ( Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION + 1) ) ,  (int) ( ((Functions.Length( TEMP ) - STARTPOSITION) - 1) ) )  ) ; 
                         } 
                     
                     else 
                         {
                         __context__.SourceCodeLine = 711;
-                        switch ( LOCALCODE )
+                        switch ( RECORDCODE )
                             {
                             
                             case  (0) :
@@ -1104,14 +1104,14 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                 // hex, and the remainder of the record, minus the last byte, is
                                 // its title. Numbers outside 1..31 are ignored, because CATEGORIES
                                 // holds 31 usable slots.
-                                TEMPLEN = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION + 1) ) ,  (int) ( ((STARTPOSITION1 - STARTPOSITION) - 1) ) ) ) ) ; 
+                                CATEGORYNUMBER = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION + 1) ) ,  (int) ( ((STARTPOSITION1 - STARTPOSITION) - 1) ) ) ) ) ; 
                                 __context__.SourceCodeLine = 717;
-                                TRIMMEDCATEGORY  .UpdateValue ( Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION1 + 1) ) ,  (int) ( ((Functions.Length( TEMP ) - STARTPOSITION1) - 1) ) )  ) ; 
+                                TTITLE  .UpdateValue ( Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION1 + 1) ) ,  (int) ( ((Functions.Length( TEMP ) - STARTPOSITION1) - 1) ) )  ) ; 
                                 __context__.SourceCodeLine = 718;
-                                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (TEMPLEN > 0) ) && Functions.TestForTrue ( Functions.BoolToInt (TEMPLEN <= 31) ) ) ) ) 
+                                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (CATEGORYNUMBER > 0) ) && Functions.TestForTrue ( Functions.BoolToInt (CATEGORYNUMBER <= 31) ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 719;
-                                    UPDATECATEGORYLIST (  __context__ , (ushort)( TEMPLEN ), (CrestronString)( TRIMMEDCATEGORY )) ; 
+                                    UPDATECATEGORYLIST (  __context__ , (ushort)( CATEGORYNUMBER ), (CrestronString)( TTITLE )) ; 
                                     }
                                 
                                 __context__.SourceCodeLine = 720;
@@ -1143,26 +1143,26 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                 __context__.SourceCodeLine = 734;
                                 STARTPOSITION8 = (ushort) ( Functions.Find( "\u000D" ,  TEMP , (int)( (STARTPOSITION7 + 1) ) ) ) ; 
                                 __context__.SourceCodeLine = 735;
-                                // The channel number reuses LOCALCODE. After this line, LOCALCODE
-                                // no longer holds the record code. The "LOCALCODE == 0" check
+                                // The channel number reuses RECORDCODE. After this line, RECORDCODE
+                                // no longer holds the record code. The "RECORDCODE == 0" check
                                 // below therefore tests channel 0, not record code 0.
-                                LOCALCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION + 1) ) ,  (int) ( ((STARTPOSITION1 - STARTPOSITION) - 1) ) ) ) ) ; 
+                                RECORDCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION + 1) ) ,  (int) ( ((STARTPOSITION1 - STARTPOSITION) - 1) ) ) ) ) ; 
                                 __context__.SourceCodeLine = 736;
-                                HEXENCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION7 + 1) ) ,  (int) ( ((STARTPOSITION8 - STARTPOSITION7) - 1) ) ) ) ) ; 
+                                STATUS = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION7 + 1) ) ,  (int) ( ((STARTPOSITION8 - STARTPOSITION7) - 1) ) ) ) ) ; 
                                 __context__.SourceCodeLine = 737;
                                 // The channel record is applied only when field seven, read as
                                 // hex, is exactly 256 or 1038 and the channel number fits the
                                 // 1..255 slots of CHANNELS. Any other value with an in-range
                                 // channel falls to the reduced path below.
-                                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (HEXENCODE == 256) ) || Functions.TestForTrue ( Functions.BoolToInt (HEXENCODE == 1038) ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( LOCALCODE <=  ( 255 ) ) ) ) ) ) 
+                                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (STATUS == 256) ) || Functions.TestForTrue ( Functions.BoolToInt (STATUS == 1038) ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( RECORDCODE <=  ( 255 ) ) ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 739;
                                     // Field three is the channel title and field four is its
                                     // category number in hex. Field five is skipped, and fields
                                     // six and seven are song and artist.
-                                    TRIMMEDCATEGORY  .UpdateValue ( Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION2 + 1) ) ,  (int) ( ((STARTPOSITION3 - STARTPOSITION2) - 1) ) )  ) ; 
+                                    TTITLE  .UpdateValue ( Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION2 + 1) ) ,  (int) ( ((STARTPOSITION3 - STARTPOSITION2) - 1) ) )  ) ; 
                                     __context__.SourceCodeLine = 740;
-                                    SQUARECODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION3 + 1) ) ,  (int) ( ((STARTPOSITION4 - STARTPOSITION3) - 1) ) ) ) ) ; 
+                                    MAINCATEGORY = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION3 + 1) ) ,  (int) ( ((STARTPOSITION4 - STARTPOSITION3) - 1) ) ) ) ) ; 
                                     __context__.SourceCodeLine = 741;
                                     TSONG  .UpdateValue ( Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION5 + 1) ) ,  (int) ( ((STARTPOSITION6 - STARTPOSITION5) - 1) ) )  ) ; 
                                     __context__.SourceCodeLine = 742;
@@ -1173,38 +1173,38 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                     // the bit that UPDATECHANNELLIST tests to keep a channel out
                                     // of the user list and category map. Bits 0 and 1 therefore
                                     // always arrive clear on this path.
-                                    HEXENCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION8 + 1) ) ,  (int) ( ((Functions.Length( TEMP ) - STARTPOSITION8) - 1) ) ) ) << 3 ) ; 
+                                    STATUS = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION8 + 1) ) ,  (int) ( ((Functions.Length( TEMP ) - STARTPOSITION8) - 1) ) ) ) << 3 ) ; 
                                     __context__.SourceCodeLine = 744;
-                                    UPDATECHANNELLIST (  __context__ , (ushort)( LOCALCODE ), (CrestronString)( TRIMMEDCATEGORY ), (ushort)( SQUARECODE ), (ushort)HEXENCODE) ;
+                                    UPDATECHANNELLIST (  __context__ , (ushort)( RECORDCODE ), (CrestronString)( TTITLE ), (ushort)( MAINCATEGORY ), (ushort)STATUS) ;
                                     __context__.SourceCodeLine = 745;
-                                    UPDATESONGLIST (  __context__ , (ushort)( LOCALCODE ), (CrestronString)( TSONG ), (CrestronString)( TARTIST )) ; 
+                                    UPDATESONGLIST (  __context__ , (ushort)( RECORDCODE ), (CrestronString)( TSONG ), (CrestronString)( TARTIST )) ; 
                                     __context__.SourceCodeLine = 746;
                                     } 
                                 
                                 else 
                                     { 
                                     __context__.SourceCodeLine = 750;
-                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LOCALCODE <= 255))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (RECORDCODE <= 255))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 752;
-                                        SQUARECODE = (ushort) ( 0 ) ; 
+                                        MAINCATEGORY = (ushort) ( 0 ) ; 
                                         __context__.SourceCodeLine = 753;
-                                        TRIMMEDCATEGORY  .UpdateValue ( ""  ) ; 
+                                        TTITLE  .UpdateValue ( ""  ) ; 
                                         __context__.SourceCodeLine = 754;
                                         TSONG  .UpdateValue ( ""  ) ; 
                                         __context__.SourceCodeLine = 755;
                                         TARTIST  .UpdateValue ( ""  ) ; 
                                         __context__.SourceCodeLine = 756;
-                                        // This collapses HEXENCODE to a flag: 1 when the field was
+                                        // This collapses STATUS to a flag: 1 when the field was
                                         // nonzero and 0 when it was zero. A status of 1 has bit 0
                                         // set, so UPDATECHANNELLIST takes its clearing branch. A
                                         // status of 0 takes its storing branch with an empty title
                                         // and category 0.
-                                        HEXENCODE = (ushort) ( Functions.BoolToInt( Functions.TestForTrue ( HEXENCODE ) && Functions.TestForTrue ( 255 ) ) ) ; 
+                                        STATUS = (ushort) ( Functions.BoolToInt( Functions.TestForTrue ( STATUS ) && Functions.TestForTrue ( 255 ) ) ) ; 
                                         __context__.SourceCodeLine = 757;
-                                        UPDATECHANNELLIST (  __context__ , (ushort)( LOCALCODE ), (CrestronString)( TRIMMEDCATEGORY ), (ushort)( SQUARECODE ), (ushort)HEXENCODE) ;
+                                        UPDATECHANNELLIST (  __context__ , (ushort)( RECORDCODE ), (CrestronString)( TTITLE ), (ushort)( MAINCATEGORY ), (ushort)STATUS) ;
                                         __context__.SourceCodeLine = 758;
-                                        UPDATESONGLIST (  __context__ , (ushort)( LOCALCODE ), (CrestronString)( TSONG ), (CrestronString)( TARTIST )) ; 
+                                        UPDATESONGLIST (  __context__ , (ushort)( RECORDCODE ), (CrestronString)( TSONG ), (CrestronString)( TARTIST )) ; 
                                         } 
                                     
                                     }
@@ -1214,10 +1214,10 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                 // a listable entry, but its title text is searched for "RADIO
                                 // ID:". Everything after that nine-character label is published as
                                 // the activation number.
-                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LOCALCODE == 0))  ) ) 
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (RECORDCODE == 0))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 762;
-                                    STARTPOSITION1 = (ushort) ( Functions.Find( "RADIO ID:" ,  TRIMMEDCATEGORY ) ) ; 
+                                    STARTPOSITION1 = (ushort) ( Functions.Find( "RADIO ID:" ,  TTITLE ) ) ; 
                                     __context__.SourceCodeLine = 763;
                                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt (STARTPOSITION1 > 0))  ) ) 
                                         {
@@ -1225,7 +1225,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                         // The label is nine characters, so the value starts at
                                         // position + 9. For example, with the label at 1 and a
                                         // 20-byte title, Mid(10, 11) returns bytes 10..20.
-                                        ACTIVATIONNUMBER__DOLLAR__  .UpdateValue ( Functions.Mid ( TRIMMEDCATEGORY ,  (int) ( (STARTPOSITION1 + 9) ) ,  (int) ( ((Functions.Length( TRIMMEDCATEGORY ) - STARTPOSITION1) - 8) ) )  ) ; 
+                                        ACTIVATIONNUMBER__DOLLAR__  .UpdateValue ( Functions.Mid ( TTITLE ,  (int) ( (STARTPOSITION1 + 9) ) ,  (int) ( ((Functions.Length( TTITLE ) - STARTPOSITION1) - 8) ) )  ) ; 
                                         }
                                     
                                     __context__.SourceCodeLine = 765;
@@ -1250,21 +1250,21 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                 // A now-playing record carries a channel number, then a skipped
                                 // field, then song and artist. These are stored and immediately
                                 // rebroadcast to every panel with the channel's current status.
-                                LOCALCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION + 1) ) ,  (int) ( ((STARTPOSITION1 - STARTPOSITION) - 1) ) ) ) ) ; 
+                                RECORDCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION + 1) ) ,  (int) ( ((STARTPOSITION1 - STARTPOSITION) - 1) ) ) ) ) ; 
                                 __context__.SourceCodeLine = 778;
-                                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (LOCALCODE >= 0) ) && Functions.TestForTrue ( Functions.BoolToInt (LOCALCODE <= 255) ) ) ) ) 
+                                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (RECORDCODE >= 0) ) && Functions.TestForTrue ( Functions.BoolToInt (RECORDCODE <= 255) ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 780;
-                                    TFOCUS  .UpdateValue ( Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION2 + 1) ) ,  (int) ( ((STARTPOSITION3 - STARTPOSITION2) - 1) ) )  ) ; 
+                                    TPLAYINGSONG  .UpdateValue ( Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION2 + 1) ) ,  (int) ( ((STARTPOSITION3 - STARTPOSITION2) - 1) ) )  ) ; 
                                     __context__.SourceCodeLine = 781;
                                     TARTIST  .UpdateValue ( Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION3 + 1) ) ,  (int) ( ((STARTPOSITION4 - STARTPOSITION3) - 1) ) )  ) ; 
                                     __context__.SourceCodeLine = 782;
-                                    UPDATESONGLIST (  __context__ , (ushort)( LOCALCODE ), (CrestronString)( TFOCUS ), (CrestronString)( TARTIST )) ; 
+                                    UPDATESONGLIST (  __context__ , (ushort)( RECORDCODE ), (CrestronString)( TPLAYINGSONG ), (CrestronString)( TARTIST )) ; 
                                     __context__.SourceCodeLine = 783;
                                     // STATUS is read from CHANNELS after UPDATESONGLIST, which
                                     // never changes it. The broadcast status is the one last set
                                     // by a channel or status record.
-                                    SENDGLOBALUPDATE (  __context__ , (ushort)( LOCALCODE ), (CrestronString)( TFOCUS ), (CrestronString)( TARTIST ), (ushort)( CHANNELS[ LOCALCODE ].STATUS )) ; 
+                                    SENDGLOBALUPDATE (  __context__ , (ushort)( RECORDCODE ), (CrestronString)( TPLAYINGSONG ), (CrestronString)( TARTIST ), (ushort)( CHANNELS[ RECORDCODE ].STATUS )) ; 
                                     }
                                 
                                 __context__.SourceCodeLine = 785;
@@ -1281,34 +1281,34 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                 __context__.SourceCodeLine = 793;
                                 STARTPOSITION2 = (ushort) ( Functions.Find( "\u000D" ,  TEMP , (int)( (STARTPOSITION1 + 1) ) ) ) ; 
                                 __context__.SourceCodeLine = 794;
-                                LOCALCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION + 1) ) ,  (int) ( ((STARTPOSITION1 - STARTPOSITION) - 1) ) ) ) ) ; 
+                                RECORDCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION + 1) ) ,  (int) ( ((STARTPOSITION1 - STARTPOSITION) - 1) ) ) ) ) ; 
                                 __context__.SourceCodeLine = 795;
-                                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (LOCALCODE >= 0) ) && Functions.TestForTrue ( Functions.BoolToInt (LOCALCODE <= 255) ) ) ) ) 
+                                if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (RECORDCODE >= 0) ) && Functions.TestForTrue ( Functions.BoolToInt (RECORDCODE <= 255) ) ) ) ) 
                                     { 
                                     __context__.SourceCodeLine = 797;
                                     // A status record uses the same 256/1038 gate as a channel
                                     // record. When the gate passes, the shifted status updates the
                                     // lists but keeps the stored title and category.
-                                    HEXENCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION1 + 1) ) ,  (int) ( ((STARTPOSITION2 - STARTPOSITION1) - 1) ) ) ) ) ; 
+                                    STATUS = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION1 + 1) ) ,  (int) ( ((STARTPOSITION2 - STARTPOSITION1) - 1) ) ) ) ) ; 
                                     __context__.SourceCodeLine = 798;
-                                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (HEXENCODE == 256) ) || Functions.TestForTrue ( Functions.BoolToInt (HEXENCODE == 1038) ) ) ) ) 
+                                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (STATUS == 256) ) || Functions.TestForTrue ( Functions.BoolToInt (STATUS == 1038) ) ) ) ) 
                                         { 
                                         __context__.SourceCodeLine = 800;
-                                        HEXENCODE = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION2 + 1) ) ,  (int) ( ((Functions.Length( TEMP ) - STARTPOSITION2) - 1) ) ) ) << 3 ) ; 
+                                        STATUS = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION2 + 1) ) ,  (int) ( ((Functions.Length( TEMP ) - STARTPOSITION2) - 1) ) ) ) << 3 ) ; 
                                         __context__.SourceCodeLine = 801;
-                                        UPDATECHANNELSTATUS (  __context__ , (ushort)( LOCALCODE ), (ushort)HEXENCODE) ;
+                                        UPDATECHANNELSTATUS (  __context__ , (ushort)( RECORDCODE ), (ushort)STATUS) ;
                                         __context__.SourceCodeLine = 802;
                                         // Song and artist are re-sent from CHANNELS after
                                         // UPDATECHANNELSTATUS has run. If the new status made the
                                         // channel inactive or kept it out of the user list, they
                                         // are sent empty.
-                                        SENDGLOBALUPDATE (  __context__ , (ushort)( LOCALCODE ), (CrestronString)( CHANNELS[ LOCALCODE ].SONG__DOLLAR__ ), (CrestronString)( CHANNELS[ LOCALCODE ].ARTIST__DOLLAR__ ), (ushort)HEXENCODE) ;
+                                        SENDGLOBALUPDATE (  __context__ , (ushort)( RECORDCODE ), (CrestronString)( CHANNELS[ RECORDCODE ].SONG__DOLLAR__ ), (CrestronString)( CHANNELS[ RECORDCODE ].ARTIST__DOLLAR__ ), (ushort)STATUS) ;
                                         } 
                                     
                                     else 
                                         {
                                         __context__.SourceCodeLine = 804;
-                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (HEXENCODE == 0))  ) ) 
+                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (STATUS == 0))  ) ) 
                                             {
                                             __context__.SourceCodeLine = 808;
                                             // A zero gate field leaves the switch without touching
@@ -1319,9 +1319,9 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                         else 
                                             { 
                                             __context__.SourceCodeLine = 812;
-                                            SQUARECODE = (ushort) ( 0 ) ; 
+                                            MAINCATEGORY = (ushort) ( 0 ) ; 
                                             __context__.SourceCodeLine = 813;
-                                            TRIMMEDCATEGORY  .UpdateValue ( ""  ) ; 
+                                            TTITLE  .UpdateValue ( ""  ) ; 
                                             __context__.SourceCodeLine = 814;
                                             TSONG  .UpdateValue ( ""  ) ; 
                                             __context__.SourceCodeLine = 815;
@@ -1329,13 +1329,13 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                             __context__.SourceCodeLine = 816;
                                             // This uses the same collapse to 0 or 1 as the
                                             // channel-record path. Because this branch is reached
-                                            // only when HEXENCODE is nonzero, the status here is
+                                            // only when STATUS is nonzero, the status here is
                                             // always 1, which clears the channel.
-                                            HEXENCODE = (ushort) ( Functions.BoolToInt( Functions.TestForTrue ( HEXENCODE ) && Functions.TestForTrue ( 255 ) ) ) ; 
+                                            STATUS = (ushort) ( Functions.BoolToInt( Functions.TestForTrue ( STATUS ) && Functions.TestForTrue ( 255 ) ) ) ; 
                                             __context__.SourceCodeLine = 817;
-                                            UPDATECHANNELLIST (  __context__ , (ushort)( LOCALCODE ), (CrestronString)( TRIMMEDCATEGORY ), (ushort)( SQUARECODE ), (ushort)HEXENCODE) ;
+                                            UPDATECHANNELLIST (  __context__ , (ushort)( RECORDCODE ), (CrestronString)( TTITLE ), (ushort)( MAINCATEGORY ), (ushort)STATUS) ;
                                             __context__.SourceCodeLine = 818;
-                                            UPDATESONGLIST (  __context__ , (ushort)( LOCALCODE ), (CrestronString)( TSONG ), (CrestronString)( TARTIST )) ; 
+                                            UPDATESONGLIST (  __context__ , (ushort)( RECORDCODE ), (CrestronString)( TSONG ), (CrestronString)( TARTIST )) ; 
                                             }
                                         
                                         }

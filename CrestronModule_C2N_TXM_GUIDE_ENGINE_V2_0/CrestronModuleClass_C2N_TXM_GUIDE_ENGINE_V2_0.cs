@@ -1490,13 +1490,13 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
         { 
         ushort LPOS = 0;
         ushort LRECNUM = 0;
-        ushort LSTART = 0;
-        ushort LSTARTPOSITION = 0;
-        ushort LENDPOSITION = 0;
-        ushort LLENGTH = 0;
+        ushort LPIPE4 = 0;
+        ushort LPIPE1 = 0;
+        ushort LPIPE2 = 0;
+        ushort LPIPE3 = 0;
         ushort LCONNECTNUMBER = 0;
-        ushort LSTARTINDEX = 0;
-        ushort LENDINDEX = 0;
+        ushort LROWCOUNT = 0;
+        ushort LFIRSTINDEX = 0;
         ushort LRESPONSETYPE = 0;
         ushort LCATEGORYNUMBER = 0;
         ushort LLISTINDEX = 0;
@@ -1529,39 +1529,39 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                     // Missing separators make Find return 0, and the Mid lengths then misalign.
                     LMSGREQUEST  .UpdateValue ( Functions.Remove ( "\u000D" ,  GUIDEREQUEST__DOLLAR__ )  ) ; 
                     __context__.SourceCodeLine = 917;
-                    LSTARTPOSITION = (ushort) ( Functions.Find( "|" ,  LMSGREQUEST ) ) ; 
+                    LPIPE1 = (ushort) ( Functions.Find( "|" ,  LMSGREQUEST ) ) ; 
                     __context__.SourceCodeLine = 918;
-                    LENDPOSITION = (ushort) ( Functions.Find( "|" ,  LMSGREQUEST , (int)( (LSTARTPOSITION + 1) ) ) ) ; 
+                    LPIPE2 = (ushort) ( Functions.Find( "|" ,  LMSGREQUEST , (int)( (LPIPE1 + 1) ) ) ) ; 
                     __context__.SourceCodeLine = 919;
-                    LLENGTH = (ushort) ( Functions.Find( "|" ,  LMSGREQUEST , (int)( (LENDPOSITION + 1) ) ) ) ; 
+                    LPIPE3 = (ushort) ( Functions.Find( "|" ,  LMSGREQUEST , (int)( (LPIPE2 + 1) ) ) ) ; 
                     __context__.SourceCodeLine = 920;
-                    LSTART = (ushort) ( Functions.Find( "|" ,  LMSGREQUEST , (int)( (LLENGTH + 1) ) ) ) ; 
+                    LPIPE4 = (ushort) ( Functions.Find( "|" ,  LMSGREQUEST , (int)( (LPIPE3 + 1) ) ) ) ; 
                     __context__.SourceCodeLine = 921;
                     // Atoi reads the leading digits of the whole line, which gives the first
                     // field, the panel connection id. That id is echoed at the start of every
                     // reply line.
                     LCONNECTNUMBER = (ushort) ( Functions.Atoi( LMSGREQUEST ) ) ; 
                     __context__.SourceCodeLine = 922;
-                    LRESPONSETYPE = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LSTARTPOSITION + 1) ) ,  (int) ( ((LENDPOSITION - LSTARTPOSITION) - 1) ) ) ) ) ; 
+                    LRESPONSETYPE = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE1 + 1) ) ,  (int) ( ((LPIPE2 - LPIPE1) - 1) ) ) ) ) ; 
                     __context__.SourceCodeLine = 923;
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRESPONSETYPE == 21))  ) ) 
                         { 
                         __context__.SourceCodeLine = 925;
-                        // In the paged requests, the third field (LSTARTINDEX) is used as the
-                        // number of rows to return, and the fourth field (LENDINDEX) is the
+                        // In the paged requests, the third field (LROWCOUNT) is the
+                        // number of rows to return, and the fourth field (LFIRSTINDEX) is the
                         // 1-based list position to start from.
-                        LSTARTINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                        LROWCOUNT = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                         __context__.SourceCodeLine = 926;
-                        LENDINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LLENGTH + 1) ) ,  (int) ( ((LSTART - LLENGTH) - 1) ) ) ) ) ; 
+                        LFIRSTINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE3 + 1) ) ,  (int) ( ((LPIPE4 - LPIPE3) - 1) ) ) ) ) ; 
                         __context__.SourceCodeLine = 927;
                         LRECNUM = (ushort) ( 0 ) ; 
                         __context__.SourceCodeLine = 928;
                         // If the start position is past the end of the list, no real rows are
                         // sent, and every requested row is padded below.
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LENDINDEX <= TOTALCATEGORIESSTORED))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LFIRSTINDEX <= TOTALCATEGORIESSTORED))  ) ) 
                             { 
                             __context__.SourceCodeLine = 930;
-                            ushort __FN_FORSTART_VAL__1 = (ushort) ( LENDINDEX ) ;
+                            ushort __FN_FORSTART_VAL__1 = (ushort) ( LFIRSTINDEX ) ;
                             ushort __FN_FOREND_VAL__1 = (ushort)TOTALCATEGORIESSTORED; 
                             int __FN_FORSTEP_VAL__1 = (int)1; 
                             for ( LPOS  = __FN_FORSTART_VAL__1; (__FN_FORSTEP_VAL__1 > 0)  ? ( (LPOS  >= __FN_FORSTART_VAL__1) && (LPOS  <= __FN_FOREND_VAL__1) ) : ( (LPOS  <= __FN_FORSTART_VAL__1) && (LPOS  >= __FN_FOREND_VAL__1) ) ; LPOS  += (ushort)__FN_FORSTEP_VAL__1) 
@@ -1574,7 +1574,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                 // The loop stops once the requested number of rows has been sent.
                                 // For example, start 5 and count 3 on a 10-entry list sends
                                 // entries 5, 6 and 7 as rows 1..3.
-                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM >= LSTARTINDEX))  ) ) 
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM >= LROWCOUNT))  ) ) 
                                     {
                                     __context__.SourceCodeLine = 935;
                                     break ; 
@@ -1590,11 +1590,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                         // placeholders carrying 256, so the panel always receives exactly the
                         // count it asked for. For example, start 9 and count 3 on a 10-entry list
                         // sends two real rows and one placeholder.
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM < LSTARTINDEX))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM < LROWCOUNT))  ) ) 
                             { 
                             __context__.SourceCodeLine = 940;
                             ushort __FN_FORSTART_VAL__2 = (ushort) ( (LRECNUM + 1) ) ;
-                            ushort __FN_FOREND_VAL__2 = (ushort)LSTARTINDEX; 
+                            ushort __FN_FOREND_VAL__2 = (ushort)LROWCOUNT; 
                             int __FN_FORSTEP_VAL__2 = (int)1; 
                             for ( LPOS  = __FN_FORSTART_VAL__2; (__FN_FORSTEP_VAL__2 > 0)  ? ( (LPOS  >= __FN_FORSTART_VAL__2) && (LPOS  <= __FN_FOREND_VAL__2) ) : ( (LPOS  <= __FN_FORSTART_VAL__2) && (LPOS  >= __FN_FOREND_VAL__2) ) ; LPOS  += (ushort)__FN_FORSTEP_VAL__2) 
                                 { 
@@ -1618,16 +1618,16 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRESPONSETYPE == 24))  ) ) 
                             { 
                             __context__.SourceCodeLine = 950;
-                            LSTARTINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                            LROWCOUNT = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                             __context__.SourceCodeLine = 951;
-                            LENDINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LLENGTH + 1) ) ,  (int) ( ((LSTART - LLENGTH) - 1) ) ) ) ) ; 
+                            LFIRSTINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE3 + 1) ) ,  (int) ( ((LPIPE4 - LPIPE3) - 1) ) ) ) ) ; 
                             __context__.SourceCodeLine = 953;
                             LRECNUM = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 954;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LENDINDEX <= USERLISTTOTALCHANNELS))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LFIRSTINDEX <= USERLISTTOTALCHANNELS))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 956;
-                                ushort __FN_FORSTART_VAL__3 = (ushort) ( LENDINDEX ) ;
+                                ushort __FN_FORSTART_VAL__3 = (ushort) ( LFIRSTINDEX ) ;
                                 ushort __FN_FOREND_VAL__3 = (ushort)USERLISTTOTALCHANNELS; 
                                 int __FN_FORSTEP_VAL__3 = (int)1; 
                                 for ( LPOS  = __FN_FORSTART_VAL__3; (__FN_FORSTEP_VAL__3 > 0)  ? ( (LPOS  >= __FN_FORSTART_VAL__3) && (LPOS  <= __FN_FOREND_VAL__3) ) : ( (LPOS  <= __FN_FORSTART_VAL__3) && (LPOS  >= __FN_FOREND_VAL__3) ) ; LPOS  += (ushort)__FN_FORSTEP_VAL__3) 
@@ -1642,7 +1642,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                         , GETCATEGORYNAMEFROMNUMBER (  __context__ , (ushort)( CHANNELS[USERLIST[ LPOS ] ].MAINCATEGORY ))
                                         , CHANNELS [ USERLIST[ LPOS ] ] . TITLE__DOLLAR__ , CHANNELS [ USERLIST[ LPOS ] ] . ARTIST__DOLLAR__ , CHANNELS [ USERLIST[ LPOS ] ] . SONG__DOLLAR__ ) ; 
                                     __context__.SourceCodeLine = 961;
-                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM >= LSTARTINDEX))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM >= LROWCOUNT))  ) ) 
                                         {
                                         __context__.SourceCodeLine = 962;
                                         break ; 
@@ -1654,11 +1654,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                 } 
                             
                             __context__.SourceCodeLine = 966;
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM < LSTARTINDEX))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM < LROWCOUNT))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 968;
                                 ushort __FN_FORSTART_VAL__4 = (ushort) ( (LRECNUM + 1) ) ;
-                                ushort __FN_FOREND_VAL__4 = (ushort)LSTARTINDEX; 
+                                ushort __FN_FOREND_VAL__4 = (ushort)LROWCOUNT; 
                                 int __FN_FORSTEP_VAL__4 = (int)1; 
                                 for ( LPOS  = __FN_FORSTART_VAL__4; (__FN_FORSTEP_VAL__4 > 0)  ? ( (LPOS  >= __FN_FORSTART_VAL__4) && (LPOS  <= __FN_FOREND_VAL__4) ) : ( (LPOS  <= __FN_FORSTART_VAL__4) && (LPOS  >= __FN_FOREND_VAL__4) ) ; LPOS  += (ushort)__FN_FORSTEP_VAL__4) 
                                     { 
@@ -1679,16 +1679,16 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRESPONSETYPE == 23))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 978;
-                                LSTARTINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                                LROWCOUNT = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                                 __context__.SourceCodeLine = 979;
-                                LENDINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LLENGTH + 1) ) ,  (int) ( ((LSTART - LLENGTH) - 1) ) ) ) ) ; 
+                                LFIRSTINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE3 + 1) ) ,  (int) ( ((LPIPE4 - LPIPE3) - 1) ) ) ) ) ; 
                                 __context__.SourceCodeLine = 981;
                                 LRECNUM = (ushort) ( 0 ) ; 
                                 __context__.SourceCodeLine = 982;
-                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LENDINDEX <= FULLLISTTOTALCHANNELS))  ) ) 
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LFIRSTINDEX <= FULLLISTTOTALCHANNELS))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 984;
-                                    ushort __FN_FORSTART_VAL__5 = (ushort) ( LENDINDEX ) ;
+                                    ushort __FN_FORSTART_VAL__5 = (ushort) ( LFIRSTINDEX ) ;
                                     ushort __FN_FOREND_VAL__5 = (ushort)FULLLISTTOTALCHANNELS; 
                                     int __FN_FORSTEP_VAL__5 = (int)1; 
                                     for ( LPOS  = __FN_FORSTART_VAL__5; (__FN_FORSTEP_VAL__5 > 0)  ? ( (LPOS  >= __FN_FORSTART_VAL__5) && (LPOS  <= __FN_FOREND_VAL__5) ) : ( (LPOS  <= __FN_FORSTART_VAL__5) && (LPOS  >= __FN_FOREND_VAL__5) ) ; LPOS  += (ushort)__FN_FORSTEP_VAL__5) 
@@ -1700,7 +1700,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                             , GETCATEGORYNAMEFROMNUMBER (  __context__ , (ushort)( CHANNELS[FULLLIST[ LPOS ] ].MAINCATEGORY ))
                                             , CHANNELS [ FULLLIST[ LPOS ] ] . TITLE__DOLLAR__ , CHANNELS [ FULLLIST[ LPOS ] ] . ARTIST__DOLLAR__ , CHANNELS [ FULLLIST[ LPOS ] ] . SONG__DOLLAR__ ) ; 
                                         __context__.SourceCodeLine = 989;
-                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM >= LSTARTINDEX))  ) ) 
+                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM >= LROWCOUNT))  ) ) 
                                             {
                                             __context__.SourceCodeLine = 990;
                                             break ; 
@@ -1712,11 +1712,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                     } 
                                 
                                 __context__.SourceCodeLine = 994;
-                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM < LSTARTINDEX))  ) ) 
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM < LROWCOUNT))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 996;
                                     ushort __FN_FORSTART_VAL__6 = (ushort) ( (LRECNUM + 1) ) ;
-                                    ushort __FN_FOREND_VAL__6 = (ushort)LSTARTINDEX; 
+                                    ushort __FN_FOREND_VAL__6 = (ushort)LROWCOUNT; 
                                     int __FN_FORSTEP_VAL__6 = (int)1; 
                                     for ( LPOS  = __FN_FORSTART_VAL__6; (__FN_FORSTEP_VAL__6 > 0)  ? ( (LPOS  >= __FN_FORSTART_VAL__6) && (LPOS  <= __FN_FOREND_VAL__6) ) : ( (LPOS  <= __FN_FORSTART_VAL__6) && (LPOS  >= __FN_FOREND_VAL__6) ) ; LPOS  += (ushort)__FN_FORSTEP_VAL__6) 
                                         { 
@@ -1737,21 +1737,21 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRESPONSETYPE == 25))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 1006;
-                                    LSTARTINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                                    LROWCOUNT = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                                     __context__.SourceCodeLine = 1007;
-                                    LENDINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LLENGTH + 1) ) ,  (int) ( ((LSTART - LLENGTH) - 1) ) ) ) ) ; 
+                                    LFIRSTINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE3 + 1) ) ,  (int) ( ((LPIPE4 - LPIPE3) - 1) ) ) ) ) ; 
                                     __context__.SourceCodeLine = 1008;
-                                    LCATEGORYNUMBER = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LSTART + 1) ) ,  (int) ( ((Functions.Length( LMSGREQUEST ) - LSTART) - 1) ) ) ) ) ; 
+                                    LCATEGORYNUMBER = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE4 + 1) ) ,  (int) ( ((Functions.Length( LMSGREQUEST ) - LPIPE4) - 1) ) ) ) ) ; 
                                     __context__.SourceCodeLine = 1009;
                                     LRECNUM = (ushort) ( 0 ) ; 
                                     __context__.SourceCodeLine = 1010;
                                     // The category bound is checked before CATEGORYMAP.TOTAL is
                                     // indexed. Category 0 passes this test but its map is never
                                     // filled, so it yields placeholders only.
-                                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (LCATEGORYNUMBER <= 31) ) && Functions.TestForTrue ( Functions.BoolToInt (LENDINDEX <= CATEGORYMAP.TOTAL[ LCATEGORYNUMBER ]) ) ) ) ) 
+                                    if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (LCATEGORYNUMBER <= 31) ) && Functions.TestForTrue ( Functions.BoolToInt (LFIRSTINDEX <= CATEGORYMAP.TOTAL[ LCATEGORYNUMBER ]) ) ) ) ) 
                                         { 
                                         __context__.SourceCodeLine = 1012;
-                                        ushort __FN_FORSTART_VAL__7 = (ushort) ( LENDINDEX ) ;
+                                        ushort __FN_FORSTART_VAL__7 = (ushort) ( LFIRSTINDEX ) ;
                                         ushort __FN_FOREND_VAL__7 = (ushort)CATEGORYMAP.TOTAL[ LCATEGORYNUMBER ]; 
                                         int __FN_FORSTEP_VAL__7 = (int)1; 
                                         for ( LPOS  = __FN_FORSTART_VAL__7; (__FN_FORSTEP_VAL__7 > 0)  ? ( (LPOS  >= __FN_FORSTART_VAL__7) && (LPOS  <= __FN_FOREND_VAL__7) ) : ( (LPOS  <= __FN_FORSTART_VAL__7) && (LPOS  >= __FN_FOREND_VAL__7) ) ; LPOS  += (ushort)__FN_FORSTEP_VAL__7) 
@@ -1765,7 +1765,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                                 , GETCATEGORYNAMEFROMNUMBER (  __context__ , (ushort)( CHANNELS[CATEGORYMAP.MAP[ LCATEGORYNUMBER, LPOS ] ].MAINCATEGORY ))
                                                 , CHANNELS [ CATEGORYMAP.MAP[ LCATEGORYNUMBER, LPOS ] ] . TITLE__DOLLAR__ , CHANNELS [ CATEGORYMAP.MAP[ LCATEGORYNUMBER, LPOS ] ] . ARTIST__DOLLAR__ , CHANNELS [ CATEGORYMAP.MAP[ LCATEGORYNUMBER, LPOS ] ] . SONG__DOLLAR__ ) ; 
                                             __context__.SourceCodeLine = 1016;
-                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM >= LSTARTINDEX))  ) ) 
+                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM >= LROWCOUNT))  ) ) 
                                                 {
                                                 __context__.SourceCodeLine = 1017;
                                                 break ; 
@@ -1777,11 +1777,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                         } 
                                     
                                     __context__.SourceCodeLine = 1020;
-                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM < LSTARTINDEX))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM < LROWCOUNT))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 1022;
                                         ushort __FN_FORSTART_VAL__8 = (ushort) ( (LRECNUM + 1) ) ;
-                                        ushort __FN_FOREND_VAL__8 = (ushort)LSTARTINDEX; 
+                                        ushort __FN_FOREND_VAL__8 = (ushort)LROWCOUNT; 
                                         int __FN_FORSTEP_VAL__8 = (int)1; 
                                         for ( LPOS  = __FN_FORSTART_VAL__8; (__FN_FORSTEP_VAL__8 > 0)  ? ( (LPOS  >= __FN_FORSTART_VAL__8) && (LPOS  <= __FN_FOREND_VAL__8) ) : ( (LPOS  <= __FN_FORSTART_VAL__8) && (LPOS  >= __FN_FOREND_VAL__8) ) ; LPOS  += (ushort)__FN_FORSTEP_VAL__8) 
                                             { 
@@ -1802,18 +1802,18 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRESPONSETYPE == 22))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 1032;
-                                        LSTARTINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                                        LROWCOUNT = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                                         __context__.SourceCodeLine = 1033;
-                                        LENDINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LLENGTH + 1) ) ,  (int) ( ((LSTART - LLENGTH) - 1) ) ) ) ) ; 
+                                        LFIRSTINDEX = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE3 + 1) ) ,  (int) ( ((LPIPE4 - LPIPE3) - 1) ) ) ) ) ; 
                                         __context__.SourceCodeLine = 1034;
                                         LRECNUM = (ushort) ( 0 ) ; 
                                         __context__.SourceCodeLine = 1035;
                                         // The preset list always has 20 slots, so paging is
                                         // bounded by 20 rather than by a stored total.
-                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LENDINDEX <= 20))  ) ) 
+                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LFIRSTINDEX <= 20))  ) ) 
                                             { 
                                             __context__.SourceCodeLine = 1037;
-                                            ushort __FN_FORSTART_VAL__9 = (ushort) ( LENDINDEX ) ;
+                                            ushort __FN_FORSTART_VAL__9 = (ushort) ( LFIRSTINDEX ) ;
                                             ushort __FN_FOREND_VAL__9 = (ushort) ( 20 ) ;
                                             int __FN_FORSTEP_VAL__9 = (int)1; 
                                             for ( LPOS  = __FN_FORSTART_VAL__9; (__FN_FORSTEP_VAL__9 > 0)  ? ( (LPOS  >= __FN_FORSTART_VAL__9) && (LPOS  <= __FN_FOREND_VAL__9) ) : ( (LPOS  <= __FN_FORSTART_VAL__9) && (LPOS  >= __FN_FOREND_VAL__9) ) ; LPOS  += (ushort)__FN_FORSTEP_VAL__9) 
@@ -1853,7 +1853,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                                     }
                                                 
                                                 __context__.SourceCodeLine = 1051;
-                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM >= LSTARTINDEX))  ) ) 
+                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM >= LROWCOUNT))  ) ) 
                                                     {
                                                     __context__.SourceCodeLine = 1052;
                                                     break ; 
@@ -1865,11 +1865,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                             } 
                                         
                                         __context__.SourceCodeLine = 1055;
-                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM < LSTARTINDEX))  ) ) 
+                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRECNUM < LROWCOUNT))  ) ) 
                                             { 
                                             __context__.SourceCodeLine = 1057;
                                             ushort __FN_FORSTART_VAL__10 = (ushort) ( (LRECNUM + 1) ) ;
-                                            ushort __FN_FOREND_VAL__10 = (ushort)LSTARTINDEX; 
+                                            ushort __FN_FOREND_VAL__10 = (ushort)LROWCOUNT; 
                                             int __FN_FORSTEP_VAL__10 = (int)1; 
                                             for ( LPOS  = __FN_FORSTART_VAL__10; (__FN_FORSTEP_VAL__10 > 0)  ? ( (LPOS  >= __FN_FORSTART_VAL__10) && (LPOS  <= __FN_FOREND_VAL__10) ) : ( (LPOS  <= __FN_FORSTART_VAL__10) && (LPOS  >= __FN_FOREND_VAL__10) ) ; LPOS  += (ushort)__FN_FORSTEP_VAL__10) 
                                                 { 
@@ -1951,7 +1951,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                                         if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRESPONSETYPE == 35))  ) ) 
                                                             { 
                                                             __context__.SourceCodeLine = 1089;
-                                                            LCATEGORYNUMBER = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                                                            LCATEGORYNUMBER = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                                                             __context__.SourceCodeLine = 1090;
                                                             // Categories above 31 get no reply at all, not even
                                                             // an error line.
@@ -1971,7 +1971,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                                                 // Requests 41 and 36 both drive NEWCHANNEL directly
                                                                 // from the third field. The value is not checked
                                                                 // against the channel lists.
-                                                                NEWCHANNEL  .Value = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                                                                NEWCHANNEL  .Value = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                                                                 } 
                                                             
                                                             else 
@@ -1980,7 +1980,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                                                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRESPONSETYPE == 44))  ) ) 
                                                                     { 
                                                                     __context__.SourceCodeLine = 1098;
-                                                                    LCATEGORYNUMBER = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                                                                    LCATEGORYNUMBER = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                                                                     __context__.SourceCodeLine = 1099;
                                                                     // Request 44 pulses the preset feedback for slots
                                                                     // 1..20. Other values are ignored.
@@ -2004,7 +2004,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                                                         // in place.
                                                                         PRESETSAVETYPE = (ushort) ( 1 ) ; 
                                                                         __context__.SourceCodeLine = 1105;
-                                                                        LCATEGORYNUMBER = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                                                                        LCATEGORYNUMBER = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                                                                         __context__.SourceCodeLine = 1106;
                                                                         if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (LCATEGORYNUMBER > 0) ) && Functions.TestForTrue ( Functions.BoolToInt (LCATEGORYNUMBER <= 20) ) ) ) ) 
                                                                             { 
@@ -2029,7 +2029,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                                                             __context__.SourceCodeLine = 1115;
                                                                             PRESETSAVETYPE = (ushort) ( 2 ) ; 
                                                                             __context__.SourceCodeLine = 1116;
-                                                                            LCATEGORYNUMBER = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                                                                            LCATEGORYNUMBER = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                                                                             __context__.SourceCodeLine = 1117;
                                                                             if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (LCATEGORYNUMBER > 0) ) && Functions.TestForTrue ( Functions.BoolToInt (LCATEGORYNUMBER <= 20) ) ) ) ) 
                                                                                 { 
@@ -2049,7 +2049,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                                                             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (LRESPONSETYPE == 36))  ) ) 
                                                                                 { 
                                                                                 __context__.SourceCodeLine = 1126;
-                                                                                NEWCHANNEL  .Value = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LENDPOSITION + 1) ) ,  (int) ( ((LLENGTH - LENDPOSITION) - 1) ) ) ) ) ; 
+                                                                                NEWCHANNEL  .Value = (ushort) ( Functions.Atoi( Functions.Mid ( LMSGREQUEST ,  (int) ( (LPIPE2 + 1) ) ,  (int) ( ((LPIPE3 - LPIPE2) - 1) ) ) ) ) ; 
                                                                                 }
                                                                             
                                                                             }

@@ -719,7 +719,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
             }
             
         /// <summary>
-        /// Channels are stored at CHANNELS[NUMBER], so NUMBER must be 1..255. When status bits 0
+        /// Channels are stored at CHANNELS[NUMBER], so NUMBER must be 0..255. When status bits 0
         /// and 1 are both clear, the channel is stored and listed. Bit 3 then decides whether it
         /// also joins the user list and category map.
         /// </summary>
@@ -1124,9 +1124,9 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                             
                                 {
                                 __context__.SourceCodeLine = 727;
-                                // A channel record has eight carriage-return separators. Each Find
-                                // starts one byte past the previous one, so a missing separator
-                                // returns 0 and shifts every later field.
+                                // A channel record has eight more carriage-return separators after
+                                // STARTPOSITION. Each Find starts one byte past the previous one, so a
+                                // missing separator returns 0 and shifts every later field.
                                 STARTPOSITION1 = (ushort) ( Functions.Find( "\u000D" ,  TEMP , (int)( (STARTPOSITION + 1) ) ) ) ; 
                                 __context__.SourceCodeLine = 728;
                                 STARTPOSITION2 = (ushort) ( Functions.Find( "\u000D" ,  TEMP , (int)( (STARTPOSITION1 + 1) ) ) ) ; 
@@ -1150,9 +1150,9 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                 __context__.SourceCodeLine = 736;
                                 STATUS = (ushort) ( HEXTOINT( __context__ , Functions.Mid ( TEMP ,  (int) ( (STARTPOSITION7 + 1) ) ,  (int) ( ((STARTPOSITION8 - STARTPOSITION7) - 1) ) ) ) ) ; 
                                 __context__.SourceCodeLine = 737;
-                                // The channel record is applied only when field seven, read as
+                                // The channel record is applied only when field eight, read as
                                 // hex, is exactly 256 or 1038 and the channel number fits the
-                                // 1..255 slots of CHANNELS. Any other value with an in-range
+                                // 0..255 slots of CHANNELS. Any other value with an in-range
                                 // channel falls to the reduced path below.
                                 if ( Functions.TestForTrue  ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt ( Functions.TestForTrue ( Functions.BoolToInt (STATUS == 256) ) || Functions.TestForTrue ( Functions.BoolToInt (STATUS == 1038) ) ) ) && Functions.TestForTrue ( Functions.BoolToInt( RECORDCODE <=  ( 255 ) ) ) ) ) ) 
                                     { 
@@ -1210,10 +1210,9 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                                     }
                                 
                                 __context__.SourceCodeLine = 760;
-                                // Channel 0 is never stored by UPDATECHANNELLIST's storing path as
-                                // a listable entry, but its title text is searched for "RADIO
-                                // ID:". Everything after that nine-character label is published as
-                                // the activation number.
+                                // Channel 0 is stored and listed like any other channel, and its
+                                // title text is also searched for "RADIO ID:". Everything after that
+                                // nine-character label is published as the activation number.
                                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (RECORDCODE == 0))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 762;
@@ -2324,7 +2323,7 @@ public override object FunctionMain (  object __obj__ )
         REQUESTIDSAVINGPRESET = (ushort) ( 0 ) ; 
         __context__.SourceCodeLine = 1225;
         // These reset the 1-based ranges the rest of the module reads. Index 0 of each array is
-        // allocated but never initialised here or used.
+        // allocated but not reset here.
         ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
         ushort __FN_FOREND_VAL__1 = (ushort) ( 31 ) ;
         int __FN_FORSTEP_VAL__1 = (int)( 1 ) ;
@@ -2403,7 +2402,7 @@ public override void LogosSplusInitialize()
         CHANNELS [i].PopulateCustomAttributeList( false );
     }
     
-    // There are 32 slots so that categories 1..31 can be addressed directly. Index 0 stays unused.
+    // There are 32 slots so that the sorted list can use positions 1..31. Index 0 stays unused.
     CATEGORIES  = new CATEGORYDATA[ 32 ];
     for( uint i = 0; i < 32; i++ )
     {

@@ -933,7 +933,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             
             ushort I = 0;
             
-            ushort INDICIE = 0;
+            ushort POSITION = 0;
             
             CrestronString CATEGORYNAME;
             CATEGORYNAME  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 32, this );
@@ -944,7 +944,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             __context__.SourceCodeLine = 750;
             RETURNVALUE = (short) ( 0 ) ; 
             __context__.SourceCodeLine = 752;
-            INDICIE = (ushort) ( 0 ) ; 
+            POSITION = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 753;
             ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
             ushort __FN_FOREND_VAL__1 = (ushort)TOTALCATEGORIESSTORED; 
@@ -955,7 +955,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                 if ( Functions.TestForTrue  ( (Functions.BoolToInt (CATEGORIES[ I ].CATNUMBER == CATEGORY_NUMBER))  ) ) 
                     { 
                     __context__.SourceCodeLine = 757;
-                    INDICIE = (ushort) ( I ) ; 
+                    POSITION = (ushort) ( I ) ; 
                     __context__.SourceCodeLine = 758;
                     break ; 
                     } 
@@ -966,10 +966,10 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             
             
             __context__.SourceCodeLine = 761;
-            if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE > 0 ))  ) ) 
+            if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION > 0 ))  ) ) 
                 {
                 __context__.SourceCodeLine = 763;
-                CATEGORYNAME  .UpdateValue ( CATEGORIES[ INDICIE ] . CATNAME__DOLLAR__  ) ; 
+                CATEGORYNAME  .UpdateValue ( CATEGORIES[ POSITION ] . CATNAME__DOLLAR__  ) ; 
                 }
             
             else 
@@ -1397,11 +1397,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             { 
             ushort I = 0;
             
-            ushort INDICIE = 0;
+            ushort POSITION = 0;
             
             
             __context__.SourceCodeLine = 1089;
-            INDICIE = (ushort) ( 0 ) ; 
+            POSITION = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 1090;
             ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
             ushort __FN_FOREND_VAL__1 = (ushort)TOTALCATEGORIESSTORED; 
@@ -1412,7 +1412,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                 if ( Functions.TestForTrue  ( (Functions.BoolToInt (CATEGORIES[ I ].CATNUMBER == NUMBER))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1094;
-                    INDICIE = (ushort) ( I ) ; 
+                    POSITION = (ushort) ( I ) ; 
                     __context__.SourceCodeLine = 1095;
                     break ; 
                     } 
@@ -1426,10 +1426,10 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             if ( Functions.TestForTrue  ( (Functions.BoolToInt ( Functions.Length( TITLE__DOLLAR__ ) > 0 ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 1100;
-                if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE > 0 ))  ) ) 
+                if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION > 0 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1102;
-                    CATEGORIES[ INDICIE ] . CATNAME__DOLLAR__  .UpdateValue ( TITLE__DOLLAR__  ) ; 
+                    CATEGORIES[ POSITION ] . CATNAME__DOLLAR__  .UpdateValue ( TITLE__DOLLAR__  ) ; 
                     } 
                 
                 else 
@@ -1451,7 +1451,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                         if ( Functions.TestForTrue  ( (Functions.BoolToInt ( TOTALCATEGORIESSTORED < 31 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 1114;
-                            INDICIE = (ushort) ( 0 ) ; 
+                            POSITION = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 1115;
                             ushort __FN_FORSTART_VAL__2 = (ushort) ( 1 ) ;
                             ushort __FN_FOREND_VAL__2 = (ushort)TOTALCATEGORIESSTORED; 
@@ -1462,7 +1462,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                 if ( Functions.TestForTrue  ( (Functions.BoolToInt ( NUMBER < CATEGORIES[ I ].CATNUMBER ))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 1119;
-                                    INDICIE = (ushort) ( I ) ; 
+                                    POSITION = (ushort) ( I ) ; 
                                     __context__.SourceCodeLine = 1120;
                                     break ; 
                                     } 
@@ -1473,7 +1473,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                             
                             
                             __context__.SourceCodeLine = 1123;
-                            if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE == 0 ))  ) ) 
+                            if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION == 0 ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 1125;
                                 CATEGORIES[ TOTALCATEGORIESSTORED + 1 ] . CATNUMBER = (ushort) ( NUMBER ) ; 
@@ -1487,7 +1487,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                 { 
                                 __context__.SourceCodeLine = 1131;
                                 ushort __FN_FORSTART_VAL__3 = (ushort) ( TOTALCATEGORIESSTORED ) ;
-                                ushort __FN_FOREND_VAL__3 = (ushort)INDICIE; 
+                                ushort __FN_FOREND_VAL__3 = (ushort)POSITION; 
                                 int __FN_FORSTEP_VAL__3 = (int)Functions.ToLongInteger( -(1) ); 
                                 for ( I  = __FN_FORSTART_VAL__3; (__FN_FORSTEP_VAL__3 > 0)  ? ( (I  >= __FN_FORSTART_VAL__3) && (I  <= __FN_FOREND_VAL__3) ) : ( (I  <= __FN_FORSTART_VAL__3) && (I  >= __FN_FOREND_VAL__3) ) ; I  += (ushort)__FN_FORSTEP_VAL__3) 
                                     { 
@@ -1500,9 +1500,9 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                 
                                 
                                 __context__.SourceCodeLine = 1136;
-                                CATEGORIES[ INDICIE ] . CATNUMBER = (ushort) ( NUMBER ) ; 
+                                CATEGORIES[ POSITION ] . CATNUMBER = (ushort) ( NUMBER ) ; 
                                 __context__.SourceCodeLine = 1137;
-                                CATEGORIES[ INDICIE ] . CATNAME__DOLLAR__  .UpdateValue ( TITLE__DOLLAR__  ) ; 
+                                CATEGORIES[ POSITION ] . CATNAME__DOLLAR__  .UpdateValue ( TITLE__DOLLAR__  ) ; 
                                 __context__.SourceCodeLine = 1138;
                                 TOTALCATEGORIESSTORED = (ushort) ( (TOTALCATEGORIESSTORED + 1) ) ; 
                                 } 
@@ -1518,10 +1518,10 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             else 
                 { 
                 __context__.SourceCodeLine = 1145;
-                if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE > 0 ))  ) ) 
+                if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION > 0 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1147;
-                    if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE == TOTALCATEGORIESSTORED ))  ) ) 
+                    if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION == TOTALCATEGORIESSTORED ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 1149;
                         CATEGORIES[ TOTALCATEGORIESSTORED ] . CATNUMBER = (ushort) ( 0 ) ; 
@@ -1534,7 +1534,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                     else 
                         { 
                         __context__.SourceCodeLine = 1155;
-                        ushort __FN_FORSTART_VAL__4 = (ushort) ( INDICIE ) ;
+                        ushort __FN_FORSTART_VAL__4 = (ushort) ( POSITION ) ;
                         ushort __FN_FOREND_VAL__4 = (ushort) ( (TOTALCATEGORIESSTORED - 1) ) ; 
                         int __FN_FORSTEP_VAL__4 = (int)1; 
                         for ( I  = __FN_FORSTART_VAL__4; (__FN_FORSTEP_VAL__4 > 0)  ? ( (I  >= __FN_FORSTART_VAL__4) && (I  <= __FN_FOREND_VAL__4) ) : ( (I  <= __FN_FORSTART_VAL__4) && (I  >= __FN_FOREND_VAL__4) ) ; I  += (ushort)__FN_FORSTEP_VAL__4) 
@@ -1561,11 +1561,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             { 
             ushort I = 0;
             
-            ushort INDICIE = 0;
+            ushort POSITION = 0;
             
             
             __context__.SourceCodeLine = 1171;
-            INDICIE = (ushort) ( 0 ) ; 
+            POSITION = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 1172;
             if ( Functions.TestForTrue  ( (Functions.BoolToInt ( (Functions.TestForTrue  ( (Functions.BoolToInt ( OPERATION == 1 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYNUMBER > 0 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYNUMBER <= 31 ))  ))  ))  ) ) 
                 { 
@@ -1590,7 +1590,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                         if ( Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYMAP.MAP[ CATEGORYNUMBER , I] == CHANNELNUMBER ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 1185;
-                            INDICIE = (ushort) ( I ) ; 
+                            POSITION = (ushort) ( I ) ; 
                             __context__.SourceCodeLine = 1186;
                             break ; 
                             } 
@@ -1601,7 +1601,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                     
                     
                     __context__.SourceCodeLine = 1189;
-                    if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE == 0 ))  ) ) 
+                    if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION == 0 ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 1191;
                         ushort __FN_FORSTART_VAL__2 = (ushort) ( 1 ) ;
@@ -1613,7 +1613,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                             if ( Functions.TestForTrue  ( (Functions.BoolToInt ( CHANNELNUMBER < CATEGORYMAP.MAP[ CATEGORYNUMBER , I] ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 1195;
-                                INDICIE = (ushort) ( I ) ; 
+                                POSITION = (ushort) ( I ) ; 
                                 __context__.SourceCodeLine = 1196;
                                 break ; 
                                 } 
@@ -1624,7 +1624,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                         
                         
                         __context__.SourceCodeLine = 1199;
-                        if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE == 0 ))  ) ) 
+                        if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION == 0 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 1201;
                             CATEGORYMAP . MAP [ CATEGORYNUMBER , CATEGORYMAP.TOTAL[ CATEGORYNUMBER ] + 1]  = (ushort) ( CHANNELNUMBER ) ; 
@@ -1636,7 +1636,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                             { 
                             __context__.SourceCodeLine = 1206;
                             ushort __FN_FORSTART_VAL__3 = (ushort) ( CATEGORYMAP.TOTAL[ CATEGORYNUMBER ] ) ;
-                            ushort __FN_FOREND_VAL__3 = (ushort)INDICIE; 
+                            ushort __FN_FOREND_VAL__3 = (ushort)POSITION; 
                             int __FN_FORSTEP_VAL__3 = (int)Functions.ToLongInteger( -(1) ); 
                             for ( I  = __FN_FORSTART_VAL__3; (__FN_FORSTEP_VAL__3 > 0)  ? ( (I  >= __FN_FORSTART_VAL__3) && (I  <= __FN_FOREND_VAL__3) ) : ( (I  <= __FN_FORSTART_VAL__3) && (I  >= __FN_FOREND_VAL__3) ) ; I  += (ushort)__FN_FORSTEP_VAL__3) 
                                 { 
@@ -1647,7 +1647,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                             
                             
                             __context__.SourceCodeLine = 1210;
-                            CATEGORYMAP . MAP [ CATEGORYNUMBER , INDICIE]  = (ushort) ( CHANNELNUMBER ) ; 
+                            CATEGORYMAP . MAP [ CATEGORYNUMBER , POSITION]  = (ushort) ( CHANNELNUMBER ) ; 
                             __context__.SourceCodeLine = 1211;
                             CATEGORYMAP . TOTAL [ CATEGORYNUMBER]  = (ushort) ( (CATEGORYMAP.TOTAL[ CATEGORYNUMBER ] + 1) ) ; 
                             } 
@@ -1676,7 +1676,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                             if ( Functions.TestForTrue  ( (Functions.BoolToInt ( CATEGORYMAP.MAP[ CATEGORYNUMBER , I] == CHANNELNUMBER ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 1224;
-                                INDICIE = (ushort) ( I ) ; 
+                                POSITION = (ushort) ( I ) ; 
                                 __context__.SourceCodeLine = 1225;
                                 break ; 
                                 } 
@@ -1687,10 +1687,10 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                         
                         
                         __context__.SourceCodeLine = 1228;
-                        if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE > 0 ))  ) ) 
+                        if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION > 0 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 1230;
-                            if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE == CATEGORYMAP.TOTAL[ CATEGORYNUMBER ] ))  ) ) 
+                            if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION == CATEGORYMAP.TOTAL[ CATEGORYNUMBER ] ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 1232;
                                 CATEGORYMAP . MAP [ CATEGORYNUMBER , CATEGORYMAP.TOTAL[ CATEGORYNUMBER ]]  = (ushort) ( 0 ) ; 
@@ -1701,7 +1701,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                             else 
                                 { 
                                 __context__.SourceCodeLine = 1237;
-                                ushort __FN_FORSTART_VAL__5 = (ushort) ( INDICIE ) ;
+                                ushort __FN_FORSTART_VAL__5 = (ushort) ( POSITION ) ;
                                 ushort __FN_FOREND_VAL__5 = (ushort) ( (CATEGORYMAP.TOTAL[ CATEGORYNUMBER ] - 1) ) ; 
                                 int __FN_FORSTEP_VAL__5 = (int)1; 
                                 for ( I  = __FN_FORSTART_VAL__5; (__FN_FORSTEP_VAL__5 > 0)  ? ( (I  >= __FN_FORSTART_VAL__5) && (I  <= __FN_FOREND_VAL__5) ) : ( (I  <= __FN_FORSTART_VAL__5) && (I  >= __FN_FOREND_VAL__5) ) ; I  += (ushort)__FN_FORSTEP_VAL__5) 
@@ -1731,7 +1731,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             { 
             ushort I = 0;
             
-            ushort INDICIE = 0;
+            ushort POSITION = 0;
             
             
             __context__.SourceCodeLine = 1253;
@@ -1746,7 +1746,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             else 
                 { 
                 __context__.SourceCodeLine = 1260;
-                INDICIE = (ushort) ( 0 ) ; 
+                POSITION = (ushort) ( 0 ) ; 
                 __context__.SourceCodeLine = 1261;
                 ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
                 ushort __FN_FOREND_VAL__1 = (ushort)TOTAL; 
@@ -1757,7 +1757,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                     if ( Functions.TestForTrue  ( (Functions.BoolToInt ( NUMBER == LIST[ I ] ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 1265;
-                        INDICIE = (ushort) ( I ) ; 
+                        POSITION = (ushort) ( I ) ; 
                         __context__.SourceCodeLine = 1266;
                         break ; 
                         } 
@@ -1768,7 +1768,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                 
                 
                 __context__.SourceCodeLine = 1269;
-                if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE == 0 ))  ) ) 
+                if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION == 0 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1271;
                     ushort __FN_FORSTART_VAL__2 = (ushort) ( 1 ) ;
@@ -1780,7 +1780,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                         if ( Functions.TestForTrue  ( (Functions.BoolToInt ( NUMBER < LIST[ I ] ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 1275;
-                            INDICIE = (ushort) ( I ) ; 
+                            POSITION = (ushort) ( I ) ; 
                             __context__.SourceCodeLine = 1276;
                             break ; 
                             } 
@@ -1791,7 +1791,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                     
                     
                     __context__.SourceCodeLine = 1279;
-                    if ( Functions.TestForTrue  ( (Functions.BoolToInt ( INDICIE == 0 ))  ) ) 
+                    if ( Functions.TestForTrue  ( (Functions.BoolToInt ( POSITION == 0 ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 1281;
                         LIST [ TOTAL + 1]  = (ushort) ( NUMBER ) ; 
@@ -1803,7 +1803,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                         { 
                         __context__.SourceCodeLine = 1286;
                         ushort __FN_FORSTART_VAL__3 = (ushort) ( TOTAL ) ;
-                        ushort __FN_FOREND_VAL__3 = (ushort)INDICIE; 
+                        ushort __FN_FOREND_VAL__3 = (ushort)POSITION; 
                         int __FN_FORSTEP_VAL__3 = (int)Functions.ToLongInteger( -(1) ); 
                         for ( I  = __FN_FORSTART_VAL__3; (__FN_FORSTEP_VAL__3 > 0)  ? ( (I  >= __FN_FORSTART_VAL__3) && (I  <= __FN_FOREND_VAL__3) ) : ( (I  <= __FN_FORSTART_VAL__3) && (I  >= __FN_FOREND_VAL__3) ) ; I  += (ushort)__FN_FORSTEP_VAL__3) 
                             { 
@@ -1813,7 +1813,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                             }
                         
                         __context__.SourceCodeLine = 1288;
-                        LIST [ INDICIE]  = (ushort) ( NUMBER ) ; 
+                        LIST [ POSITION]  = (ushort) ( NUMBER ) ; 
                         __context__.SourceCodeLine = 1289;
                         TOTAL = (ushort) ( (TOTAL + 1) ) ; 
                         } 
@@ -2033,11 +2033,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             { 
             ushort I = 0;
             
-            ushort NUMERACITE = 0;
+            ushort RETURNVALUE = 0;
             
             
             __context__.SourceCodeLine = 1405;
-            NUMERACITE = (ushort) ( 0 ) ; 
+            RETURNVALUE = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 1406;
             ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
             ushort __FN_FOREND_VAL__1 = (ushort)TOTALCHANNELSSTORED; 
@@ -2048,7 +2048,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                 if ( Functions.TestForTrue  ( (Functions.BoolToInt ( CHANNELS[ I ].NUMBER == NUMBER ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1410;
-                    NUMERACITE = (ushort) ( CHANNELS[ I ].MAINCATEGORY ) ; 
+                    RETURNVALUE = (ushort) ( CHANNELS[ I ].MAINCATEGORY ) ; 
                     __context__.SourceCodeLine = 1411;
                     break ; 
                     } 
@@ -2059,7 +2059,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             
             
             __context__.SourceCodeLine = 1414;
-            return (ushort)( NUMERACITE) ; 
+            return (ushort)( RETURNVALUE) ; 
             
             }
             
@@ -2067,11 +2067,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             { 
             ushort I = 0;
             
-            ushort NUMERACITE = 0;
+            ushort RETURNVALUE = 0;
             
             
             __context__.SourceCodeLine = 1422;
-            NUMERACITE = (ushort) ( 0 ) ; 
+            RETURNVALUE = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 1423;
             ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
             ushort __FN_FOREND_VAL__1 = (ushort)TOTAL; 
@@ -2082,7 +2082,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                 if ( Functions.TestForTrue  ( (Functions.BoolToInt ( CHANNELS[ LIST[ I ] ].NUMBER == NUMBER ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1427;
-                    NUMERACITE = (ushort) ( I ) ; 
+                    RETURNVALUE = (ushort) ( I ) ; 
                     __context__.SourceCodeLine = 1428;
                     break ; 
                     } 
@@ -2093,7 +2093,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             
             
             __context__.SourceCodeLine = 1431;
-            return (ushort)( NUMERACITE) ; 
+            return (ushort)( RETURNVALUE) ; 
             
             }
             
@@ -2101,11 +2101,11 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             { 
             ushort I = 0;
             
-            ushort NUMERACITE = 0;
+            ushort RETURNVALUE = 0;
             
             
             __context__.SourceCodeLine = 1439;
-            NUMERACITE = (ushort) ( 0 ) ; 
+            RETURNVALUE = (ushort) ( 0 ) ; 
             __context__.SourceCodeLine = 1440;
             ushort __FN_FORSTART_VAL__1 = (ushort) ( 1 ) ;
             ushort __FN_FOREND_VAL__1 = (ushort)TOTALCHANNELSSTORED; 
@@ -2116,7 +2116,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                 if ( Functions.TestForTrue  ( (Functions.BoolToInt ( CHANNELS[ I ].NUMBER == NUMBER ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1444;
-                    NUMERACITE = (ushort) ( I ) ; 
+                    RETURNVALUE = (ushort) ( I ) ; 
                     __context__.SourceCodeLine = 1445;
                     break ; 
                     } 
@@ -2127,7 +2127,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
             
             
             __context__.SourceCodeLine = 1448;
-            return (ushort)( NUMERACITE) ; 
+            return (ushort)( RETURNVALUE) ; 
             
             }
             

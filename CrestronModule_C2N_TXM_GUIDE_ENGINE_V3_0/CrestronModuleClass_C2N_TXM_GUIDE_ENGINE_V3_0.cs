@@ -2552,19 +2552,19 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
         object GUIDEREQUEST__DOLLAR___OnChange_1 ( Object __EventInfo__ )
             {
             ushort I = 0;
-            ushort ORDINATE = 0;
-            ushort FINAL = 0;
+            ushort CONNECTNUMBER = 0;
+            ushort LISTINDEX = 0;
             ushort UCOMMAND = 0;
-            ushort XNUMLETTER = 0;
-            ushort XCAMLETTER = 0;
-            ushort XTINIODEL = 0;
-            ushort XCANTIDAD = 0;
+            ushort XDELIM1 = 0;
+            ushort XDELIM2 = 0;
+            ushort XDELIM3 = 0;
+            ushort XDELIM4 = 0;
             ushort XMAINNUM = 0;
             ushort XSECNUM = 0;
             ushort CATNUM = 0;
             
-            CrestronString Y;
-            Y  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 255, this );
+            CrestronString REQUEST;
+            REQUEST  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII, 255, this );
             
             
             
@@ -2582,26 +2582,26 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                 while ( Functions.TestForTrue  ( (Functions.BoolToInt ( Functions.Find( "\r" , GUIDEREQUEST__DOLLAR__ ) > 0 ))  ) ) 
                     { 
                     __context__.SourceCodeLine = 1723;
-                    Y  .UpdateValue ( Functions.Remove( "\r" , GUIDEREQUEST__DOLLAR__ )  ) ; 
+                    REQUEST  .UpdateValue ( Functions.Remove( "\r" , GUIDEREQUEST__DOLLAR__ )  ) ; 
                     __context__.SourceCodeLine = 1724;
-                    XNUMLETTER = (ushort) ( Functions.Find( "|" , Y ) ) ; 
+                    XDELIM1 = (ushort) ( Functions.Find( "|" , REQUEST ) ) ; 
                     __context__.SourceCodeLine = 1725;
-                    XCAMLETTER = (ushort) ( Functions.Find( "|" , Y , XNUMLETTER + 1 ) ) ; 
+                    XDELIM2 = (ushort) ( Functions.Find( "|" , REQUEST , XDELIM1 + 1 ) ) ; 
                     __context__.SourceCodeLine = 1726;
-                    XTINIODEL = (ushort) ( Functions.Find( "|" , Y , XCAMLETTER + 1 ) ) ; 
+                    XDELIM3 = (ushort) ( Functions.Find( "|" , REQUEST , XDELIM2 + 1 ) ) ; 
                     __context__.SourceCodeLine = 1727;
-                    XCANTIDAD = (ushort) ( Functions.Find( "|" , Y , XTINIODEL + 1 ) ) ; 
+                    XDELIM4 = (ushort) ( Functions.Find( "|" , REQUEST , XDELIM3 + 1 ) ) ; 
                     __context__.SourceCodeLine = 1728;
-                    ORDINATE = (ushort) ( Functions.Atoi( Y ) ) ; 
+                    CONNECTNUMBER = (ushort) ( Functions.Atoi( REQUEST ) ) ; 
                     __context__.SourceCodeLine = 1729;
-                    UCOMMAND = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XNUMLETTER + 1 ) , (int)( XCAMLETTER - XNUMLETTER - 1 ) ) ) ) ; 
+                    UCOMMAND = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM1 + 1 ) , (int)( XDELIM2 - XDELIM1 - 1 ) ) ) ) ; 
                     __context__.SourceCodeLine = 1730;
                     if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 21 ))  ) ) 
                         { 
                         __context__.SourceCodeLine = 1732;
-                        XMAINNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                        XMAINNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                         __context__.SourceCodeLine = 1733;
-                        XSECNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XTINIODEL + 1 ) , (int)( XCANTIDAD - XTINIODEL - 1 ) ) ) ) ; 
+                        XSECNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM3 + 1 ) , (int)( XDELIM4 - XDELIM3 - 1 ) ) ) ) ; 
                         __context__.SourceCodeLine = 1734;
                         I = (ushort) ( 0 ) ; 
                         __context__.SourceCodeLine = 1735;
@@ -2616,7 +2616,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                 __context__.SourceCodeLine = 1739;
                                 I = (ushort) ( I + 1 ) ; 
                                 __context__.SourceCodeLine = 1740;
-                                MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}||{2:d}|{3:d}|{4}||||{5:d}|\r", (ushort)ORDINATE, (short)UCOMMAND, (short)I, (short)CATEGORIES[ CATNUM ].CATNUMBER, CATEGORIES[ CATNUM ] . CATNAME__DOLLAR__  , (short)GETICONINDEXBYCATEGORY( __context__ , (ushort)( CATEGORIES[ CATNUM ].CATNUMBER )) ) ; 
+                                MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}||{2:d}|{3:d}|{4}||||{5:d}|\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (short)I, (short)CATEGORIES[ CATNUM ].CATNUMBER, CATEGORIES[ CATNUM ] . CATNAME__DOLLAR__  , (short)GETICONINDEXBYCATEGORY( __context__ , (ushort)( CATEGORIES[ CATNUM ].CATNUMBER )) ) ; 
                                 __context__.SourceCodeLine = 1741;
                                 if ( Functions.TestForTrue  ( (Functions.BoolToInt ( I >= XMAINNUM ))  ) ) 
                                     {
@@ -2640,14 +2640,14 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                             for ( CATNUM  = __FN_FORSTART_VAL__2; (__FN_FORSTEP_VAL__2 > 0)  ? ( (CATNUM  >= __FN_FORSTART_VAL__2) && (CATNUM  <= __FN_FOREND_VAL__2) ) : ( (CATNUM  <= __FN_FORSTART_VAL__2) && (CATNUM  >= __FN_FOREND_VAL__2) ) ; CATNUM  += (ushort)__FN_FORSTEP_VAL__2) 
                                 { 
                                 __context__.SourceCodeLine = 1749;
-                                MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}||{2:d}|{3:d}||||||\r", (ushort)ORDINATE, (short)UCOMMAND, (short)CATNUM, (short)256) ; 
+                                MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}||{2:d}|{3:d}||||||\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (short)CATNUM, (short)256) ; 
                                 __context__.SourceCodeLine = 1747;
                                 } 
                             
                             }
                         
                         __context__.SourceCodeLine = 1753;
-                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}\r", (ushort)ORDINATE, (short)52) ; 
+                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}\r", (ushort)CONNECTNUMBER, (short)52) ; 
                         } 
                     
                     else 
@@ -2656,9 +2656,9 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                         if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 24 ))  ) ) 
                             { 
                             __context__.SourceCodeLine = 1757;
-                            XMAINNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                            XMAINNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                             __context__.SourceCodeLine = 1758;
-                            XSECNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XTINIODEL + 1 ) , (int)( XCANTIDAD - XTINIODEL - 1 ) ) ) ) ; 
+                            XSECNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM3 + 1 ) , (int)( XDELIM4 - XDELIM3 - 1 ) ) ) ) ; 
                             __context__.SourceCodeLine = 1760;
                             I = (ushort) ( 0 ) ; 
                             __context__.SourceCodeLine = 1761;
@@ -2673,7 +2673,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                     __context__.SourceCodeLine = 1765;
                                     I = (ushort) ( I + 1 ) ; 
                                     __context__.SourceCodeLine = 1766;
-                                    MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}|{5}|{6}|{7}|{8}|{9:d}|\r", (ushort)ORDINATE, (short)UCOMMAND, (ushort)CHANNELS[ USERLIST[ CATNUM ] ].STATUS, (short)I, (short)USERLIST[ CATNUM ], GETCATEGORYNAMEFROMNUMBER( __context__ , (ushort)( CHANNELS[ USERLIST[ CATNUM ] ].MAINCATEGORY ))  , CHANNELS[ USERLIST[ CATNUM ] ].TITLE__DOLLAR__  , CHANNELS[ USERLIST[ CATNUM ] ].ARTIST__DOLLAR__  , CHANNELS[ USERLIST[ CATNUM ] ].SONG__DOLLAR__  , (short)GETICONINDEX( __context__ , (ushort)( CHANNELS[ USERLIST[ CATNUM ] ].SID ), (ushort)( CHANNELS[ USERLIST[ CATNUM ] ].MAINCATEGORY )) ) ; 
+                                    MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}|{5}|{6}|{7}|{8}|{9:d}|\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (ushort)CHANNELS[ USERLIST[ CATNUM ] ].STATUS, (short)I, (short)USERLIST[ CATNUM ], GETCATEGORYNAMEFROMNUMBER( __context__ , (ushort)( CHANNELS[ USERLIST[ CATNUM ] ].MAINCATEGORY ))  , CHANNELS[ USERLIST[ CATNUM ] ].TITLE__DOLLAR__  , CHANNELS[ USERLIST[ CATNUM ] ].ARTIST__DOLLAR__  , CHANNELS[ USERLIST[ CATNUM ] ].SONG__DOLLAR__  , (short)GETICONINDEX( __context__ , (ushort)( CHANNELS[ USERLIST[ CATNUM ] ].SID ), (ushort)( CHANNELS[ USERLIST[ CATNUM ] ].MAINCATEGORY )) ) ; 
                                     __context__.SourceCodeLine = 1768;
                                     if ( Functions.TestForTrue  ( (Functions.BoolToInt ( I >= XMAINNUM ))  ) ) 
                                         {
@@ -2697,14 +2697,14 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                 for ( CATNUM  = __FN_FORSTART_VAL__4; (__FN_FORSTEP_VAL__4 > 0)  ? ( (CATNUM  >= __FN_FORSTART_VAL__4) && (CATNUM  <= __FN_FOREND_VAL__4) ) : ( (CATNUM  <= __FN_FORSTART_VAL__4) && (CATNUM  >= __FN_FOREND_VAL__4) ) ; CATNUM  += (ushort)__FN_FORSTEP_VAL__4) 
                                     { 
                                     __context__.SourceCodeLine = 1777;
-                                    MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||||||\r", (ushort)ORDINATE, (short)UCOMMAND, (ushort)0, (short)CATNUM, (short)256) ; 
+                                    MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||||||\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (ushort)0, (short)CATNUM, (short)256) ; 
                                     __context__.SourceCodeLine = 1775;
                                     } 
                                 
                                 }
                             
                             __context__.SourceCodeLine = 1781;
-                            MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}\r", (ushort)ORDINATE, (short)50) ; 
+                            MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}\r", (ushort)CONNECTNUMBER, (short)50) ; 
                             } 
                         
                         else 
@@ -2713,9 +2713,9 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                             if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 23 ))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 1785;
-                                XMAINNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                                XMAINNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                                 __context__.SourceCodeLine = 1786;
-                                XSECNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XTINIODEL + 1 ) , (int)( XCANTIDAD - XTINIODEL - 1 ) ) ) ) ; 
+                                XSECNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM3 + 1 ) , (int)( XDELIM4 - XDELIM3 - 1 ) ) ) ) ; 
                                 __context__.SourceCodeLine = 1788;
                                 I = (ushort) ( 0 ) ; 
                                 __context__.SourceCodeLine = 1789;
@@ -2730,7 +2730,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                         __context__.SourceCodeLine = 1793;
                                         I = (ushort) ( I + 1 ) ; 
                                         __context__.SourceCodeLine = 1794;
-                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}|{5}|{6}|{7}|{8}|{9:d}|\r", (ushort)ORDINATE, (short)UCOMMAND, (ushort)CHANNELS[ FULLLIST[ CATNUM ] ].STATUS, (short)I, (short)FULLLIST[ CATNUM ], GETCATEGORYNAMEFROMNUMBER( __context__ , (ushort)( CHANNELS[ FULLLIST[ CATNUM ] ].MAINCATEGORY ))  , CHANNELS[ FULLLIST[ CATNUM ] ].TITLE__DOLLAR__  , CHANNELS[ FULLLIST[ CATNUM ] ].ARTIST__DOLLAR__  , CHANNELS[ FULLLIST[ CATNUM ] ].SONG__DOLLAR__  , (short)GETICONINDEX( __context__ , (ushort)( CHANNELS[ FULLLIST[ CATNUM ] ].SID ), (ushort)( CHANNELS[ FULLLIST[ CATNUM ] ].MAINCATEGORY )) ) ; 
+                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}|{5}|{6}|{7}|{8}|{9:d}|\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (ushort)CHANNELS[ FULLLIST[ CATNUM ] ].STATUS, (short)I, (short)FULLLIST[ CATNUM ], GETCATEGORYNAMEFROMNUMBER( __context__ , (ushort)( CHANNELS[ FULLLIST[ CATNUM ] ].MAINCATEGORY ))  , CHANNELS[ FULLLIST[ CATNUM ] ].TITLE__DOLLAR__  , CHANNELS[ FULLLIST[ CATNUM ] ].ARTIST__DOLLAR__  , CHANNELS[ FULLLIST[ CATNUM ] ].SONG__DOLLAR__  , (short)GETICONINDEX( __context__ , (ushort)( CHANNELS[ FULLLIST[ CATNUM ] ].SID ), (ushort)( CHANNELS[ FULLLIST[ CATNUM ] ].MAINCATEGORY )) ) ; 
                                         __context__.SourceCodeLine = 1796;
                                         if ( Functions.TestForTrue  ( (Functions.BoolToInt ( I >= XMAINNUM ))  ) ) 
                                             {
@@ -2754,14 +2754,14 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                     for ( CATNUM  = __FN_FORSTART_VAL__6; (__FN_FORSTEP_VAL__6 > 0)  ? ( (CATNUM  >= __FN_FORSTART_VAL__6) && (CATNUM  <= __FN_FOREND_VAL__6) ) : ( (CATNUM  <= __FN_FORSTART_VAL__6) && (CATNUM  >= __FN_FOREND_VAL__6) ) ; CATNUM  += (ushort)__FN_FORSTEP_VAL__6) 
                                         { 
                                         __context__.SourceCodeLine = 1805;
-                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||||||\r", (ushort)ORDINATE, (short)UCOMMAND, (ushort)0, (short)CATNUM, (short)256) ; 
+                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||||||\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (ushort)0, (short)CATNUM, (short)256) ; 
                                         __context__.SourceCodeLine = 1803;
                                         } 
                                     
                                     }
                                 
                                 __context__.SourceCodeLine = 1809;
-                                MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}\r", (ushort)ORDINATE, (short)51) ; 
+                                MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}\r", (ushort)CONNECTNUMBER, (short)51) ; 
                                 } 
                             
                             else 
@@ -2770,26 +2770,27 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                 if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 25 ))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 1813;
-                                    XMAINNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                                    XMAINNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                                     __context__.SourceCodeLine = 1814;
-                                    XSECNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XTINIODEL + 1 ) , (int)( XCANTIDAD - XTINIODEL - 1 ) ) ) ) ; 
+                                    XSECNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM3 + 1 ) , (int)( XDELIM4 - XDELIM3 - 1 ) ) ) ) ; 
+                                    //the second separator's position is not needed any more, so XDELIM2 holds the category number of the fifth field from here on
                                     __context__.SourceCodeLine = 1815;
-                                    XCAMLETTER = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCANTIDAD + 1 ) , (int)( Functions.Length( Y ) - XCANTIDAD - 1 ) ) ) ) ; 
+                                    XDELIM2 = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM4 + 1 ) , (int)( Functions.Length( REQUEST ) - XDELIM4 - 1 ) ) ) ) ; 
                                     __context__.SourceCodeLine = 1816;
                                     I = (ushort) ( 0 ) ; 
                                     __context__.SourceCodeLine = 1817;
-                                    if ( Functions.TestForTrue  ( (Functions.BoolToInt ( XCAMLETTER <= 31 && XSECNUM <= CATEGORYMAP.TOTAL[ XCAMLETTER ] ))  ) ) 
+                                    if ( Functions.TestForTrue  ( (Functions.BoolToInt ( XDELIM2 <= 31 && XSECNUM <= CATEGORYMAP.TOTAL[ XDELIM2 ] ))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 1819;
                                         ushort __FN_FORSTART_VAL__7 = (ushort) ( XSECNUM ) ;
-                                        ushort __FN_FOREND_VAL__7 = (ushort)CATEGORYMAP.TOTAL[ XCAMLETTER ]; 
+                                        ushort __FN_FOREND_VAL__7 = (ushort)CATEGORYMAP.TOTAL[ XDELIM2 ]; 
                                         int __FN_FORSTEP_VAL__7 = (int)1; 
                                         for ( CATNUM  = __FN_FORSTART_VAL__7; (__FN_FORSTEP_VAL__7 > 0)  ? ( (CATNUM  >= __FN_FORSTART_VAL__7) && (CATNUM  <= __FN_FOREND_VAL__7) ) : ( (CATNUM  <= __FN_FORSTART_VAL__7) && (CATNUM  >= __FN_FOREND_VAL__7) ) ; CATNUM  += (ushort)__FN_FORSTEP_VAL__7) 
                                             { 
                                             __context__.SourceCodeLine = 1821;
                                             I = (ushort) ( I + 1 ) ; 
                                             __context__.SourceCodeLine = 1822;
-                                            MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}|{5}|{6}|{7}|{8}|{9:d}|\r", (ushort)ORDINATE, (short)UCOMMAND, (ushort)CHANNELS[ CATEGORYMAP.MAP[ XCAMLETTER , CATNUM ] ].STATUS, (short)I, (short)CHANNELS[ CATEGORYMAP.MAP[ XCAMLETTER , CATNUM ] ].NUMBER, GETCATEGORYNAMEFROMNUMBER( __context__ , (ushort)( CHANNELS[ CATEGORYMAP.MAP[ XCAMLETTER , CATNUM ] ].MAINCATEGORY ))  , CHANNELS[ CATEGORYMAP.MAP[ XCAMLETTER , CATNUM ] ].TITLE__DOLLAR__  , CHANNELS[ CATEGORYMAP.MAP[ XCAMLETTER , CATNUM ] ].ARTIST__DOLLAR__  , CHANNELS[ CATEGORYMAP.MAP[ XCAMLETTER , CATNUM ] ].SONG__DOLLAR__  , (short)GETICONINDEX( __context__ , (ushort)( CHANNELS[ CATEGORYMAP.MAP[ XCAMLETTER , CATNUM ] ].SID ), (ushort)( CHANNELS[ CATEGORYMAP.MAP[ XCAMLETTER , CATNUM ] ].MAINCATEGORY )) ) ; 
+                                            MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}|{5}|{6}|{7}|{8}|{9:d}|\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (ushort)CHANNELS[ CATEGORYMAP.MAP[ XDELIM2 , CATNUM ] ].STATUS, (short)I, (short)CHANNELS[ CATEGORYMAP.MAP[ XDELIM2 , CATNUM ] ].NUMBER, GETCATEGORYNAMEFROMNUMBER( __context__ , (ushort)( CHANNELS[ CATEGORYMAP.MAP[ XDELIM2 , CATNUM ] ].MAINCATEGORY ))  , CHANNELS[ CATEGORYMAP.MAP[ XDELIM2 , CATNUM ] ].TITLE__DOLLAR__  , CHANNELS[ CATEGORYMAP.MAP[ XDELIM2 , CATNUM ] ].ARTIST__DOLLAR__  , CHANNELS[ CATEGORYMAP.MAP[ XDELIM2 , CATNUM ] ].SONG__DOLLAR__  , (short)GETICONINDEX( __context__ , (ushort)( CHANNELS[ CATEGORYMAP.MAP[ XDELIM2 , CATNUM ] ].SID ), (ushort)( CHANNELS[ CATEGORYMAP.MAP[ XDELIM2 , CATNUM ] ].MAINCATEGORY )) ) ; 
                                             __context__.SourceCodeLine = 1823;
                                             if ( Functions.TestForTrue  ( (Functions.BoolToInt ( I >= XMAINNUM ))  ) ) 
                                                 {
@@ -2813,14 +2814,14 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                         for ( CATNUM  = __FN_FORSTART_VAL__8; (__FN_FORSTEP_VAL__8 > 0)  ? ( (CATNUM  >= __FN_FORSTART_VAL__8) && (CATNUM  <= __FN_FOREND_VAL__8) ) : ( (CATNUM  <= __FN_FORSTART_VAL__8) && (CATNUM  >= __FN_FOREND_VAL__8) ) ; CATNUM  += (ushort)__FN_FORSTEP_VAL__8) 
                                             { 
                                             __context__.SourceCodeLine = 1831;
-                                            MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||||||\r", (ushort)ORDINATE, (short)UCOMMAND, (ushort)0, (short)CATNUM, (short)256) ; 
+                                            MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||||||\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (ushort)0, (short)CATNUM, (short)256) ; 
                                             __context__.SourceCodeLine = 1829;
                                             } 
                                         
                                         }
                                     
                                     __context__.SourceCodeLine = 1835;
-                                    MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}\r", (ushort)ORDINATE, (short)53) ; 
+                                    MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}\r", (ushort)CONNECTNUMBER, (short)53) ; 
                                     } 
                                 
                                 else 
@@ -2829,9 +2830,9 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                     if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 22 ))  ) ) 
                                         { 
                                         __context__.SourceCodeLine = 1839;
-                                        XMAINNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                                        XMAINNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                                         __context__.SourceCodeLine = 1840;
-                                        XSECNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XTINIODEL + 1 ) , (int)( XCANTIDAD - XTINIODEL - 1 ) ) ) ) ; 
+                                        XSECNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM3 + 1 ) , (int)( XDELIM4 - XDELIM3 - 1 ) ) ) ) ; 
                                         __context__.SourceCodeLine = 1841;
                                         I = (ushort) ( 0 ) ; 
                                         __context__.SourceCodeLine = 1842;
@@ -2849,7 +2850,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                                 if ( Functions.TestForTrue  ( (Functions.BoolToInt ( PRESETIN[ CATNUM ] .UshortValue == 0 || PRESETIN[ CATNUM ] .UshortValue > 255 ))  ) ) 
                                                     { 
                                                     __context__.SourceCodeLine = 1848;
-                                                    MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||Preset {5:d}|||{6:d}|\r", (ushort)ORDINATE, (short)UCOMMAND, (ushort)0, (short)I, (short)0, (short)CATNUM, (short)0) ; 
+                                                    MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||Preset {5:d}|||{6:d}|\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (ushort)0, (short)I, (short)0, (short)CATNUM, (short)0) ; 
                                                     } 
                                                 
                                                 else 
@@ -2858,13 +2859,13 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                                     if ( Functions.TestForTrue  ( (Functions.BoolToInt ( CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].TITLE__DOLLAR__  == "" ))  ) ) 
                                                         { 
                                                         __context__.SourceCodeLine = 1852;
-                                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||Off Air|||{5:d}|\r", (ushort)ORDINATE, (short)UCOMMAND, (ushort)0, (short)I, (short)CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].NUMBER, (short)0) ; 
+                                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||Off Air|||{5:d}|\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (ushort)0, (short)I, (short)CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].NUMBER, (short)0) ; 
                                                         } 
                                                     
                                                     else 
                                                         { 
                                                         __context__.SourceCodeLine = 1855;
-                                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}|{5}|{6}|{7}|{8}|{9:d}|\r", (ushort)ORDINATE, (short)UCOMMAND, (ushort)CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].STATUS, (short)I, (short)CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].NUMBER, GETCATEGORYNAMEFROMNUMBER( __context__ , (ushort)( CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].MAINCATEGORY ))  , CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].TITLE__DOLLAR__  , CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].ARTIST__DOLLAR__  , CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].SONG__DOLLAR__  , (short)GETICONINDEX( __context__ , (ushort)( CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].SID ), (ushort)( CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].MAINCATEGORY )) ) ; 
+                                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}|{5}|{6}|{7}|{8}|{9:d}|\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (ushort)CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].STATUS, (short)I, (short)CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].NUMBER, GETCATEGORYNAMEFROMNUMBER( __context__ , (ushort)( CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].MAINCATEGORY ))  , CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].TITLE__DOLLAR__  , CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].ARTIST__DOLLAR__  , CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].SONG__DOLLAR__  , (short)GETICONINDEX( __context__ , (ushort)( CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].SID ), (ushort)( CHANNELS[ PRESETIN[ CATNUM ] .UshortValue ].MAINCATEGORY )) ) ; 
                                                         } 
                                                     
                                                     }
@@ -2892,14 +2893,14 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                             for ( CATNUM  = __FN_FORSTART_VAL__10; (__FN_FORSTEP_VAL__10 > 0)  ? ( (CATNUM  >= __FN_FORSTART_VAL__10) && (CATNUM  <= __FN_FOREND_VAL__10) ) : ( (CATNUM  <= __FN_FORSTART_VAL__10) && (CATNUM  >= __FN_FOREND_VAL__10) ) ; CATNUM  += (ushort)__FN_FORSTEP_VAL__10) 
                                                 { 
                                                 __context__.SourceCodeLine = 1866;
-                                                MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||||||\r", (ushort)ORDINATE, (short)UCOMMAND, (ushort)0, (short)CATNUM, (short)256) ; 
+                                                MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}|{4:d}||||||\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (ushort)0, (short)CATNUM, (short)256) ; 
                                                 __context__.SourceCodeLine = 1864;
                                                 } 
                                             
                                             }
                                         
                                         __context__.SourceCodeLine = 1870;
-                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}\r", (ushort)ORDINATE, (short)54) ; 
+                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}\r", (ushort)CONNECTNUMBER, (short)54) ; 
                                         } 
                                     
                                     else 
@@ -2908,7 +2909,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                         if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 31 ))  ) ) 
                                             { 
                                             __context__.SourceCodeLine = 1874;
-                                            MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}\r", (ushort)ORDINATE, (short)UCOMMAND, (short)TOTALCATEGORIESSTORED) ; 
+                                            MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (short)TOTALCATEGORIESSTORED) ; 
                                             } 
                                         
                                         else 
@@ -2917,7 +2918,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                             if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 32 ))  ) ) 
                                                 { 
                                                 __context__.SourceCodeLine = 1878;
-                                                MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}\r", (ushort)ORDINATE, (short)UCOMMAND, (short)20) ; 
+                                                MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (short)20) ; 
                                                 } 
                                             
                                             else 
@@ -2926,16 +2927,16 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                                 if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 34 ))  ) ) 
                                                     { 
                                                     __context__.SourceCodeLine = 1882;
-                                                    FINAL = (ushort) ( GETINDEXFROMCHANNELNUMBER( __context__ , (ushort)( CURRENTCHANNEL  .UshortValue ), (ushort)( USERLISTTOTALCHANNELS ), (ushort[])( USERLIST )) ) ; 
+                                                    LISTINDEX = (ushort) ( GETINDEXFROMCHANNELNUMBER( __context__ , (ushort)( CURRENTCHANNEL  .UshortValue ), (ushort)( USERLISTTOTALCHANNELS ), (ushort[])( USERLIST )) ) ; 
                                                     __context__.SourceCodeLine = 1883;
-                                                    if ( Functions.TestForTrue  ( (Functions.BoolToInt ( FINAL == 0 ))  ) ) 
+                                                    if ( Functions.TestForTrue  ( (Functions.BoolToInt ( LISTINDEX == 0 ))  ) ) 
                                                         { 
                                                         __context__.SourceCodeLine = 1884;
-                                                        FINAL = (ushort) ( 1 ) ; 
+                                                        LISTINDEX = (ushort) ( 1 ) ; 
                                                         } 
                                                     
                                                     __context__.SourceCodeLine = 1885;
-                                                    MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}\r", (ushort)ORDINATE, (short)UCOMMAND, (short)USERLISTTOTALCHANNELS, (short)FINAL) ; 
+                                                    MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (short)USERLISTTOTALCHANNELS, (short)LISTINDEX) ; 
                                                     } 
                                                 
                                                 else 
@@ -2944,16 +2945,16 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                                     if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 33 ))  ) ) 
                                                         { 
                                                         __context__.SourceCodeLine = 1889;
-                                                        FINAL = (ushort) ( GETINDEXFROMCHANNELNUMBER( __context__ , (ushort)( CURRENTCHANNEL  .UshortValue ), (ushort)( FULLLISTTOTALCHANNELS ), (ushort[])( FULLLIST )) ) ; 
+                                                        LISTINDEX = (ushort) ( GETINDEXFROMCHANNELNUMBER( __context__ , (ushort)( CURRENTCHANNEL  .UshortValue ), (ushort)( FULLLISTTOTALCHANNELS ), (ushort[])( FULLLIST )) ) ; 
                                                         __context__.SourceCodeLine = 1890;
-                                                        if ( Functions.TestForTrue  ( (Functions.BoolToInt ( FINAL == 0 ))  ) ) 
+                                                        if ( Functions.TestForTrue  ( (Functions.BoolToInt ( LISTINDEX == 0 ))  ) ) 
                                                             { 
                                                             __context__.SourceCodeLine = 1891;
-                                                            FINAL = (ushort) ( 1 ) ; 
+                                                            LISTINDEX = (ushort) ( 1 ) ; 
                                                             } 
                                                         
                                                         __context__.SourceCodeLine = 1892;
-                                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}\r", (ushort)ORDINATE, (short)UCOMMAND, (short)FULLLISTTOTALCHANNELS, (short)FINAL) ; 
+                                                        MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3:d}\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (short)FULLLISTTOTALCHANNELS, (short)LISTINDEX) ; 
                                                         } 
                                                     
                                                     else 
@@ -2962,9 +2963,9 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                                         if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 35 ))  ) ) 
                                                             { 
                                                             __context__.SourceCodeLine = 1896;
-                                                            CATNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                                                            CATNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                                                             __context__.SourceCodeLine = 1897;
-                                                            MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3}\r", (ushort)ORDINATE, (short)UCOMMAND, (short)( (CATNUM <= 31) ? CATEGORYMAP.TOTAL[ CATNUM ] : 0 ), GETCATEGORYNAMEFROMNUMBER( __context__ , (ushort)( CATNUM )) ) ; 
+                                                            MakeString ( GUIDERESPONSE__DOLLAR__ , "{0:d}|{1:d}|{2:d}|{3}\r", (ushort)CONNECTNUMBER, (short)UCOMMAND, (short)( (CATNUM <= 31) ? CATEGORYMAP.TOTAL[ CATNUM ] : 0 ), GETCATEGORYNAMEFROMNUMBER( __context__ , (ushort)( CATNUM )) ) ; 
                                                             } 
                                                         
                                                         else 
@@ -2973,7 +2974,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                                             if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 41 ))  ) ) 
                                                                 { 
                                                                 __context__.SourceCodeLine = 1901;
-                                                                NEWCHANNEL  .Value = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                                                                NEWCHANNEL  .Value = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                                                                 } 
                                                             
                                                             else 
@@ -2982,7 +2983,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                                                 if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 44 ))  ) ) 
                                                                     { 
                                                                     __context__.SourceCodeLine = 1905;
-                                                                    CATNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                                                                    CATNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                                                                     if ( Functions.TestForTrue  ( (Functions.BoolToInt ( Functions.TestForTrue  ( (Functions.BoolToInt ( CATNUM > 0 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATNUM <= 20 ))  ))  ))  ) 
                                                                         { 
                                                                         __context__.SourceCodeLine = 1906;
@@ -3000,14 +3001,14 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                                                         __context__.SourceCodeLine = 1911;
                                                                         PRESETSAVETYPE = (ushort) ( 1 ) ; 
                                                                         __context__.SourceCodeLine = 1912;
-                                                                        CATNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                                                                        CATNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                                                                         __context__.SourceCodeLine = 1913;
                                                                         if ( Functions.TestForTrue  ( (Functions.BoolToInt ( Functions.TestForTrue  ( (Functions.BoolToInt ( CATNUM > 0 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATNUM <= 20 ))  ))  ))  ) 
                                                                             { 
                                                                             __context__.SourceCodeLine = 1915;
                                                                             PRESETTOSAVE = (ushort) ( CATNUM ) ; 
                                                                             __context__.SourceCodeLine = 1916;
-                                                                            REQUESTIDSAVINGPRESET = (ushort) ( ORDINATE ) ; 
+                                                                            REQUESTIDSAVINGPRESET = (ushort) ( CONNECTNUMBER ) ; 
                                                                             __context__.SourceCodeLine = 1917;
                                                                             PRESETMODEOUT  .Value = (ushort) ( 1 ) ; 
                                                                             } 
@@ -3022,14 +3023,14 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                                                             __context__.SourceCodeLine = 1922;
                                                                             PRESETSAVETYPE = (ushort) ( 2 ) ; 
                                                                             __context__.SourceCodeLine = 1923;
-                                                                            CATNUM = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                                                                            CATNUM = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                                                                             __context__.SourceCodeLine = 1924;
                                                                             if ( Functions.TestForTrue  ( (Functions.BoolToInt ( Functions.TestForTrue  ( (Functions.BoolToInt ( CATNUM > 0 ))  ) && Functions.TestForTrue  ( (Functions.BoolToInt ( CATNUM <= 20 ))  ))  ))  ) 
                                                                                 { 
                                                                                 __context__.SourceCodeLine = 1926;
                                                                                 PRESETTOSAVE = (ushort) ( CATNUM ) ; 
                                                                                 __context__.SourceCodeLine = 1927;
-                                                                                REQUESTIDSAVINGPRESET = (ushort) ( ORDINATE ) ; 
+                                                                                REQUESTIDSAVINGPRESET = (ushort) ( CONNECTNUMBER ) ; 
                                                                                 __context__.SourceCodeLine = 1928;
                                                                                 PRESETMODEOUT  .Value = (ushort) ( 2 ) ; 
                                                                                 } 
@@ -3042,7 +3043,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V3_0
                                                                             if ( Functions.TestForTrue  ( (Functions.BoolToInt ( UCOMMAND == 36 ))  ) ) 
                                                                                 { 
                                                                                 __context__.SourceCodeLine = 1933;
-                                                                                NEWCHANNEL  .Value = (ushort) ( Functions.Atoi( Functions.Mid( Y , (int)( XCAMLETTER + 1 ) , (int)( XTINIODEL - XCAMLETTER - 1 ) ) ) ) ; 
+                                                                                NEWCHANNEL  .Value = (ushort) ( Functions.Atoi( Functions.Mid( REQUEST , (int)( XDELIM2 + 1 ) , (int)( XDELIM3 - XDELIM2 - 1 ) ) ) ) ; 
                                                                                 } 
                                                                             
                                                                             }

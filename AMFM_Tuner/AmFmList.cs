@@ -30,7 +30,7 @@ namespace AMFM_Tuner
 
         private int _version;
 
-        private Dictionary<string, object> myDictionary = new Dictionary<string, object>();
+        private Dictionary<string, object> _changedProperties = new Dictionary<string, object>();
 
         /// <summary>
         /// Version 
@@ -49,9 +49,9 @@ namespace AMFM_Tuner
                 // Dictionary.Add throws on a duplicate key, so the old entry is removed first and
                 // the key keeps only the latest value since the last trigger. Setting a property
                 // does not raise StateChanged; every setter below follows this pattern.
-                if (myDictionary.Keys.Contains("Version")) myDictionary.Remove("Version");
+                if (_changedProperties.Keys.Contains("Version")) _changedProperties.Remove("Version");
 
-                myDictionary.Add("Version", value);
+                _changedProperties.Add("Version", value);
             }
         }
 
@@ -70,9 +70,9 @@ namespace AMFM_Tuner
             {
                 _instance = value;
 
-                if (myDictionary.Keys.Contains("Instance")) myDictionary.Remove("Instance");
+                if (_changedProperties.Keys.Contains("Instance")) _changedProperties.Remove("Instance");
 
-                myDictionary.Add("Instance", value);
+                _changedProperties.Add("Instance", value);
             }
 
         }
@@ -92,9 +92,9 @@ namespace AMFM_Tuner
             {
                 _language = value;
 
-                if (myDictionary.Keys.Contains("Language")) myDictionary.Remove("Language");
+                if (_changedProperties.Keys.Contains("Language")) _changedProperties.Remove("Language");
 
-                myDictionary.Add("Language", value);
+                _changedProperties.Add("Language", value);
 
             }
         }
@@ -114,9 +114,9 @@ namespace AMFM_Tuner
             {
                 _title = value;
 
-                if (myDictionary.Keys.Contains("Title")) myDictionary.Remove("Title");
+                if (_changedProperties.Keys.Contains("Title")) _changedProperties.Remove("Title");
 
-                myDictionary.Add("Title", value);
+                _changedProperties.Add("Title", value);
 
             }
         }
@@ -136,9 +136,9 @@ namespace AMFM_Tuner
             {
                 _itemCnt = value;
 
-                if (myDictionary.Keys.Contains("ItemCnt")) myDictionary.Remove("ItemCnt");
+                if (_changedProperties.Keys.Contains("ItemCnt")) _changedProperties.Remove("ItemCnt");
 
-                myDictionary.Add("ItemCnt", value);
+                _changedProperties.Add("ItemCnt", value);
 
             }
         }
@@ -156,9 +156,9 @@ namespace AMFM_Tuner
             {
                 _findDesired = value;
 
-                if (myDictionary.Keys.Contains("FindDesired")) myDictionary.Remove("FindDesired");
+                if (_changedProperties.Keys.Contains("FindDesired")) _changedProperties.Remove("FindDesired");
 
-                myDictionary.Add("FindDesired", value);
+                _changedProperties.Add("FindDesired", value);
     
             }
         }
@@ -178,9 +178,9 @@ namespace AMFM_Tuner
             {
                 _findSupported = value;
 
-                if (myDictionary.Keys.Contains("FindSupported")) myDictionary.Remove("FindSupported");
+                if (_changedProperties.Keys.Contains("FindSupported")) _changedProperties.Remove("FindSupported");
 
-                myDictionary.Add("FindSupported", value);
+                _changedProperties.Add("FindSupported", value);
 
             }
         }
@@ -214,9 +214,9 @@ namespace AMFM_Tuner
             {
                 _level = value;
 
-                if (myDictionary.Keys.Contains("Level")) myDictionary.Remove("Level");
+                if (_changedProperties.Keys.Contains("Level")) _changedProperties.Remove("Level");
 
-                myDictionary.Add("Level", value);
+                _changedProperties.Add("Level", value);
  
             }
         }
@@ -236,9 +236,9 @@ namespace AMFM_Tuner
             {
                 _sorted = value;
 
-                if (myDictionary.Keys.Contains("Sorted")) myDictionary.Remove("Sorted");
+                if (_changedProperties.Keys.Contains("Sorted")) _changedProperties.Remove("Sorted");
 
-                myDictionary.Add("Sorted", value);
+                _changedProperties.Add("Sorted", value);
      
             }
         }
@@ -258,9 +258,9 @@ namespace AMFM_Tuner
             {
                 _maxReqItems = value;
 
-                if (myDictionary.Keys.Contains("MaxReqItems")) myDictionary.Remove("MaxReqItems");
+                if (_changedProperties.Keys.Contains("MaxReqItems")) _changedProperties.Remove("MaxReqItems");
 
-                myDictionary.Add("MaxReqItems", value);
+                _changedProperties.Add("MaxReqItems", value);
    
             }
         }
@@ -280,9 +280,9 @@ namespace AMFM_Tuner
             {
                 _listSpecificFunctions = value;
 
-                if (myDictionary.Keys.Contains("ListSpecificFunctions")) myDictionary.Remove("ListSpecificFunctions");
+                if (_changedProperties.Keys.Contains("ListSpecificFunctions")) _changedProperties.Remove("ListSpecificFunctions");
 
-                myDictionary.Add("ListSpecificFunctions", value);
+                _changedProperties.Add("ListSpecificFunctions", value);
       
             }
         }
@@ -590,7 +590,7 @@ namespace AMFM_Tuner
         /// <summary>
         /// le sigh, the menustate changed eventarg includes a Dictionary<string,object> 
         /// which describes all the properties to return. Unfortunately CRPC does not support such a dictionary.
-        /// as a result we create a global dictionary called myDictionary.
+        /// as a result we create a global dictionary called _changedProperties.
         /// All properties that we set add to that global variable.
         /// Call TriggerStateChangedEvent to by then all the changed properties are properly stored in the global variable
         /// and can be send to the client. Important to remember that that need to call TriggerStateChangedEvent()
@@ -603,14 +603,14 @@ namespace AMFM_Tuner
                 // trigger are sent together in one event.
                 if (StateChanged != null)
                 {
-                    var e = new MenuStateChangedEventArgs(myDictionary);
+                    var e = new MenuStateChangedEventArgs(_changedProperties);
                     try
                     {
                         StateChanged(this, e);
                         // The dictionary is emptied only once StateChanged has gone out. With no
                         // subscriber, or when a handler throws, the values set so far stay queued
                         // and go out with the next trigger.
-                        myDictionary.Clear();
+                        _changedProperties.Clear();
                     }
                     catch (Exception)
                     {

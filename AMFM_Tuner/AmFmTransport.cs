@@ -24,7 +24,7 @@ namespace AMFM_Tuner
         /// CRPC member name. Each setter replaces its own entry, so only the latest value of a
         /// property is sent.
         /// </summary>
-        Dictionary<string, object> myDictionary = new Dictionary<string, object>();
+        Dictionary<string, object> _changedProperties = new Dictionary<string, object>();
         private int _version;
         private int _instance;
         private string _language;
@@ -37,7 +37,7 @@ namespace AMFM_Tuner
         private string _streamState;
         private string _mediaType;
         private string[] _textLines;
-        private string[] _Band;
+        private string[] _band;
         /// <summary>
         /// Starts with one slot. SetButtonCount resizes it before SetStatusMsgItems fills it.
         /// </summary>
@@ -157,10 +157,10 @@ namespace AMFM_Tuner
             {
                 _textLines[i] = String.Empty;
             }
-            _Band = new string[bSize];
-            for (int i = 0; i < _Band.Length; i++)
+            _band = new string[bSize];
+            for (int i = 0; i < _band.Length; i++)
             {
-                _Band[i] = String.Empty;
+                _band[i] = String.Empty;
             }
             // Busy is only created here, so it stays null until Initialize is called.
             Busy = new MediaPlayerBusy();
@@ -419,8 +419,8 @@ namespace AMFM_Tuner
                 _version = value;
                 // Dictionary.Add throws on a duplicate key, so any pending value is removed first.
                 // Every setter below follows the same pattern.
-                if (myDictionary.Keys.Contains("Version")) myDictionary.Remove("Version");
-                myDictionary.Add("Version", ((object)value));
+                if (_changedProperties.Keys.Contains("Version")) _changedProperties.Remove("Version");
+                _changedProperties.Add("Version", ((object)value));
             }
         }
 
@@ -434,8 +434,8 @@ namespace AMFM_Tuner
             set
             {
                 _instance = value;
-                if (myDictionary.Keys.Contains("Instance")) myDictionary.Remove("Instance");
-                myDictionary.Add("Instance", ((object)value));
+                if (_changedProperties.Keys.Contains("Instance")) _changedProperties.Remove("Instance");
+                _changedProperties.Add("Instance", ((object)value));
             }
         }
         [CrpcMemberAttribute("Language")]
@@ -448,8 +448,8 @@ namespace AMFM_Tuner
             set
             {
                 _language = value;
-                if (myDictionary.Keys.Contains("Language")) myDictionary.Remove("Language");
-                myDictionary.Add("Language", ((object)value));
+                if (_changedProperties.Keys.Contains("Language")) _changedProperties.Remove("Language");
+                _changedProperties.Add("Language", ((object)value));
             }
         }
         [CrpcMemberAttribute("ActionsSupported")]
@@ -462,8 +462,8 @@ namespace AMFM_Tuner
             set
             {
                 _actionsSupported = value;
-                if (myDictionary.Keys.Contains("ActionsSupported")) myDictionary.Remove("ActionsSupported");
-                myDictionary.Add("ActionsSupported", ((object)value));
+                if (_changedProperties.Keys.Contains("ActionsSupported")) _changedProperties.Remove("ActionsSupported");
+                _changedProperties.Add("ActionsSupported", ((object)value));
             }
         }
 
@@ -477,8 +477,8 @@ namespace AMFM_Tuner
             set
             {
                 _actionsAvailable = value;
-                if (myDictionary.Keys.Contains("ActionsAvailable")) myDictionary.Remove("ActionsAvailable");
-                myDictionary.Add("ActionsAvailable", ((object)value));
+                if (_changedProperties.Keys.Contains("ActionsAvailable")) _changedProperties.Remove("ActionsAvailable");
+                _changedProperties.Add("ActionsAvailable", ((object)value));
             }
         }
 
@@ -492,8 +492,8 @@ namespace AMFM_Tuner
             set
             {
                 _propertiesSupported = value;
-                if (myDictionary.Keys.Contains("PropertiesSupported")) myDictionary.Remove("PropertiesSupported");
-                myDictionary.Add("PropertiesSupported", ((object)value));
+                if (_changedProperties.Keys.Contains("PropertiesSupported")) _changedProperties.Remove("PropertiesSupported");
+                _changedProperties.Add("PropertiesSupported", ((object)value));
             }
         }
         [CrpcMemberAttribute("ProviderName")]
@@ -506,8 +506,8 @@ namespace AMFM_Tuner
             set
             {
                 _providerName = value;
-                if (myDictionary.Keys.Contains("ProviderName")) myDictionary.Remove("ProviderName");
-                myDictionary.Add("ProviderName", ((object)value));
+                if (_changedProperties.Keys.Contains("ProviderName")) _changedProperties.Remove("ProviderName");
+                _changedProperties.Add("ProviderName", ((object)value));
             }
         }
         [CrpcMemberAttribute("PlayerIcon")]
@@ -520,8 +520,8 @@ namespace AMFM_Tuner
             set
             {
                 _playerIcon = value;
-                if (myDictionary.Keys.Contains("PlayerIcon")) myDictionary.Remove("PlayerIcon");
-                myDictionary.Add("PlayerIcon", ((object)value));
+                if (_changedProperties.Keys.Contains("PlayerIcon")) _changedProperties.Remove("PlayerIcon");
+                _changedProperties.Add("PlayerIcon", ((object)value));
             }
         }
 
@@ -535,8 +535,8 @@ namespace AMFM_Tuner
             set
             {
                 _playerName = value;
-                if (myDictionary.Keys.Contains("PlayerName")) myDictionary.Remove("PlayerName");
-                myDictionary.Add("PlayerName", ((object)value));
+                if (_changedProperties.Keys.Contains("PlayerName")) _changedProperties.Remove("PlayerName");
+                _changedProperties.Add("PlayerName", ((object)value));
             }
         }
         [CrpcMemberAttribute("StreamState")]
@@ -549,8 +549,8 @@ namespace AMFM_Tuner
             set
             {
                 _streamState = value;
-                if (myDictionary.Keys.Contains("StreamState")) myDictionary.Remove("StreamState");
-                myDictionary.Add("StreamState", ((object)value));
+                if (_changedProperties.Keys.Contains("StreamState")) _changedProperties.Remove("StreamState");
+                _changedProperties.Add("StreamState", ((object)value));
             }
         }
         [CrpcMemberAttribute("MediaType")]
@@ -563,8 +563,8 @@ namespace AMFM_Tuner
             set
             {
                 _mediaType = value;
-                if (myDictionary.Keys.Contains("MediaType")) myDictionary.Remove("MediaType");
-                myDictionary.Add("MediaType", ((object)value));
+                if (_changedProperties.Keys.Contains("MediaType")) _changedProperties.Remove("MediaType");
+                _changedProperties.Add("MediaType", ((object)value));
             }
         }
 
@@ -593,15 +593,15 @@ namespace AMFM_Tuner
         public void SetMetaData(int i, string s)
         {
             this._textLines[i] = s;
-            if (myDictionary.Keys.Contains("TextLines")) myDictionary.Remove("TextLines");
-            myDictionary.Add("TextLines", this._textLines);
+            if (_changedProperties.Keys.Contains("TextLines")) _changedProperties.Remove("TextLines");
+            _changedProperties.Add("TextLines", this._textLines);
         }
         [CrpcMemberAttribute("Band")]
         public string[] Band
         {
             get
             {
-                return _Band;
+                return _band;
             }
         }
 
@@ -610,9 +610,9 @@ namespace AMFM_Tuner
         /// </summary>
         public void SetProviders(int i, string s)
         {
-            this._Band[i] = s;
-            if (myDictionary.Keys.Contains("Band")) myDictionary.Remove("Band");
-            myDictionary.Add("Band", this._Band);
+            this._band[i] = s;
+            if (_changedProperties.Keys.Contains("Band")) _changedProperties.Remove("Band");
+            _changedProperties.Add("Band", this._band);
         }
         [CrpcMemberAttribute("Busy")]
         public MediaPlayerBusy Busy { get; set; }
@@ -635,9 +635,9 @@ namespace AMFM_Tuner
         {
             if (StateChanged != null)
             {
-                var evArgs = new MediaPlayerStateChangedEventArgs(myDictionary);
+                var evArgs = new MediaPlayerStateChangedEventArgs(_changedProperties);
                 // A handler that throws is logged; the changes it was given are not resent.
-                myDictionary = new Dictionary<string, object>();
+                _changedProperties = new Dictionary<string, object>();
 
                 try
                 {

@@ -420,7 +420,7 @@ namespace AMFM_Tuner
                 // Dictionary.Add throws on a duplicate key, so any pending value is removed first.
                 // Every setter below follows the same pattern.
                 if (_changedProperties.Keys.Contains("Version")) _changedProperties.Remove("Version");
-                _changedProperties.Add("Version", ((object)value));
+                _changedProperties.Add("Version", value);
             }
         }
 
@@ -435,7 +435,7 @@ namespace AMFM_Tuner
             {
                 _instance = value;
                 if (_changedProperties.Keys.Contains("Instance")) _changedProperties.Remove("Instance");
-                _changedProperties.Add("Instance", ((object)value));
+                _changedProperties.Add("Instance", value);
             }
         }
         [CrpcMemberAttribute("Language")]
@@ -449,7 +449,7 @@ namespace AMFM_Tuner
             {
                 _language = value;
                 if (_changedProperties.Keys.Contains("Language")) _changedProperties.Remove("Language");
-                _changedProperties.Add("Language", ((object)value));
+                _changedProperties.Add("Language", value);
             }
         }
         [CrpcMemberAttribute("ActionsSupported")]
@@ -463,7 +463,7 @@ namespace AMFM_Tuner
             {
                 _actionsSupported = value;
                 if (_changedProperties.Keys.Contains("ActionsSupported")) _changedProperties.Remove("ActionsSupported");
-                _changedProperties.Add("ActionsSupported", ((object)value));
+                _changedProperties.Add("ActionsSupported", value);
             }
         }
 
@@ -478,7 +478,7 @@ namespace AMFM_Tuner
             {
                 _actionsAvailable = value;
                 if (_changedProperties.Keys.Contains("ActionsAvailable")) _changedProperties.Remove("ActionsAvailable");
-                _changedProperties.Add("ActionsAvailable", ((object)value));
+                _changedProperties.Add("ActionsAvailable", value);
             }
         }
 
@@ -493,7 +493,7 @@ namespace AMFM_Tuner
             {
                 _propertiesSupported = value;
                 if (_changedProperties.Keys.Contains("PropertiesSupported")) _changedProperties.Remove("PropertiesSupported");
-                _changedProperties.Add("PropertiesSupported", ((object)value));
+                _changedProperties.Add("PropertiesSupported", value);
             }
         }
         [CrpcMemberAttribute("ProviderName")]
@@ -507,7 +507,7 @@ namespace AMFM_Tuner
             {
                 _providerName = value;
                 if (_changedProperties.Keys.Contains("ProviderName")) _changedProperties.Remove("ProviderName");
-                _changedProperties.Add("ProviderName", ((object)value));
+                _changedProperties.Add("ProviderName", value);
             }
         }
         [CrpcMemberAttribute("PlayerIcon")]
@@ -521,7 +521,7 @@ namespace AMFM_Tuner
             {
                 _playerIcon = value;
                 if (_changedProperties.Keys.Contains("PlayerIcon")) _changedProperties.Remove("PlayerIcon");
-                _changedProperties.Add("PlayerIcon", ((object)value));
+                _changedProperties.Add("PlayerIcon", value);
             }
         }
 
@@ -536,7 +536,7 @@ namespace AMFM_Tuner
             {
                 _playerName = value;
                 if (_changedProperties.Keys.Contains("PlayerName")) _changedProperties.Remove("PlayerName");
-                _changedProperties.Add("PlayerName", ((object)value));
+                _changedProperties.Add("PlayerName", value);
             }
         }
         [CrpcMemberAttribute("StreamState")]
@@ -550,7 +550,7 @@ namespace AMFM_Tuner
             {
                 _streamState = value;
                 if (_changedProperties.Keys.Contains("StreamState")) _changedProperties.Remove("StreamState");
-                _changedProperties.Add("StreamState", ((object)value));
+                _changedProperties.Add("StreamState", value);
             }
         }
         [CrpcMemberAttribute("MediaType")]
@@ -564,7 +564,7 @@ namespace AMFM_Tuner
             {
                 _mediaType = value;
                 if (_changedProperties.Keys.Contains("MediaType")) _changedProperties.Remove("MediaType");
-                _changedProperties.Add("MediaType", ((object)value));
+                _changedProperties.Add("MediaType", value);
             }
         }
 

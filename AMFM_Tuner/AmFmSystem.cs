@@ -17,7 +17,7 @@ namespace AMFM_Tuner
         public DelegateFnString d_ToClient { get { return toClientCallback; } set { toClientCallback = value; } }
 
         CrpcService myCRPCService = null;
-        JoinTransportServerBase myTransport = null;
+        JoinTransportServerBase myJoinTransport = null;
 
         //********************  CRPC AmFm system
 
@@ -25,7 +25,7 @@ namespace AMFM_Tuner
         {
             myCRPCService = CrpcService.Instance;
            
-            myTransport = new JoinTransportServerBase();
+            myJoinTransport = new JoinTransportServerBase();
         }
 
         public void Initialize(string name)
@@ -34,7 +34,7 @@ namespace AMFM_Tuner
             // on the service set up here.
             myCRPCService.Initialize(name);
             
-            myTransport.Initialize(200, null); //null => no default logger
+            myJoinTransport.Initialize(200, null); //null => no default logger
         }
 
         /// <summary>
@@ -44,10 +44,10 @@ namespace AMFM_Tuner
         public void AddTransport()
         {
             //need to add callback a way to send messages back to the client
-            myTransport.Sendback = ToClient;
+            myJoinTransport.Sendback = ToClient;
 
             //Adds the transport object to the CRPC service
-            myCRPCService.Add(myTransport);  
+            myCRPCService.Add(myJoinTransport);  
 
         }
 
@@ -55,20 +55,20 @@ namespace AMFM_Tuner
         public void RegisterObjects(AmFmTransport transportObj, AmFmList listObj)
         {
             //a transport object to relay read only properties from list objects
-            string joinName = transportObj.Name;
+            string transportName = transportObj.Name;
 
             //List object containing instances/items
-            string itemName = listObj.Name;
+            string listName = listObj.Name;
 
-            //Add the filcation of this transport callback
-            myTransport.AddFilter(joinName);
+            //Add the transport object's name to the join transport's filter
+            myJoinTransport.AddFilter(transportName);
 
 
             try
             {   //------Registers the Transport Object to the service
                 // If this registration throws, the exception is rethrown and the list object below
                 // is neither filtered nor registered.
-                myCRPCService.RegisterObject<AmFmTransport>(joinName, transportObj);
+                myCRPCService.RegisterObject<AmFmTransport>(transportName, transportObj);
             }
             catch (Exception ex)
             {
@@ -76,16 +76,16 @@ namespace AMFM_Tuner
                 throw;
             }
 
-            //Add the filcation of this transport callback
-            myTransport.AddFilter(itemName);
+            //Add the list object's name to the join transport's filter
+            myJoinTransport.AddFilter(listName);
 
             //Registers the List Object to the service
-            myCRPCService.RegisterObject<AmFmList>(itemName, listObj);
+            myCRPCService.RegisterObject<AmFmList>(listName, listObj);
 
 
             // The transport object keeps the list name only after both registrations have
             // succeeded.
-            transportObj.AmFmListName = itemName; //need this in the transport obj for runtime
+            transportObj.AmFmListName = listName; //need this in the transport obj for runtime
             
         }
 
@@ -100,7 +100,7 @@ namespace AMFM_Tuner
 
         public void FromClient(string data)
         {
-            myTransport.OnJoinData(data);
+            myJoinTransport.OnJoinData(data);
         }
 
     }

@@ -430,10 +430,10 @@ namespace AMFM_Tuner
         }
 
         /// <summary>
-        /// i is a zero based index into the current GetData window, not a list position. Initialize
+        /// index is zero based within the current GetData window, not a list position. Initialize
         /// must have run first.
         /// </summary>
-        public void SetData(int i, string s) => _getData[i] = s; 
+        public void SetData(int index, string text) => _getData[index] = text; 
         /// <summary>
         /// Find
         /// </summary>

@@ -586,13 +586,13 @@ namespace AMFM_Tuner
             }
         }
         /// <summary>
-        /// i must lie between 0 and tlSize minus one from Initialize. The dictionary stores the
+        /// index must lie between 0 and tlSize minus one from Initialize. The dictionary stores the
         /// array itself, not a copy, so later calls before the next state event also change the
         /// pending entry.
         /// </summary>
-        public void SetMetaData(int i, string s)
+        public void SetMetaData(int index, string line)
         {
-            this._textLines[i] = s;
+            this._textLines[index] = line;
             if (_changedProperties.Keys.Contains("TextLines")) _changedProperties.Remove("TextLines");
             _changedProperties.Add("TextLines", this._textLines);
         }
@@ -608,9 +608,9 @@ namespace AMFM_Tuner
         /// <summary>
         /// Same index range and shared-array rule as SetMetaData, using bSize.
         /// </summary>
-        public void SetProviders(int i, string s)
+        public void SetProviders(int index, string provider)
         {
-            this._band[i] = s;
+            this._band[index] = provider;
             if (_changedProperties.Keys.Contains("Band")) _changedProperties.Remove("Band");
             _changedProperties.Add("Band", this._band);
         }
@@ -679,19 +679,19 @@ namespace AMFM_Tuner
             }
         }
 
-        public void SetButtonCount(int c)
+        public void SetButtonCount(int count)
         {
             // Array.Resize keeps existing entries up to the new length. New slots are null, and
             // shrinking drops the trailing items.
-            Array.Resize(ref this._itemText, c);
+            Array.Resize(ref this._itemText, count);
         }
 
         /// <summary>
-        /// i must be below the count last given to SetButtonCount, or 1 if that was never called.
+        /// index must be below the count last given to SetButtonCount, or 1 if that was never called.
         /// </summary>
-        public void SetStatusMsgItems(int i, string s)
+        public void SetStatusMsgItems(int index, string text)
         {
-            this._itemText[i] = s;
+            this._itemText[index] = text;
         }
 
         /// <summary>

@@ -1529,8 +1529,8 @@ namespace CrestronModule_AMFM_CORE3_MEDIA_PLAYER_ENGINE_V1_0_2
 			{
 				SplusExecutionContext __context__ = SplusThreadStartCode(__SignalEventArg__);
 				__context__.SourceCodeLine = 654;
-				// Preset changes before startup are ignored; LIST.Initialize reads all slots at
-				// startup anyway.
+				// Preset changes before startup are ignored; COMPLETESTARTUP checks the slots
+				// itself, and GETDATA reads them whenever the list asks for rows.
 				if ( Functions.TestForTrue  ( ( G_CLASSINI)  ) ) 
 					{ 
 					__context__.SourceCodeLine = 656;

@@ -176,7 +176,7 @@ namespace CrestronModule_C2N_TXM_GUIDE_ENGINE_V2_0
                 __context__.SourceCodeLine = 273;
                 SBYTE = (short) ( Byte( TEMP__DOLLAR__ , (int)( I ) ) ) ; 
                 __context__.SourceCodeLine = 274;
-                CVALUE = (ushort) ( CONVERTLETTERTOVALUE( __context__ , (ushort)( (ushort)( SBYTE ) ) ) ) ; 
+                CVALUE = (ushort) ( CONVERTLETTERTOVALUE( __context__ , (ushort)( SBYTE ) ) ) ; 
                 __context__.SourceCodeLine = 275;
                 // Parsing stops at the first byte that is not a hex digit, and the digits before
                 // it are kept. For example, "1F" gives 31, "2G7" gives 2, and an empty string
